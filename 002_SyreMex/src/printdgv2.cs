@@ -1,0 +1,796 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace SyreMex
+{
+    /// <summary>
+    /// All state is static, so only one bill can be printed at a time, and values from the previous
+    /// call stay until they are overwritten.
+    /// </summary>
+    public class Printdgv2 : Form
+    {
+        static StringFormat StrFormat;
+        static StringFormat StrFormatComboBox;
+        static Button CellButton;
+        static CheckBox CellCheckBox;
+        static ComboBox CellComboBox;
+        static int TotalWidth;
+        static int RowPos;
+        static int RowPos1;
+        static bool NewPage;
+        static int PageNo;
+        static int CellHeight;
+        static int RowsPerPage;
+        static DataGridView dgv;
+        static float allign1;
+        private System.ComponentModel.IContainer components = null;
+        static ArrayList ColumnLefts = new ArrayList();
+        static ArrayList ColumnWidths = new ArrayList();
+        static ArrayList ColumnTypes = new ArrayList();
+        static int CellHeight1 = 0;
+        static PrintDocument printDoc = new PrintDocument();
+        static String PrintTitle = "DEMO SHOP ";
+        static List<String> SelectedColumns = new List<String>();
+        static List<String> AvailableColumns = new List<String>();
+        static bool PrintAllRows = false;
+        static bool FitToPageWidth = false;
+        static int HeaderHeight = 0;
+        static string q2 = "";
+        static string q3 = "";
+        static string q4 = "";
+        public static string s2z = "";
+        public static float TotTax = 0;
+        public static bool gstflag = false;
+        public static string pay = "";
+        public static string balance = "";
+        public static string oldbalance = "";
+        public static string Date1 = "";
+        public static string con = "";
+        public static string site = "";
+        public static string disc1 = "";
+        public static string Gtotal = "";
+        public static float qty = 0;
+        public static string companyname = "";
+        public static string address = "";
+        public static string tinno = "";
+        public static string phoneno = "";
+        public static ArrayList extra1 = new ArrayList();
+        static string s4 = "";
+        /// <summary>
+        /// heightoffset pushes most header and footer lines down 10 units.
+        /// </summary>
+        static private int heightoffset = 10;
+        public static string printername = "";
+        public Printdgv2()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// This changes the grid passed in: it sets the font and colour, removes columns, and
+        /// rewrites and shortens PRODUCT and DATE1 values. z1 is printed as the net total, z2 as
+        /// the customer name and z3 as the bill number. DrawFooter reads extra at indexes 0 to 4
+        /// (waiter, table, service charge, persons, parcel flag), so it needs at least five
+        /// non-null entries.
+        /// </summary>
+        public static void Print_DataGridView(DataGridView dgv1, String z1, string z2, string z3, ArrayList extra)
+        {
+
+            extra1 = extra;
+
+            PrintDocument pd = new PrintDocument();
+
+            // An empty printername leaves the system default printer in place.
+            if (printername != "")
+            {
+
+                pd.PrinterSettings.PrinterName = printername;
+                printDoc.PrinterSettings.PrinterName = printername;
+            }
+            q2 = z1;
+            q3 = z2;
+            q4 = z3;
+            pd.DefaultPageSettings.PaperSize = new PaperSize("rA4", 300, 1180);
+
+            try
+            {
+                dgv = dgv1;
+
+                dgv.ForeColor = Color.Black;
+                dgv.Font = new Font("Fake Receipt", 7);
+
+                // Only a visible SLNO or TAX is removed. A hidden one stays in the grid and is
+                // left out later by the Visible checks.
+                if (dgv.Columns.Contains("SLNO") && dgv.Columns["SLNO"].Visible)
+                {
+                    dgv.Columns.Remove("SLNO");
+                }
+
+
+                if (dgv.Columns.Contains("TAX") && dgv.Columns["TAX"].Visible)
+                {
+
+                    dgv.Columns.Remove("TAX");
+                }
+                int i;
+                string pro;
+                string[] x2;
+                qty = 0;
+                // This sums QTY over all rows. A blank or non-numeric cell adds 0, because
+                // TryParse leaves qty1 at 0. Example: "2", "1.5" and "x" give 3.5.
+                for (int j = 0; j <= dgv.Rows.Count - 1; j++)
+                {
+                    if (dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                    {
+                        if (dgv1.Rows[j].Cells["QTY"].Value != null)
+                        {
+                            float qty1 = 0;
+                            float.TryParse(dgv1.Rows[j].Cells["QTY"].Value.ToString().Trim(), out qty1);
+                            qty = qty1 + qty;
+
+                        }
+
+                    }
+
+                    pro = "";
+                    if (dgv.Columns.Contains("PRODUCT") && dgv.Columns["PRODUCT"].Visible)
+                    {
+                        if (dgv1.Rows[j].Cells["PRODUCT"].Value != null)
+                        {
+                            pro = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
+                        }
+
+                        // A first word equal to "zz" in any case marks the name. Every lower-case
+                        // "zz" in it is then removed and written back before the cut below.
+                        x2 = pro.Split(' ');
+
+                        if (string.Compare("zz", x2[0], true) == 0)
+                        {
+
+                            pro = pro.Replace("zz", String.Empty);
+                            dgv1.Rows[j].Cells["PRODUCT"].Value = pro;
+                        }
+                        // Names are cut to 14 characters to fit the receipt column, and the cut
+                        // value is written back into the grid. Example: "Paneer Butter Masala"
+                        // becomes "Paneer Butter ".
+                        int len = 0;
+                        if (pro.Length < 14)
+                        {
+
+                            len = pro.Length;
+
+                        }
+                        else
+                        {
+
+                            len = 14;
+                        }
+                        dgv.Rows[j].Cells["PRODUCT"].Value = pro.Substring(0, len);
+                        FitToPageWidth = false;
+                        // These are fixed widths for the narrow paper: with AMT they total
+                        // 100+48+34+72 = 254, and without it 120+60+70 = 250. RATE and QTY must
+                        // exist whenever PRODUCT does. The widths are set once per row, but always
+                        // to the same values.
+                        if (dgv.Columns.Contains("AMT") && dgv.Columns["AMT"].Visible)
+                        {
+                            dgv.Columns["PRODUCT"].Width = 100;
+                            dgv.Columns["RATE"].Width = 48;
+                            dgv.Columns["QTY"].Width = 34;
+                            dgv.Columns["AMT"].Width = 72;
+                        }
+                        else
+                        {
+                            dgv.Columns["PRODUCT"].Width = 120;
+                            dgv.Columns["RATE"].Width = 60;
+                            dgv.Columns["QTY"].Width = 70;
+
+                        }
+
+                    }
+
+                }
+
+
+                // This is the ledger layout. It drops card and BILLNO and sets widths of
+                // 50+70+70+80 = 270. card, BILLNO, CREDIT, PAY and BALANCE are expected to exist
+                // alongside DATE1.
+                if (dgv.Columns.Contains("DATE1") && dgv.Columns["DATE1"].Visible)
+                {
+
+                    dgv.Columns.Remove("card");
+                    dgv.Columns.Remove("BILLNO");
+                    FitToPageWidth = false;
+                    dgv.Columns["DATE1"].Width = 50;
+                    dgv.Columns["CREDIT"].Width = 70;
+                    dgv.Columns["PAY"].Width = 70;
+                    dgv.Columns["BALANCE"].Width = 80;
+                }
+                if (dgv.Columns.Contains("DATE1") && dgv.Columns["DATE1"].Visible)
+                {
+                    DateTime dt;
+                    // The loop stops one short of the last row, which is taken to be the new-row
+                    // placeholder. Each DATE1 value must be text in dd/MM/yyyy. Anything else
+                    // throws FormatException, and the whole print stops at the catch. Only the day
+                    // and month are kept.
+                    for (i = 0; i <= dgv1.Rows.Count - 2; i++)
+                    {
+
+
+                        dt = DateTime.ParseExact(dgv.Rows[i].Cells["DATE1"].Value.ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                        dgv.Rows[i].Cells["DATE1"].Value = dt.ToString("dd/MM");
+
+                    }
+                }
+                // In the stock layout with QTY and DATE, the RATE, CTC and DATE columns are
+                // removed.
+                if (dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible && dgv.Columns.Contains("DATE") && dgv.Columns["DATE"].Visible)
+                {
+
+                    dgv.Columns.Remove("RATE");
+
+                    if (dgv.Columns.Contains("CTC") && dgv.Columns["CTC"].Visible)
+                    {
+                        dgv.Columns.Remove("CTC");
+                    }
+                    dgv.Columns.Remove("DATE");
+                }
+                // Columns are offered, and later matched, by header text. Two columns with the
+                // same header are therefore selected or left out together.
+                AvailableColumns.Clear();
+                foreach (DataGridViewColumn column in dgv.Columns)
+                {
+                    if (column.Visible)
+                    {
+                        AvailableColumns.Add(column.HeaderText);
+                    }
+
+
+                }
+                PrintOption option = new PrintOption(AvailableColumns);
+                if (option.ShowDialog() != DialogResult.OK)
+                {
+                    return; // User cancelled
+                }
+
+                PrintTitle = option.PrintTitle;
+                PrintAllRows = option.PrintAllRows;
+                SelectedColumns = option.GetSelectedColumns();
+
+                // The paper height is the sum of all row heights plus 40, plus 300 for the header
+                // and footer, so the whole bill fits on one page. Example: 20 rows of 22 give 480,
+                // so the paper is 280 by 780 hundredths of an inch. CellHeight1 also anchors the
+                // totals block in DrawFooter.
+                CellHeight1 = 0;
+                RowPos1 = 0;
+                while (RowPos1 < dgv.Rows.Count)
+                {
+                    DataGridViewRow row = dgv.Rows[RowPos1];
+                    RowPos1++;
+                    CellHeight1 = CellHeight1 + row.Height;
+                }
+
+                CellHeight1 = CellHeight1 + 40;
+                printDoc.DefaultPageSettings.PaperSize = new PaperSize("rA4", 280, CellHeight1 + 300);
+                RowsPerPage = 0;
+
+                PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
+
+                printPreviewDialog1.Document = printDoc;
+                // The handlers are attached only for this call and removed on both exits. The
+                // document is static, so leaving them attached would make the next bill run each
+                // handler twice.
+                printDoc.BeginPrint += new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage += new PrintPageEventHandler(PrintDoc_PrintPage);
+                if (printPreviewDialog1.ShowDialog() != DialogResult.OK)
+                {
+                    printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                    printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
+                    return; // User cancelled
+                }
+
+
+                printDoc.Print();
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+
+        /// <summary>
+        /// This runs once for the preview and again for the real print, so the paging state is
+        /// reset here. ColumnLefts, ColumnWidths and ColumnTypes are emptied here and refilled on
+        /// page 1.
+        /// </summary>
+        static private void PrintDoc_BeginPrint(object sender, PrintEventArgs e)
+        {
+
+            try
+            {
+                StrFormat = new StringFormat();
+                StrFormat.Alignment = StringAlignment.Near;
+                StrFormat.LineAlignment = StringAlignment.Center;
+                StrFormat.Trimming = StringTrimming.Character;
+
+                StrFormatComboBox = new StringFormat();
+                StrFormatComboBox.LineAlignment = StringAlignment.Center;
+                StrFormatComboBox.FormatFlags = StringFormatFlags.NoWrap;
+                StrFormatComboBox.Trimming = StringTrimming.EllipsisCharacter;
+
+                ColumnLefts.Clear();
+                ColumnWidths.Clear();
+                ColumnTypes.Clear();
+                CellHeight = CellHeight - 30;
+                RowsPerPage = 0;
+
+
+                CellButton = new Button();
+                CellCheckBox = new CheckBox();
+                CellComboBox = new ComboBox();
+
+                TotalWidth = 0;
+                foreach (DataGridViewColumn Col in dgv.Columns)
+                {
+                    if (Col.Visible && SelectedColumns.Contains(Col.HeaderText))
+                    {
+                        TotalWidth = TotalWidth + Col.Width;
+                    }
+
+                }
+                PageNo = 1;
+                NewPage = true;
+                RowPos = 0;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        static private void PrintDoc_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            int CW;
+            int top = e.MarginBounds.Top;
+            // With the default 100-unit margins, MarginBounds.Left is 100, so the columns start at
+            // the paper edge.
+            int left1 = e.MarginBounds.Left - 100;
+
+            int i;
+
+            try
+            {
+                // Column positions are computed only on page 1, and later pages reuse them.
+                if (PageNo == 1)
+                    foreach (DataGridViewColumn GridCol in dgv.Columns)
+                    {
+                        if (GridCol.Visible && SelectedColumns.Contains(GridCol.HeaderText))
+                        {
+                            //Calculate column widths from percentages
+                            if (FitToPageWidth)
+                            {
+                                // This reduces to Width * 290 / TotalWidth, which scales the
+                                // printed columns to 290 units in all. Example: PRODUCT at 100 out
+                                // of 254 becomes 114.
+                                CW = (int)Math.Floor((double)((double)GridCol.Width / (double)TotalWidth * (double)TotalWidth * ((290.0) / (double)TotalWidth)));
+                            }
+                            else
+                            {
+                                if (GridCol.Name == "PRODUCT")
+                                {
+                                    // PRODUCT and TAX each get 10 extra units.
+                                    CW = GridCol.Width + 10;
+                                }
+                                else if (GridCol.Name == "TAX")
+                                {
+                                    CW = GridCol.Width + 10;
+                                }
+                                else
+                                {
+                                    CW = GridCol.Width;
+                                }
+                            }
+                            SizeF size = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, CW);
+                            // HeaderHeight ends up taken from the last printed column and is used
+                            // for every header cell.
+                            HeaderHeight = (int)(size.Height) + 11;
+
+                            ColumnLefts.Add(left1);
+                            ColumnWidths.Add(CW);
+                            ColumnTypes.Add(GridCol.GetType());
+                            left1 += CW;
+                        }
+
+                    }
+
+
+                while (RowPos <= dgv.Rows.Count - 1)
+                {
+                    DataGridViewRow GridRow = dgv.Rows[RowPos];
+                    // This skips the new-row placeholder, and also skips unselected rows unless
+                    // all rows were chosen.
+                    if (GridRow.IsNewRow || (!PrintAllRows && !GridRow.Selected))
+                    {//Ignore new row and unselected rows
+                        RowPos++;
+                        continue;
+                    }
+
+                    CellHeight = GridRow.Height;
+                    // A row taller than CellHeight1 ends the page with a footer and requests
+                    // another page. The column geometry from page 1 is kept.
+                    if (CellHeight > CellHeight1)
+                    {
+                        DrawFooter(e, RowsPerPage);
+                        NewPage = true;
+                        PageNo++;
+                        e.HasMorePages = true;
+                        return;
+                    }
+
+
+
+                    if (NewPage)
+                    {
+
+                        // The pt-BR short date is dd/MM/yyyy on any machine, while the time uses
+                        // the current culture. A non-empty Date1 replaces both.
+                        CultureInfo ci = new CultureInfo("pt-BR");
+                        string shortDate = DateTime.Now.ToString("d", ci);
+
+                        string l = DateTime.Now.ToShortTimeString();
+
+                        if (Date1 == "")
+                        {
+
+                            shortDate = shortDate + " " + l;
+                        }
+                        else
+                        {
+                            shortDate = Date1;
+                        }
+                        Font font = new Font("Times New Roman", 8);
+                        Graphics g = e.Graphics;
+                        string text = shortDate;
+                        Font z1 = new Font(font, FontStyle.Regular);
+                        Brush z2 = Brushes.Black;
+                        float x = e.MarginBounds.Left;
+                        float y = e.MarginBounds.Width;
+                        SizeF size;
+                        size = e.Graphics.MeasureString(shortDate, new Font(font, FontStyle.Regular), e.MarginBounds.Width);
+                        // This right-aligns the date and then shifts it 55 units past the right
+                        // margin. Example: Left 100, width 80 and text 60 wide give x = 175.
+                        float z3 = x + (y - size.Width) + 55;
+                        float z4 = e.MarginBounds.Top;
+                        size = e.Graphics.MeasureString(shortDate, new Font(new Font(font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width);
+                        g.DrawString(text, z1, z2, z3, z4 - size.Height - 10);
+                        float z5 = e.MarginBounds.Top;
+                        size = e.Graphics.MeasureString(shortDate, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width);
+                        // allign1 is the base from which DrawFooter places the totals block.
+                        allign1 = z5 - size.Height + 10;
+
+                        //Draw header
+                        top = e.MarginBounds.Top + 10 + 3 * heightoffset;
+                        i = 0;
+                        foreach (DataGridViewColumn GridCol in dgv.Columns)
+                        {
+                            if (GridCol.Visible && SelectedColumns.Contains(GridCol.HeaderText))
+                            {
+                                e.Graphics.DrawString(GridCol.HeaderText, new Font(dgv.Font.Name, 9, FontStyle.Regular), new System.Drawing.SolidBrush(GridCol.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[i], top, (int)ColumnWidths[i], HeaderHeight), StrFormat);
+                                i++;
+                            }
+
+                        }
+
+                        NewPage = false;
+                        top += HeaderHeight;
+                    }
+
+                    //Draw Columns Contents                
+                    i = 0;
+
+                    foreach (DataGridViewCell Cel in GridRow.Cells)
+                    {
+                        if (Cel.OwningColumn.Visible && SelectedColumns.Contains(Cel.OwningColumn.HeaderText))
+                        {
+                            // ColumnTypes, ColumnLefts and ColumnWidths are indexed by position
+                            // among the printed columns. This filter must therefore match the one
+                            // used when they were built on page 1. Text and link cells need a
+                            // non-null Value, because a null throws and the page ends at the catch
+                            // below.
+                            if (((Type)ColumnTypes[i]).Name == "DataGridViewTextBoxColumn" || ((Type)ColumnTypes[i]).Name == "DataGridViewLinkColumn")
+
+                                e.Graphics.DrawString(Cel.Value.ToString(), new Font(dgv.Font.Name, 8, FontStyle.Bold), new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)(ColumnLefts[i]), (float)(top), (int)ColumnWidths[i], CellHeight), StrFormat);
+                            else if (((Type)ColumnTypes[i]).Name == "DataGridViewButtonColumn")
+                            {
+                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Size = new Size((int)ColumnWidths[i], CellHeight);
+                                Bitmap bm = new Bitmap(CellButton.Width, CellButton.Height);
+                                CellButton.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
+                                e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
+                            }
+                            else if (((Type)ColumnTypes[i]).Name == "DataGridViewCheckBoxColumn")
+                            {
+                                CellCheckBox.Size = new Size(14, 14);
+                                CellCheckBox.Checked = (bool)Cel.Value;
+                                Bitmap bm = new Bitmap((int)ColumnWidths[i], CellHeight);
+                                Graphics.FromImage(bm).FillRectangle(Brushes.White, new Rectangle(0, 0, bm.Width, bm.Height));
+                                CellCheckBox.DrawToBitmap(bm, new Rectangle((bm.Width - CellCheckBox.Width) / 2, (bm.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
+                                e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
+                            }
+                            else if (((Type)ColumnTypes[i]).Name == "DataGridViewComboBoxColumn")
+                            {
+                                CellComboBox.Size = new Size((int)ColumnWidths[i], CellHeight);
+                                Bitmap bm = new Bitmap(CellComboBox.Width, CellComboBox.Height);
+                                CellComboBox.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
+                                e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
+                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[i] + 1, top, (int)ColumnWidths[i] - 16, CellHeight), StrFormatComboBox);
+                            }
+                            else if (((Type)ColumnTypes[i]).Name == "DataGridViewImageColumn")
+                            {
+                                Rectangle CelSize = new Rectangle((int)ColumnLefts[i], top, (int)ColumnWidths[i], CellHeight);
+                                Size ImgSize = ((Image)(Cel.FormattedValue)).Size;
+                                e.Graphics.DrawImage((Image)Cel.FormattedValue, new Rectangle((int)ColumnLefts[i] + (CelSize.Width - ImgSize.Width) / 2, top + (CelSize.Height - ImgSize.Height) / 2, ((Image)(Cel.FormattedValue)).Width, ((Image)(Cel.FormattedValue)).Height));
+                            }
+                            i++;
+                        }
+
+                    }
+                    top += CellHeight;
+                    RowPos++;
+                    // RowsPerPage counts only the rows on page 1. If none were printed, no footer
+                    // is drawn.
+                    if (PageNo == 1)
+                        RowsPerPage++;
+                }
+
+                if (RowsPerPage == 0)
+                    return;
+
+
+                DrawFooter(e, RowsPerPage);
+
+                e.HasMorePages = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
+        /// This draws the shop header near the top, placed from CellHeight (the last row's height).
+        /// It draws the totals below the rows, placed from CellHeight1 plus allign. CellHeight1
+        /// grows as each optional line is added, so the lines stack in order. Changes to both
+        /// fields persist after the call.
+        /// </summary>
+        static private void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
+        {
+            Font header = new Font("Times New Roman", 16);
+            Font bf = new Font("Arial", 10);
+            Font sp = new Font("Arial", 8);
+            CellHeight1 = CellHeight1 - 30;
+            CellHeight = CellHeight - 30;
+            string z1;
+            float allign = allign1 + header.Height + 55;
+
+            float tot2 = 0;
+
+            // extra1[2] is the service charge. A value that parses to non-zero adds the separator
+            // and the Service Charges line, and a non-numeric value counts as 0.
+            float.TryParse(extra1[2].ToString(), out tot2);
+            if (tot2 != 0)
+            {
+                CellHeight1 = CellHeight1 + 2;
+                string s5 = "----------------------------------------------------------------------\n";
+                e.Graphics.DrawString(s5, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+
+                CellHeight1 = CellHeight1 + 13 + heightoffset;
+                string s3 = "Service Charges";
+                e.Graphics.DrawString(s3, new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+                e.Graphics.DrawString("18", new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 100, (CellHeight1 + allign - 40));
+                e.Graphics.DrawString(extra1[2].ToString(), new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 135, (CellHeight1 + allign - 40));
+
+
+            }
+            if (q2 != "")
+            {
+                CellHeight1 = CellHeight1 + 5 + heightoffset;
+                s4 = "----------------------------------------------------------------------\n";
+                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+                Font labelfont = new Font("Times New Roman", 14);
+
+
+                string r2 = "NET TOT";
+                e.Graphics.DrawString(r2, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+
+                float tot1 = 0;
+                float tot3 = 0;
+                string x1;
+                // With a discount, NET TOT shows q2 plus the discount, and Grand Total prints
+                // Gtotal as passed in. Example: q2 "450" and disc1 "50" print NET TOT 500.
+                if (disc1 != "" && disc1 != "0")
+                {
+                    float.TryParse(disc1, out tot1);
+                    float.TryParse(q2, out tot3);
+                    x1 = (tot3 + tot1).ToString();
+                    e.Graphics.DrawString(x1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
+                }
+                else
+                {
+                    e.Graphics.DrawString(q2, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
+                }
+
+                string r3q = "Qty     : ";
+                e.Graphics.DrawString(r3q, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString((qty).ToString(), new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, (float)(CellHeight1 + allign - 25 + heightoffset));
+                if (disc1 != "" && disc1 != "0")
+                {
+                    CellHeight1 = CellHeight1 + 13;
+                    string r4d = "Discount :";
+                    e.Graphics.DrawString(r4d, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(disc1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    CellHeight1 = CellHeight1 + 13;
+                    string r5 = "Grant Total :";
+                    e.Graphics.DrawString(r5, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(Gtotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
+                }
+                // The old balance is shown only on a credit bill. allign grows by 13, so the rule,
+                // Paid and Balance lines move below it.
+                if (oldbalance != "" && s2z == "CREDIT BILL")
+                {
+                    string r7 = "oldBal : ";
+                    e.Graphics.DrawString(r7, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
+                    e.Graphics.DrawString(oldbalance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
+                    allign = allign + 13;
+
+                }
+
+
+                string s7 = "                                         ----------------------------------------\n";
+                e.Graphics.DrawString(s7, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 10 + heightoffset));
+
+                if (pay != "")
+                {
+                    string r8 = "  Paid  : ";
+                    e.Graphics.DrawString(r8, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign + 5 + heightoffset));
+                    e.Graphics.DrawString(pay, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 5 + heightoffset));
+                }
+
+                if (balance != "")
+                {
+                    string r9 = "Balance : ";
+                    e.Graphics.DrawString(r9, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, (float)(CellHeight1 + allign + 20 + heightoffset));
+                    e.Graphics.DrawString(balance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 20 + heightoffset));
+
+                }
+
+
+                Font s5o = new Font("Times New Roman", 9);
+                string s6 = "--------- Thank You, Visit Again -----------\n";
+                e.Graphics.DrawString(s6, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign + 35 + 35 + heightoffset));
+                e.Graphics.DrawString(".", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, (CellHeight1 + allign + 35 + 35 + heightoffset + 18));
+
+            }
+             if (q3 != "")
+            {
+                Font s5o = new Font("Times New Roman", 8);
+                string r2o = "Name  : ";
+                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
+                string r1o = q3;
+                e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
+            }
+            // s2z is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
+            // lines.
+            if (s2z == "CREDIT BILL")
+            
+            {
+                Font s5o = new Font("Times New Roman", 8);
+                string r2o = "Con : ";
+                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, (float)(CellHeight + 85 + heightoffset));
+                string con1 = con;
+                e.Graphics.DrawString(con1, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +20, (float)(CellHeight + 85 + heightoffset));
+                string site1 = "Site : ";
+                e.Graphics.DrawString(site1, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, (float)(CellHeight + 85 + heightoffset));
+                string site2= site;
+                e.Graphics.DrawString(site2, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
+
+            }
+            if (q4 != "")
+            {
+                Font s5o = new Font("Times New Roman", 8);
+                Font s5o1 = new Font("Times New Roman", 11);
+                string r2o = "Billno  : ";
+                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
+                string r1o = q4;
+                e.Graphics.DrawString(r1o, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
+
+            }
+            e.Graphics.DrawString(s2z, new Font(bf, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
+            // A non-empty waiter in extra1[0] marks a dine-in order. It adds the waiter, the
+            // table, an optional persons count, and a PARCEL tag when extra1[4] is "1".
+            if (extra1[0].ToString() != "")
+            {
+                e.Graphics.DrawString("Waiter:", new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 70, (float)(CellHeight + 70 + heightoffset+10));
+                e.Graphics.DrawString(extra1[0].ToString(), new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 110, (float)(CellHeight + 70 + heightoffset+10));
+                Font s5o = new Font("Times New Roman", 8);
+                string r1o = "Table  : ";
+                e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset-2));
+                e.Graphics.DrawString(extra1[1].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 52, (float)(CellHeight + 110 + heightoffset-2));
+                if (extra1[3].ToString() != "")
+                {
+                    string r3o = "Person  : ";
+                    e.Graphics.DrawString(r3o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 100, (float)(CellHeight + 110 + heightoffset-2));
+                    e.Graphics.DrawString(extra1[3].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 144, (float)(CellHeight + 110 + heightoffset-2));
+                }
+                if (extra1[4].ToString() == "1")
+                {
+                    e.Graphics.DrawString("PARCEL", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +10 , (float)(CellHeight + 110 + heightoffset-2));
+                }
+                s4 = "----------------------------------------------------------------------\n";
+                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset));
+                // This moves every later header line (company name, address, GSTIN, phone) down 5
+                // units on dine-in bills.
+                CellHeight = CellHeight + 5;
+                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 120 + heightoffset));
+
+            }
+
+            StringFormat s6o = new StringFormat
+            {
+                Alignment = StringAlignment.Center,
+                LineAlignment = StringAlignment.Center
+            };
+            String s3z = companyname;
+            // The box spans the 280-wide paper, so the name is centred across the receipt.
+            RectangleF r3 = new RectangleF(-10, CellHeight + heightoffset, 280, 15);
+            e.Graphics.DrawString(s3z, new Font(header, FontStyle.Bold), Brushes.Black, r3, s6o);
+
+            String z2 = address;
+            RectangleF r4 = new RectangleF(-10, CellHeight + 30 + heightoffset, 280, 12);
+            e.Graphics.DrawString(z2, new Font(bf, FontStyle.Regular), Brushes.Black, r4, s6o);
+            z1 = "-------------------------------------------------------------------------------------------------------------------------------------------\n";
+            e.Graphics.DrawString(z1, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 90 + heightoffset));
+            string tin= "GSTIN:" + tinno;
+            e.Graphics.DrawString(tin, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 50 + heightoffset ));
+            string phone = phoneno;
+            e.Graphics.DrawString(phone, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 44 + heightoffset));
+        }
+
+
+private void Printdgv2_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // Printdgv2
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(543, 266);
+            this.Name = "Printdgv2";
+            this.Text = "Printdgv2";
+            this.Load += new System.EventHandler(this.Printdgv2_Load);
+            this.ResumeLayout(false);
+
+        }
+    }
+}
