@@ -23,20 +23,24 @@ namespace prireRen
         }
 
         // use this mthod to execuct insert, delete and update command.
-        public void idu(string str)
+        public void idu(string str, params MySqlParameter[] parameters)
         {
             cmd.Connection = con;
             cmd.CommandText = str;
+            cmd.Parameters.Clear();
+            cmd.Parameters.AddRange(parameters);
             cmd.ExecuteNonQuery();
         }
 
 
         // use this method to run select command
-        public DataTable select(string str)
+        public DataTable select(string str, params MySqlParameter[] parameters)
         {
             DataSet ds = new DataSet();
             cmd.Connection = con;
             cmd.CommandText = str;
+            cmd.Parameters.Clear();
+            cmd.Parameters.AddRange(parameters);
             ad.SelectCommand = cmd;
             ad.Fill(ds);
             return ds.Tables[0];

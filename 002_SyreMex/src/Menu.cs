@@ -87,9 +87,9 @@ namespace SyreMex
 
         private void button4_Click(object sender, EventArgs e)
         {
-            billing.idp = 1;
-            billing.parcel11 = 0;
-            billing.tableno1 = "";
+            SyreMex.billing.idp = 1;
+            SyreMex.billing.parcel11 = 0;
+            SyreMex.billing.tableno1 = "";
             if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
                 Application.OpenForms.OfType<billing>().First().Close();

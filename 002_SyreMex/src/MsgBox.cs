@@ -21,9 +21,9 @@ namespace SyreMex
 
         private void ultraButton1_Click(object sender, EventArgs e)
         {
-            billing.parcel11 = 0;
-            billing.tableno1 = "Z" + TextE.Text.ToString();
-            billing.idp = 0;
+            SyreMex.billing.parcel11 = 0;
+            SyreMex.billing.tableno1 = "Z" + TextE.Text.ToString();
+            SyreMex.billing.idp = 0;
             if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
                 Application.OpenForms.OfType<billing>().First().Close();

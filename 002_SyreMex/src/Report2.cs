@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace SyreMex
 {
@@ -13,8 +14,10 @@ namespace SyreMex
 	/// Lists today's bills newest first and reprints a chosen bill from the grid button or the
 	/// Enter key.
 	/// </summary>
-	public class Report2 : Form
+	public class ReportsNew : Form
 	{
+		public static string companyName;
+
 		public static string stdate;
 
 		public static string endate;
@@ -31,7 +34,7 @@ namespace SyreMex
 		private DataGridView dataGridView2;
 		
 
-		public Report2()
+		public ReportsNew()
 		{
 			InitializeComponent();
 			Infragistics.Win.AppStyling.StyleManager.Load(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "test6.isl"));

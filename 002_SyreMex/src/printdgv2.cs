@@ -12,7 +12,7 @@ namespace SyreMex
     /// All state is static, so only one bill can be printed at a time, and values from the previous
     /// call stay until they are overwritten.
     /// </summary>
-    public class Printdgv2 : Form
+    public class Printdgv2pre : Form
     {
         static StringFormat StrFormat;
         static StringFormat StrFormatComboBox;
@@ -56,6 +56,7 @@ namespace SyreMex
         public static string Gtotal = "";
         public static float qty = 0;
         public static string companyname = "";
+        public static string content = "";
         public static string address = "";
         public static string tinno = "";
         public static string phoneno = "";
@@ -66,7 +67,7 @@ namespace SyreMex
         /// </summary>
         static private int heightoffset = 10;
         public static string printername = "";
-        public Printdgv2()
+        public Printdgv2pre()
         {
             this.InitializeComponent();
         }

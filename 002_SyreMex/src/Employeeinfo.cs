@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SyreMex
+{
+    public class Employeeinfo : Form
+    {
+    }
+}

@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Starts the program. It needs a display: on a machine without one, run `xvfb-run -a ./run.sh`.
+set -euo pipefail
+cd "$(dirname "$0")"
+./setup.sh
+cd 002_SyreMex/bin/Debug/net48
+MONO_IOMAP=all exec mono SyreMex.exe

@@ -1,0 +1,142 @@
+using MySql.Data.MySqlClient;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SyreMex.Tests
+{
+    /// <summary>
+    /// Answers the modal windows that a job opens (print options, previews, message boxes) from a
+    /// timer on the test's own thread, and keeps what they showed.
+    /// </summary>
+    public sealed class AutoAnswer : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        public readonly List<string> Messages = new List<string>();
+        public readonly List<Form> Dialogs = new List<Form>();
+
+        public AutoAnswer(DialogResult printOption = DialogResult.OK)
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Visible || !seen.Add(form))
+                    {
+                        continue;
+                    }
+                    Dialogs.Add(form);
+                    if (form is PrintOption)
+                    {
+                        form.DialogResult = printOption;
+                    }
+                    else if (form is PrintPreviewDialog)
+                    {
+                        form.DialogResult = DialogResult.OK;
+                    }
+                    else if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        form.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    public static class Ui
+    {
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(object owner, string button)
+        {
+            Field<Button>(owner, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static void CloseAll()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            Application.DoEvents();
+        }
+    }
+
+    public static class Db
+    {
+        public static void Run(string sql, params MySqlParameter[] parameters)
+        {
+            var c1 = new prireRen.connect();
+            c1.open();
+            c1.idu(sql, parameters);
+            c1.close();
+        }
+
+        public static DataTable Select(string sql, params MySqlParameter[] parameters)
+        {
+            var c1 = new prireRen.connect();
+            c1.open();
+            DataTable table = c1.select(sql, parameters);
+            c1.close();
+            return table;
+        }
+
+        public static void Clear(params string[] tables)
+        {
+            foreach (string table in tables)
+            {
+                Run("delete from " + table);
+            }
+        }
+
+        public static string Today => DateTime.Now.ToString("yyyy-MM-dd");
+    }
+
+    /// <summary>The receipts that the cups-pdf queue writes, as text.</summary>
+    public static class Pdf
+    {
+        private static readonly string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        public static string[] Files() => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+
+        /// <summary>Runs the print and returns the text of the PDF it wrote, or null when none came.</summary>
+        public static string Printed(Action print, int seconds = 30)
+        {
+            var before = new HashSet<string>(Files());
+            print();
+            for (int i = 0; i < seconds * 10; i++)
+            {
+                string file = Files().FirstOrDefault(f => !before.Contains(f));
+                if (file != null)
+                {
+                    Thread.Sleep(1000);
+                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string text = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    return text;
+                }
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            return null;
+        }
+    }
+}
