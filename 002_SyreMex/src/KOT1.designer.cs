@@ -63,6 +63,7 @@ namespace SyreMex
         public KOT1()
         {
             this.InitializeComponent();
+            this.ControlAdded += SyreMex.Menu.ShowChildForm;
             LicCheck check = new LicCheck();
             if (check.lickey("", false) != 2)
             {

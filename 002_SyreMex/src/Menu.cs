@@ -45,6 +45,7 @@ namespace SyreMex
         public Menu()
         {
             InitializeComponent();
+            ControlAdded += ShowChildForm;
             WindowState = FormWindowState.Maximized;
             billing.companyName = companyName;
             billing.taxoption = taxoption;
@@ -82,6 +83,22 @@ namespace SyreMex
             {
                 button6.Visible = false;
                 button10.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Under Mono a shown form that becomes a child control (TopLevel false) is hidden and its
+        /// controls are stacked in reverse; this shows it again with its own stacking order.
+        /// </summary>
+        internal static void ShowChildForm(object sender, ControlEventArgs e)
+        {
+            if (e.Control is Form)
+            {
+                e.Control.Show();
+                foreach (Control control in e.Control.Controls.Cast<Control>().Reverse().ToList())
+                {
+                    control.BringToFront();
+                }
             }
         }
 

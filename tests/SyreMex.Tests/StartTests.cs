@@ -1,0 +1,130 @@
+using Infragistics.Win.UltraWinGrid;
+using MySql.Data.MySqlClient;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class StartTests : IDisposable
+    {
+        public StartTests()
+        {
+            Db.Clear("employee", "tables", "piposkey");
+        }
+
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void InstallDbExtractsThePackageWhenTheMarkerIsMissing()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UniServerZ");
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+            // As when the exe starts, the application base ends with a separator.
+            AppDomain domain = AppDomain.CreateDomain("start", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/" });
+            domain.DoCallBack(Program.installDB);
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(folder, "home", "version.txt")); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.True(File.Exists(Path.Combine(folder, "home", "version.txt")));
+            AppDomain.Unload(domain);
+        }
+
+        private static Menu LogIn(string name, string password)
+        {
+            var login = new MainForm();
+            login.Show();
+            Ui.Field<TextBox>(login, "textBox1").Text = name;
+            Ui.Field<TextBox>(login, "textBox2").Text = password;
+            Ui.Click(login, "button1");
+            return Application.OpenForms.OfType<Menu>().SingleOrDefault();
+        }
+
+        [Fact]
+        public void AdminOpensMenuWithReportAndEmployee()
+        {
+            Menu menu = LogIn("admin", "admin");
+            Assert.Equal("True", MainForm.vis);
+            Assert.True(Ui.Field<Button>(menu, "button6").Visible);
+            Assert.True(Ui.Field<Button>(menu, "button10").Visible);
+        }
+
+        [Fact]
+        public void EmployeeOpensMenuWithoutReportAndEmployee()
+        {
+            Db.Run("insert into employee (Name, password, flagstock, flagreport, flagdashboard) values ('ravi', 'r1', 1, 0, 0)");
+            Menu menu = LogIn("ravi", "r1");
+            Assert.Equal("False", MainForm.vis);
+            Assert.Equal("ravi", MainForm.username);
+            Assert.False(Ui.Field<Button>(menu, "button6").Visible);
+            Assert.False(Ui.Field<Button>(menu, "button10").Visible);
+        }
+
+        [Fact]
+        public void WrongPasswordOpensNothing()
+        {
+            using (var answer = new AutoAnswer())
+            {
+                Assert.Null(LogIn("admin", "wrong"));
+                Assert.Single(answer.Messages);
+            }
+            Assert.True(Application.OpenForms.OfType<MainForm>().Single().Visible);
+        }
+
+        [Fact]
+        public void KotScreenShowsTodaysKotsPerTableAndPurgesOlderRows()
+        {
+            MainForm.vis = "True";
+            Db.Run("insert into tables (Tableno, Kotno, Date1) values ('A', '3', @d), ('A', '4', @d), ('C', '9', @y)",
+                new MySqlParameter("@d", DateTime.Today), new MySqlParameter("@y", DateTime.Today.AddDays(-1)));
+            var kot = new KOT1();
+            kot.Show();
+            Application.DoEvents();
+            UltraGrid grid = Ui.Field<UltraGrid>(kot, "ultraGrid1");
+            Assert.Equal("3,4", grid.Rows[0].Cells["Kot"].Value);
+            Assert.Equal(Color.Tomato, grid.Rows[0].Cells["Kot"].Appearance.BackColor);
+            Assert.Equal("", grid.Rows[2].Cells["Kot"].Value);
+            Assert.Equal(Color.PaleGreen, grid.Rows[2].Cells["Kot"].Appearance.BackColor);
+            Assert.Equal(0, Db.Select("select * from tables where Tableno='C'").Rows.Count);
+            Assert.Equal("Pi-POS Demo", KOT1.companyName);
+        }
+
+        [Fact]
+        public void KotScreenGivesAnEmployeeTheirPermissions()
+        {
+            Db.Run("insert into employee (Name, password, flagstock, flagreport, flagdashboard) values ('ravi', 'r1', 1, 0, 0)");
+            MainForm.vis = "False";
+            MainForm.username = "ravi";
+            var kot = new KOT1();
+            Assert.True(Ui.Field<Button>(kot, "button4").Enabled);
+            Assert.False(Ui.Field<Button>(kot, "button6").Enabled);
+            Assert.False(Ui.Field<Button>(kot, "button10").Enabled);
+        }
+
+        [Fact]
+        public void LicenceKeyMissingOrGarbageIsRefused()
+        {
+            Assert.Equal(3, new LicCheck().lickey("", false));
+            Assert.Equal(3, new LicCheck().lickey("bm90IGEga2V5", false));
+        }
+
+        [Fact]
+        public void KeyDateIsValidOnlyUntilExpiry()
+        {
+            Assert.False(LicCheck.IsValidKeyDate(DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy")));
+            Assert.True(LicCheck.IsValidKeyDate(DateTime.Today.AddDays(30).ToString("MM/dd/yyyy")));
+            Assert.False(LicCheck.IsValidKeyDate("2026-13-45"));
+        }
+    }
+}
