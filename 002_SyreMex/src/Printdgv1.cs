@@ -110,6 +110,7 @@ namespace SyreMex
                 dgv = dgv1;
                 dgv.Font = new Font("Times new roman", 9);
                 dgv.DefaultCellStyle.ForeColor = Color.Black;
+                GridStyle.Inherit(dgv);
                 // Only a visible SLNO or TAX column is removed. A hidden one stays, and the
                 // Visible tests below keep it off the receipt anyway.
                 if (dgv.Columns.Contains("SLNO"))
@@ -238,6 +239,7 @@ namespace SyreMex
                 dlg1.Document = printDoc;
                 printDoc.BeginPrint += new System.Drawing.Printing.PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintDoc_PrintPage);
+                printDoc.PrintController = new ReceiptPrintController();
                 printDoc.Print();
 
                 // Print has already run the page events by now. Removing the handlers keeps the

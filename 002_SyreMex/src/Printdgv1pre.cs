@@ -101,6 +101,7 @@ namespace SyreMex
             {
                 dgv = dgv1;
                 dgv.Font = new System.Drawing.Font("Times New Roman", 8);
+                GridStyle.Inherit(dgv);
 
                 // The columns are removed from the caller's grid itself. A hidden SLNO or TAX
                 // column is left in place.
@@ -217,6 +218,8 @@ namespace SyreMex
 
                 printDoc.BeginPrint += new PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage += new PrintPageEventHandler(PrintDoc_PrintPage);
+
+                printDoc.PrintController = new ReceiptPrintController();
 
                 printDoc.Print();
 

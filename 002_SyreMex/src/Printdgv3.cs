@@ -104,6 +104,7 @@ namespace SyreMex
 
                 dgv.Font = new Font("Times New Roman", 9);
                 dgv.DefaultCellStyle.ForeColor = Color.Black;
+                GridStyle.Inherit(dgv);
 
                 // Removing a column changes the caller's grid permanently. A hidden SLNO or TAX
                 // column stays in place and is skipped later by the visible checks.
@@ -239,6 +240,8 @@ namespace SyreMex
                     printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
                     return;
                 }
+
+                printDoc.PrintController = new ReceiptPrintController();
 
                 printDoc.Print();
 

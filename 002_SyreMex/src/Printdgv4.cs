@@ -90,6 +90,7 @@ namespace SyreMex
                 dgv = dgv1;
                 dgv.Font = new Font("Times New Roman", 8);
                 dgv.DefaultCellStyle.ForeColor = Color.Black;
+                GridStyle.Inherit(dgv);
                 // Each column is removed only while it is visible, and the removal stays on the
                 // caller's grid after printing.
                 if (dgv.Columns.Contains ("SLNO") && dgv.Columns["SLNO"].Visible)
@@ -209,6 +210,7 @@ namespace SyreMex
                 printDoc.BeginPrint +=new PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage +=
                     new PrintPageEventHandler(PrintDoc_PrintPage);
+                printDoc.PrintController = new ReceiptPrintController();
                 printDoc.Print();
 
                 printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);

@@ -76,6 +76,7 @@ namespace SyreMex
                 // and PrintPage run twice when the user confirms.
                 if (PrintPreviewDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
+                    printDoc.PrintController = new ReceiptPrintController();
                     printDoc.Print();
                     // printDoc is static and shared, so the handlers are detached on both paths.
                     // Otherwise each later call would add another pair and draw the page more than

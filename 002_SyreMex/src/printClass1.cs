@@ -61,6 +61,7 @@ namespace SyreMex
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);
             // Handlers are detached right after Print() so later calls do not stack duplicate
             // PrintPage handlers on the shared static document.
+            printDocument2.PrintController = new ReceiptPrintController();
             printDocument2.Print();
             printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
             printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);

@@ -54,6 +54,7 @@ namespace SyreMex
 
             // Print runs the whole job before returning, so the handlers are removed only after
             // every page has been drawn.
+            printDocument2.PrintController = new ReceiptPrintController();
             printDocument2.Print();
             printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
             printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);

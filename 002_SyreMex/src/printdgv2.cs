@@ -104,6 +104,7 @@ namespace SyreMex
 
                 dgv.ForeColor = Color.Black;
                 dgv.Font = new Font("Fake Receipt", 7);
+                GridStyle.Inherit(dgv);
 
                 // Only a visible SLNO or TAX is removed. A hidden one stays in the grid and is
                 // left out later by the Visible checks.
@@ -293,6 +294,9 @@ namespace SyreMex
                     printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
                     return; // User cancelled
                 }
+
+
+                printDoc.PrintController = new ReceiptPrintController();
 
 
                 printDoc.Print();
