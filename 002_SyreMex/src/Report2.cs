@@ -349,6 +349,7 @@ namespace SyreMex
 			// 
 			// dataGridView2
 			// 
+			this.dataGridView2.AllowUserToAddRows = false;
 			this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridView2.Location = new System.Drawing.Point(256, 116);
 			this.dataGridView2.Name = "dataGridView2";
