@@ -41,7 +41,7 @@ namespace SyreMex.Tests
             AppDomain.Unload(domain);
         }
 
-        private static Menu LogIn(string name, string password)
+        internal static Menu LogIn(string name, string password)
         {
             var login = new MainForm();
             login.Show();
@@ -69,6 +69,33 @@ namespace SyreMex.Tests
             Assert.Equal("ravi", MainForm.username);
             Assert.False(Ui.Field<Button>(menu, "button6").Visible);
             Assert.False(Ui.Field<Button>(menu, "button10").Visible);
+        }
+
+        [Fact]
+        public void MenuOpensEachScreenInsideIt()
+        {
+            Menu menu = LogIn("admin", "admin");
+            Assert.Equal(Menu.companyName, Printdgv2pre.companyname);
+            var screens = new[] { Tuple.Create("button4", typeof(billing)), Tuple.Create("button2", typeof(KOT1)), Tuple.Create("button1", typeof(stock)),
+                Tuple.Create("button6", typeof(ReportsNew)), Tuple.Create("button10", typeof(Employeeinfo)) };
+            foreach (var screen in screens)
+            {
+                Ui.Click(menu, screen.Item1);
+                Form opened = menu.Controls.OfType<Form>().Single(f => f.GetType() == screen.Item2);
+                Assert.True(opened.Visible);
+            }
+        }
+
+        [Fact]
+        public void KotScreenOpensBillingAndDashboardInsideIt()
+        {
+            MainForm.vis = "True";
+            var kot = new KOT1();
+            kot.Show();
+            Ui.Click(kot, "button5");
+            Ui.Click(kot, "button9");
+            Assert.True(kot.Controls.OfType<billing>().Single().Visible);
+            Assert.True(kot.Controls.OfType<DashBoard>().Single().Visible);
         }
 
         [Fact]
