@@ -19,8 +19,10 @@ namespace SyreMex.Tests
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private int previewTicks;
         public readonly List<string> Messages = new List<string>();
         public readonly List<Form> Dialogs = new List<Form>();
+        public readonly List<int> PreviewPages = new List<int>();
 
         public AutoAnswer(DialogResult printOption = DialogResult.OK)
         {
@@ -28,17 +30,25 @@ namespace SyreMex.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Visible || !seen.Add(form))
+                    if (!form.Visible || seen.Contains(form))
                     {
                         continue;
                     }
+                    var preview = form as PrintPreviewDialog;
+                    var pages = (Array)preview?.PrintPreviewControl.GetType().GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview.PrintPreviewControl);
+                    if (preview != null && pages == null && ++previewTicks < 100)
+                    {
+                        continue;
+                    }
+                    seen.Add(form);
                     Dialogs.Add(form);
                     if (form is PrintOption)
                     {
                         form.DialogResult = printOption;
                     }
-                    else if (form is PrintPreviewDialog)
+                    else if (preview != null)
                     {
+                        PreviewPages.Add(pages?.Length ?? 0);
                         form.DialogResult = DialogResult.OK;
                     }
                     else if (form.GetType().Name == "MessageBoxForm")
