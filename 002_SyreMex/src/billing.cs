@@ -209,7 +209,8 @@ namespace SyreMex
             dataGridView1.Columns["SLNO"].ReadOnly = true;
             dataGridView1.Columns["TAX"].ReadOnly = true;
             dataGridView1.Columns["AMT"].ReadOnly = true;
-            dataGridView1.Columns["PRODUCT"].Width = 220;
+            dataGridView1.Columns["PRODUCT"].FillWeight = 250;
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView1.Location = new Point(12, 60);
             dataGridView1.Name = "dataGridView1";
             dataGridView1.Size = new Size(660, 300);
