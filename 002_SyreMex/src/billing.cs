@@ -77,14 +77,15 @@ namespace SyreMex
             return dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && Convert.ToString(r.Cells["PRODUCT"].Value).Trim() != "").ToList();
         }
 
-        private double GrandTotal()
+        private static double Sum(List<DataGridViewRow> lines, string column)
         {
-            return Lines().Sum(r => Number(r.Cells["AMT"].Value) + Number(r.Cells["TAX"].Value)) - Number(textBox3.Text);
+            return lines.Sum(r => Number(r.Cells[column].Value));
         }
 
         private void ShowTotal(object sender, EventArgs e)
         {
-            label4.Text = "NET  " + GrandTotal().ToString("0.00");
+            List<DataGridViewRow> lines = Lines();
+            label4.Text = "NET  " + (Sum(lines, "AMT") + Sum(lines, "TAX") - Number(textBox3.Text)).ToString("0.00");
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
@@ -129,8 +130,8 @@ namespace SyreMex
                 MessageBox.Show("Nothing To Bill!!!");
                 return;
             }
-            double total = lines.Sum(r => Number(r.Cells["AMT"].Value));
-            double tax = lines.Sum(r => Number(r.Cells["TAX"].Value));
+            double total = Sum(lines, "AMT");
+            double tax = Sum(lines, "TAX");
             double discount = Number(textBox3.Text);
             double grand = total + tax - discount;
             DateTime today = DateTime.Today;

@@ -231,8 +231,10 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void Activate() => Row.Grid.ActiveCell = this;
 
-        // Selects the cell's whole text for the next edit; the stand-in has no inline editor.
-        public void SelectAll() => Row.Grid.TextSelected = true;
+        // The stand-in has no inline editor, so there is no text to select.
+        public void SelectAll()
+        {
+        }
     }
 
     public class CellsCollection
@@ -335,8 +337,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridLayout DisplayLayout { get; }
         public RowsCollection Rows { get; }
         public bool UseAppStyling { get; set; }
-        internal bool InEditMode { get; private set; }
-        internal bool TextSelected { get; set; }
 
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
@@ -357,8 +357,6 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 activeCell = value;
                 activeRow = value?.Row ?? activeRow;
-                InEditMode = false;
-                TextSelected = false;
                 Invalidate();
             }
         }
@@ -404,12 +402,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void PerformAction(UltraGridAction action)
         {
-            if (action == UltraGridAction.EnterEditMode)
-            {
-                InEditMode = activeCell != null;
-                return;
-            }
-            if (activeRow == null)
+            // The stand-in has no inline editor: the active cell stays active for EnterEditMode.
+            if (action == UltraGridAction.EnterEditMode || activeRow == null)
             {
                 return;
             }
