@@ -21,7 +21,6 @@ namespace SyreMex.Tests
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private int previewTicks;
         public readonly List<string> Messages = new List<string>();
-        public readonly List<Form> Dialogs = new List<Form>();
         public readonly List<int> PreviewPages = new List<int>();
 
         public AutoAnswer(DialogResult printOption = DialogResult.OK)
@@ -41,7 +40,6 @@ namespace SyreMex.Tests
                         continue;
                     }
                     seen.Add(form);
-                    Dialogs.Add(form);
                     if (form is PrintOption)
                     {
                         form.DialogResult = printOption;
