@@ -88,17 +88,24 @@ namespace SyreMex
 
         /// <summary>
         /// Under Mono a shown form that becomes a child control (TopLevel false) is hidden and its
-        /// controls are stacked in reverse; this shows it again with its own stacking order.
+        /// controls, and those inside its panels, are stacked in reverse; this shows it again with
+        /// their own stacking order.
         /// </summary>
         internal static void ShowChildForm(object sender, ControlEventArgs e)
         {
             if (e.Control is Form)
             {
                 e.Control.Show();
-                foreach (Control control in e.Control.Controls.Cast<Control>().Reverse().ToList())
-                {
-                    control.BringToFront();
-                }
+                RestoreStacking(e.Control);
+            }
+        }
+
+        private static void RestoreStacking(Control parent)
+        {
+            foreach (Control control in parent.Controls.Cast<Control>().Reverse().ToList())
+            {
+                control.BringToFront();
+                RestoreStacking(control);
             }
         }
 

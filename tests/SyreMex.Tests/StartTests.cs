@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -84,6 +85,33 @@ namespace SyreMex.Tests
                 Form opened = menu.Controls.OfType<Form>().Single(f => f.GetType() == screen.Item2);
                 Assert.True(opened.Visible);
             }
+        }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        /// <summary>The place of a control's X window among its siblings', bottom first (under Mono the control's own window sits in a frame window).</summary>
+        private static int StackPlace(Control control)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero), root, frame, parent, children;
+            int count;
+            XQueryTree(display, control.Handle, out root, out frame, out children, out count);
+            XQueryTree(display, control.Parent.Handle, out root, out parent, out children, out count);
+            var stack = new IntPtr[count];
+            Marshal.Copy(children, stack, 0, count);
+            return Array.IndexOf(stack, frame);
+        }
+
+        [Fact]
+        public void KotScreenInTheMenuHasCloseAllOverAddTable()
+        {
+            Menu menu = LogIn("admin", "admin");
+            Ui.Click(menu, "button2");
+            KOT1 kot = menu.Controls.OfType<KOT1>().Single();
+            Assert.True(StackPlace(Ui.Field<Button>(kot, "button7")) > StackPlace(Ui.Field<Button>(kot, "button8")));
         }
 
         [Fact]
