@@ -25,10 +25,7 @@ namespace SyreMex.Tests
 
         internal static void AddLine(billing bill, string product, string qty)
         {
-            DataGridView grid = Ui.Field<DataGridView>(bill, "dataGridView1");
-            int row = grid.Rows.Add();
-            grid.Rows[row].Cells["PRODUCT"].Value = product;
-            grid.Rows[row].Cells["QTY"].Value = qty;
+            Ui.TypeRow(Ui.Field<DataGridView>(bill, "dataGridView1"), null, product, null, qty);
         }
 
         internal static string SaveAndPrint(billing bill)

@@ -85,6 +85,35 @@ namespace SyreMex.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Fills the grid's new row as the keyboard does, from its first cell: text typed into a
+        /// cell's editing control or its box ticked, a null cell passed over, then Tab to the next.
+        /// The grid then holds one row more.
+        /// </summary>
+        public static void TypeRow(DataGridView grid, params object[] values)
+        {
+            int rows = grid.Rows.Count;
+            MethodInfo tab = typeof(DataGridView).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+            foreach (object value in values)
+            {
+                if (value is string)
+                {
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = (string)value;
+                }
+                else if (value is bool)
+                {
+                    grid.BeginEdit(true);
+                    ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = value;
+                    grid.NotifyCurrentCellDirty(true);
+                }
+                tab.Invoke(grid, new object[] { Keys.Tab });
+                Application.DoEvents();
+            }
+            Xunit.Assert.Equal(rows + 1, grid.Rows.Count);
+        }
+
         public static void CloseAll()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
