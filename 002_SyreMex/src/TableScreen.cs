@@ -38,15 +38,29 @@ namespace SyreMex
         private void TableScreen_Load(object sender, EventArgs e)
         {
             c1.open();
-            dataGridView1.DataSource = c1.select("select " + string.Join(", ", columns) + " from " + table + " order by " + columns[0]);
+            DataTable dt = c1.select("select " + string.Join(", ", columns) + " from " + table + " order by " + columns[0]);
             c1.close();
+            // Under Mono a grid bound to a DataTable ends the program when a row is typed into its
+            // new row; the grid holds the rows itself instead. Load comes again when the screen is
+            // shown inside the menu, so the grid is filled anew.
+            dataGridView1.Columns.Clear();
+            foreach (DataColumn column in dt.Columns)
+            {
+                DataGridViewColumn col = column.DataType == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                col.Name = column.ColumnName;
+                dataGridView1.Columns.Add(col);
+            }
+            foreach (DataRow r in dt.Rows)
+            {
+                dataGridView1.Rows.Add(r.ItemArray);
+            }
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             dataGridView1.EndEdit();
-            DataRow[] rows = ((DataTable)dataGridView1.DataSource).Select();
-            if (rows.Any(r => Convert.ToString(r[0]).Trim() == ""))
+            DataGridViewRow[] rows = dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
+            if (rows.Any(r => Convert.ToString(r.Cells[0].Value).Trim() == ""))
             {
                 MessageBox.Show(missing);
                 return;
@@ -54,12 +68,17 @@ namespace SyreMex
             string insert = "insert into " + table + " (" + string.Join(", ", columns) + ") values (" + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
             c1.open();
             c1.idu("delete from " + table);
-            foreach (DataRow r in rows)
+            foreach (DataGridViewRow r in rows)
             {
-                c1.idu(insert, columns.Select((c, i) => new MySqlParameter("@p" + i, i == 0 ? Convert.ToString(r[0]).Trim() : r[i])).ToArray());
+                c1.idu(insert, columns.Select((c, i) => new MySqlParameter("@p" + i, i == 0 ? Convert.ToString(r.Cells[0].Value).Trim() : Value(r.Cells[i]))).ToArray());
             }
             c1.close();
-            ((DataTable)dataGridView1.DataSource).AcceptChanges();
+        }
+
+        /// <summary>A cell's value to save; a box left unticked on a new row holds none and is saved as false.</summary>
+        private static object Value(DataGridViewCell cell)
+        {
+            return cell is DataGridViewCheckBoxCell ? Convert.ToBoolean(cell.Value) : cell.Value;
         }
 
         private void InitializeComponent()

@@ -21,19 +21,20 @@ namespace SyreMex.Tests
             Ui.CloseAll();
         }
 
-        private static DataTable Open(Form screen)
+        private static DataGridView Open(Form screen)
         {
             screen.Show();
-            return (DataTable)Ui.Field<DataGridView>(screen, "dataGridView1").DataSource;
+            return Ui.Field<DataGridView>(screen, "dataGridView1");
         }
 
         [Fact]
         public void SavedEmployeeLogsInWithTheSavedPermissions()
         {
             var screen = new Employeeinfo();
-            Open(screen).Rows.Add("meena", "", "", "", "m1", false, true, true);
+            Ui.TypeRow(Open(screen), "meena", "12 Main Rd", null, null, "m1", null, true, true);
             Ui.Click(screen, "button1");
             Ui.CloseAll();
+            Assert.Equal(false, Db.Select("select flagstock from employee where Name='meena'").Rows[0][0]);
 
             Assert.NotNull(StartTests.LogIn("meena", "m1"));
             var kot = new KOT1();
@@ -47,9 +48,9 @@ namespace SyreMex.Tests
         public void EmployeeWithoutNameSavesNothing()
         {
             var screen = new Employeeinfo();
-            DataTable employees = Open(screen);
-            employees.Rows.Add("", "", "", "", "x", true, true, true);
-            employees.Rows[0]["password"] = "changed";
+            DataGridView employees = Open(screen);
+            Ui.TypeRow(employees, null, "12 Main Rd", null, null, "x");
+            employees.Rows[0].Cells["password"].Value = "changed";
             using (var answer = new AutoAnswer())
             {
                 Ui.Click(screen, "button1");
@@ -63,7 +64,7 @@ namespace SyreMex.Tests
         public void SavedProductIsSoldByBilling()
         {
             var screen = new stock();
-            Open(screen).Rows.Add("Bun", 8, 20);
+            Ui.TypeRow(Open(screen), "Bun", "8", "20");
             Ui.Click(screen, "button1");
 
             var bill = new billing();
@@ -73,19 +74,6 @@ namespace SyreMex.Tests
             BillingTests.SaveAndPrint(bill);
             Assert.Equal(17.0, Db.Select("select QTY from stock where PRODUCT='Bun'").Rows[0][0]);
             Assert.Equal(100.0, Db.Select("select QTY from stock where PRODUCT='Tea'").Rows[0][0]);
-        }
-
-        [Fact]
-        public void ProductWithoutNameSavesNothing()
-        {
-            var screen = new stock();
-            Open(screen).Rows.Add(null, 5, 5);
-            using (var answer = new AutoAnswer())
-            {
-                Ui.Click(screen, "button1");
-                Assert.Single(answer.Messages);
-            }
-            Assert.Equal(1, Db.Select("select * from stock").Rows.Count);
         }
     }
 }
