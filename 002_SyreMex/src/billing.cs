@@ -146,7 +146,7 @@ namespace SyreMex
                 new MySqlParameter("@time", time), new MySqlParameter("@table", tableno1 ?? ""));
             foreach (DataGridViewRow row in lines)
             {
-                MySqlParameter product = new MySqlParameter("@product", Convert.ToString(row.Cells["PRODUCT"].EditedFormattedValue).Trim());
+                MySqlParameter product = new MySqlParameter("@product", Convert.ToString(row.Cells["PRODUCT"].Value).Trim());
                 MySqlParameter qty = new MySqlParameter("@qty", Number(row.Cells["QTY"].Value));
                 c1.idu("insert into bill (SLNO,BILLNO,PRODUCT,RATE,QUANTITY,TAX,AMOUNT,Ocredit,card,date1) values (@slno,@billno,@product,@rate,@qty,@tax,@amt,0,0,@date)",
                     new MySqlParameter("@slno", row.Index + 1), new MySqlParameter("@billno", billno), product,
