@@ -3,8 +3,9 @@
 # - MariaDB from Debian on 127.0.0.1:3311 in place of the MySQL bundled in UniServerZ, with the
 #   root password that 001_prireRen/src/connect.cs names and 002_SyreMex/schema.sql loaded on
 #   first start; its data lives in .services/ (git-ignored).
-# - cupsd with a cups-pdf queue "PDF" as the default printer in place of the receipt printer;
-#   each printed receipt becomes a PDF file in $HOME/PDF (/root/PDF as root).
+# - cupsd with a cups-pdf queue "PDF" as the default printer in place of the receipt printer,
+#   and a second one "Counter"; each printed receipt becomes a PDF file in $HOME/PDF (/root/PDF
+#   as root).
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
 state="$top/.services"
@@ -40,4 +41,8 @@ if ! lpstat -p PDF >/dev/null 2>&1; then
     lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 fi
 lpadmin -d PDF
+# A second queue, for a receipt printer named in the settings (setting.printer_sel).
+if ! lpstat -p Counter >/dev/null 2>&1; then
+    lpadmin -p Counter -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
+fi
 mkdir -p "$HOME/PDF"

@@ -95,7 +95,10 @@ namespace SyreMex
                     gstflag = table2.Rows[0]["gstflag"].ToString() == "True";
                     prn = table2.Rows[0]["printer_sel"].ToString();
                     int num = 1;
-                    int.TryParse(table2.Rows[0]["copies"].ToString(), out num);
+                    if (!int.TryParse(table2.Rows[0]["copies"].ToString(), out num))
+                    {
+                        num = 1;
+                    }
                     copies = num;
                 }
                 this.c1.close();

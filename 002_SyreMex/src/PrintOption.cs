@@ -43,6 +43,28 @@ namespace SyreMex
             return chklst.CheckedItems.Cast<object>().Select(item => item.ToString()).ToList();
         }
 
+        /// <summary>
+        /// The quantity of the grid's selected rows, which alone print when PrintAllRows is off,
+        /// and in items the number of those rows with a QTY value. A QTY that is not a number
+        /// adds 0.
+        /// </summary>
+        internal static float SelectedQty(DataGridView grid, out int items)
+        {
+            float qty = 0;
+            items = 0;
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                if (row.Cells["QTY"].Value != null)
+                {
+                    float value = 0;
+                    float.TryParse(row.Cells["QTY"].Value.ToString().Trim(), out value);
+                    qty += value;
+                    items++;
+                }
+            }
+            return qty;
+        }
+
         private void InitializeComponent()
         {
             chklst = new CheckedListBox();

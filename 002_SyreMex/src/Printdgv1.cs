@@ -129,8 +129,8 @@ namespace SyreMex
                 }
                  qty = 0;
                  item1 = 0;
-                // Counts run over every grid row, selected or not, so the item and quantity totals
-                // can include rows that are not printed.
+                // Counts run over every grid row here; when only the selected rows print, they are
+                // counted again below from those rows alone.
                 for (int j = 0; j <= dgv.Rows.Count - 1; j++)
                 {
                     if (dgv.Columns.Contains("QTY"))
@@ -159,11 +159,11 @@ namespace SyreMex
                                 str1 = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
                             }
                             String[] str5 = str1.Split(' ');
-                            // When the first word is zz in any case, every lowercase "zz" in the
-                            // text is removed and the result is written back to the grid.
+                            // When the first word is zz in any case, that marker is removed and the
+                            // result is written back to the grid.
                             if (String.Compare("zz", str5[0], true) == 0)
                             {
-                                str1 = str1.Replace("zz", String.Empty);
+                                str1 = str1.Substring(2);
                                 dgv1.Rows[j].Cells["PRODUCT"].Value = str1;
                             }
                             String[] str2 = { " ", " " };
@@ -216,6 +216,10 @@ namespace SyreMex
                         SelectedColumns = dlg.GetSelectedColumns();
                     }
                 }
+                if (!PrintAllRows && dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                {
+                    qty = PrintOption.SelectedQty(dgv, out item1);
+                }
 
                 CellHeight1 = 0;
                 RowPos1 = 0;
@@ -237,19 +241,22 @@ namespace SyreMex
 
                 PrintPreviewDialog dlg1 = new PrintPreviewDialog();
                 dlg1.Document = printDoc;
+                dlg1.Dispose();
                 printDoc.BeginPrint += new System.Drawing.Printing.PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintDoc_PrintPage);
                 printDoc.PrintController = new ReceiptPrintController();
                 printDoc.Print();
-
-                // Print has already run the page events by now. Removing the handlers keeps the
-                // next call from running them twice on the shared document.
-                printDoc.BeginPrint -= new System.Drawing.Printing.PrintEventHandler(PrintDoc_BeginPrint);
-                printDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(PrintDoc_PrintPage);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // Print has already run the page events by now, or has failed. Removing the
+                // handlers keeps the next call from running them twice on the shared document.
+                printDoc.BeginPrint -= new System.Drawing.Printing.PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(PrintDoc_PrintPage);
             }
         }
 
@@ -430,33 +437,37 @@ namespace SyreMex
                             // matched to the ColumnLefts, ColumnWidths and ColumnTypes entries.
                             if (((Type)ColumnTypes[ColWidth]).Name == "DataGridViewTextBoxColumn" || ((Type)ColumnTypes[ColWidth]).Name == "DataGridViewLinkColumn")
                             {
-                                // Cel.Value must not be null. A null value throws, and the catch
-                                // shows the message and ends the page.
+                                // An empty cell (null value) prints as blank.
                                 if (Cel.ColumnIndex == 0)
                                 {
-                                    e.Graphics.DrawString(Cel.Value.ToString(), new Font("Corbel", 7.2f, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth], PaintTop, (int)ColumnWidths[ColWidth], CellHeight), StrFormat);
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font("Corbel", 7.2f, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth], PaintTop, (int)ColumnWidths[ColWidth], CellHeight), StrFormat);
                                 }
                                 else
                                 {
-                                    e.Graphics.DrawString(Cel.Value.ToString(), new Font("Arial", 7.2f, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth], PaintTop, (int)ColumnWidths[ColWidth], CellHeight), StrFormat);
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font("Arial", 7.2f, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth], PaintTop, (int)ColumnWidths[ColWidth], CellHeight), StrFormat);
                                 }
                             }
                             else if (((Type)ColumnTypes[ColWidth]).Name == "DataGridViewButtonColumn")
                             {
-                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Text = Convert.ToString(Cel.Value);
                                 CellButton.Size = new Size((int)ColumnWidths[ColWidth], CellHeight);
                                 Bitmap bmp = new Bitmap(CellButton.Width, CellButton.Height);
                                 CellButton.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[ColWidth], PaintTop));
+                                bmp.Dispose();
                             }
                             else if (((Type)ColumnTypes[ColWidth]).Name == "DataGridViewCheckBoxColumn")
                             {
                                 CellCheckBox.Size = new Size(14, 14);
                                 CellCheckBox.Checked = (Boolean)Cel.Value;
                                 Bitmap bmp = new Bitmap((int)ColumnWidths[ColWidth], CellHeight);
-                                Graphics.FromImage(bmp).FillRectangle(Brushes.White, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                                using (Graphics bmpGraphics = Graphics.FromImage(bmp))
+                                {
+                                    bmpGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                                }
                                 CellCheckBox.DrawToBitmap(bmp, new Rectangle((bmp.Width - CellCheckBox.Width) / 2, (bmp.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[ColWidth], PaintTop));
+                                bmp.Dispose();
                             }
                             else if (((Type)ColumnTypes[ColWidth]).Name == "DataGridViewComboBoxColumn")
                             {
@@ -464,7 +475,8 @@ namespace SyreMex
                                 Bitmap bmp = new Bitmap(CellComboBox.Width, CellComboBox.Height);
                                 CellComboBox.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[ColWidth], PaintTop));
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth] + 1, PaintTop, (Int32)ColumnWidths[ColWidth] - 16, CellHeight), StrFormatComboBox);
+                                bmp.Dispose();
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[ColWidth] + 1, PaintTop, (Int32)ColumnWidths[ColWidth] - 16, CellHeight), StrFormatComboBox);
                             }
                             else if (((Type)ColumnTypes[ColWidth]).Name == "DataGridViewImageColumn")
                             {

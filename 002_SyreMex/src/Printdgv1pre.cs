@@ -86,7 +86,7 @@ namespace SyreMex
 
             {
 
-                document.PrinterSettings.PrinterName = printername;
+                printDoc.PrinterSettings.PrinterName = printername;
             }
 
             q2 = z1;
@@ -143,11 +143,10 @@ namespace SyreMex
                             s = dgv1.Rows[count].Cells["PRODUCT"].Value.ToString().Trim();
                         }
                         string[] s1 = s.Split(' ');
-                        // The test ignores case, but Replace removes only lowercase "zz", and
-                        // every occurrence of it in the text, not just the leading word.
+                        // A leading word "zz", in any case, is a marker and is removed.
                         if (String.Compare("zz", s1[0], true) == 0)
                         {
-                            s = s.Replace("zz", string.Empty);
+                            s = s.Substring(2);
                             dgv1.Rows[count].Cells["PRODUCT"].Value = s;
 
                         }
@@ -189,6 +188,7 @@ namespace SyreMex
                 // above have already changed the grid.
                 if (PrintOptionForm.ShowDialog() != DialogResult.OK)
                 {
+                    PrintOptionForm.Dispose();
                     return;
                 }
 
@@ -196,6 +196,12 @@ namespace SyreMex
                 PrintAllRows = PrintOptionForm.PrintAllRows;
                 FitToPageWidth = false;
                 SelectedColumns = PrintOptionForm.GetSelectedColumns();
+                PrintOptionForm.Dispose();
+                // Only the selected rows print then, so only they count in the Qty.
+                if (!PrintAllRows && dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                {
+                    qty = PrintOption.SelectedQty(dgv, out _);
+                }
 
                 CellHeight1 = 0;
                 RowPos1 = 0;
@@ -214,6 +220,7 @@ namespace SyreMex
                 var printPrv = new PrintPreviewDialog();
                 printPrv.Document = printDoc;
                 printPrv.Document = document;
+                printPrv.Dispose();
 
 
                 printDoc.BeginPrint += new PrintEventHandler(PrintDoc_BeginPrint);
@@ -223,13 +230,6 @@ namespace SyreMex
 
                 printDoc.Print();
 
-                // Detaching matters because printDoc is static and reused. If left attached, each
-                // later call would add another pair of handlers and every page would be drawn once
-                // per earlier call. Removing a new delegate works because delegates compare equal
-                // by target and method.
-                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
-
             }
 
 
@@ -237,6 +237,15 @@ namespace SyreMex
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // Detaching matters because printDoc is static and reused, also after a print
+                // that failed. If left attached, each later call would add another pair of
+                // handlers and every page would be drawn once per earlier call. Removing a new
+                // delegate works because delegates compare equal by target and method.
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
 
 
@@ -411,15 +420,16 @@ namespace SyreMex
                         {
                             if (((Type)ColumnTypes[CellLeft]).Name == "DataGridViewTextBoxColumn" || ((Type)ColumnTypes[CellLeft]).Name == "DataGridViewLinkColumn")
                             {
-                                e.Graphics.DrawString(Cel.Value.ToString(), new Font(dgv.Font.Name, 8, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[CellLeft], HeaderTop, (int)ColumnWidths[CellLeft], CellHeight), StrFormat);
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font(dgv.Font.Name, 8, FontStyle.Bold), new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[CellLeft], HeaderTop, (int)ColumnWidths[CellLeft], CellHeight), StrFormat);
                             }
                             else if (((Type)ColumnTypes[CellLeft]).Name == "DataGridViewButtonColumn")
                             {
-                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Text = Convert.ToString(Cel.Value);
                                 CellButton.Size = new Size((int)ColumnWidths[CellLeft], CellHeight);
                                 Bitmap bmpButton = new Bitmap(CellButton.Width, CellButton.Height);
                                 CellButton.DrawToBitmap(bmpButton, new Rectangle(0, 0, bmpButton.Width, bmpButton.Height));
                                 e.Graphics.DrawImage(bmpButton, new Point((int)ColumnLefts[CellLeft], HeaderTop));
+                                bmpButton.Dispose();
                             }
                             else if (((Type)ColumnTypes[CellLeft]).Name == "DataGridViewCheckBoxColumn")
                             {
@@ -429,9 +439,13 @@ namespace SyreMex
                                 // the catch below.
                                 CellCheckBox.Checked = (bool)Cel.Value;
                                 Bitmap bmpCheckBox = new Bitmap((int)ColumnWidths[CellLeft], CellHeight);
-                                Graphics.FromImage(bmpCheckBox).FillRectangle(Brushes.White, new Rectangle(0, 0, bmpCheckBox.Width, bmpCheckBox.Height));
+                                using (Graphics bmpCheckBoxGraphics = Graphics.FromImage(bmpCheckBox))
+                                {
+                                    bmpCheckBoxGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, bmpCheckBox.Width, bmpCheckBox.Height));
+                                }
                                 CellCheckBox.DrawToBitmap(bmpCheckBox, new Rectangle((bmpCheckBox.Width - CellCheckBox.Width) / 2, (bmpCheckBox.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
                                 e.Graphics.DrawImage(bmpCheckBox, new Point((int)ColumnLefts[CellLeft], HeaderTop));
+                                bmpCheckBox.Dispose();
                             }
                             else if (((Type)ColumnTypes[CellLeft]).Name == "DataGridViewComboBoxColumn")
                             {
@@ -439,9 +453,10 @@ namespace SyreMex
                                 Bitmap bmpComboBox = new Bitmap(CellComboBox.Width, CellComboBox.Height);
                                 CellComboBox.DrawToBitmap(bmpComboBox, new Rectangle(0, 0, bmpComboBox.Width, bmpComboBox.Height));
                                 e.Graphics.DrawImage(bmpComboBox, new Point((int)ColumnLefts[CellLeft], HeaderTop));
+                                bmpComboBox.Dispose();
                                 // The text box is 16 narrower than the cell, so it stops short of
                                 // the right side of the drawn combo box.
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[CellLeft] + 1, HeaderTop, (int)ColumnWidths[CellLeft] - 16, CellHeight), StrFormatComboBox);
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[CellLeft] + 1, HeaderTop, (int)ColumnWidths[CellLeft] - 16, CellHeight), StrFormatComboBox);
                             }
                             else if (((Type)ColumnTypes[CellLeft]).Name == "DataGridViewImageColumn")
                             {
@@ -620,9 +635,9 @@ namespace SyreMex
                 string rnoteFUN = "Remarks  : ";
 
 
-                e.Graphics.DrawString(rnoteFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, allign1 + font1.Height + allign);
+                e.Graphics.DrawString(rnoteFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
                 string runningln = q7;
-                e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, allign1 + font1.Height + allign + 10);
+                e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
 
 
             }

@@ -122,10 +122,9 @@ namespace SyreMex
                 // Reset on every call because these statics feed the footer totals.
                 qty = 0;
                 item1 = 0;
-                // Totals walk every row, not only the selected ones, so Qty and Items can differ
-                // from what is printed when only a selection prints. A row counts as an item
-                // whenever its QTY cell is not null; text that fails to parse adds 0 to qty but
-                // still counts.
+                // Totals walk every row here; when only the selected rows print, they are counted
+                // again below from those rows alone. A row counts as an item whenever its QTY
+                // cell is not null; text that fails to parse adds 0 to qty but still counts.
                 for (int i = 0; i <= dgv.Rows.Count - 1; i++)
                 {
                     if (dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
@@ -150,12 +149,12 @@ namespace SyreMex
                             pnameo = dgv1.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
                         }
                         string[] pnameo1 = pnameo.Split(' ');
-                        // The first space-separated word is compared without regard to case. Then
-                        // every lowercase "zz" in the name is removed and the cleaned name is
-                        // stored back in the caller's grid. For example, "zz Tea" becomes " Tea".
+                        // The first space-separated word is compared without regard to case. A
+                        // "zz" there is a marker: it is removed and the cleaned name is stored
+                        // back in the caller's grid. For example, "zz Tea" becomes " Tea".
                         if (string.Compare("zz", pnameo1[0], true) == 0)
                         {
-                            pnameo = pnameo.Replace("zz", string.Empty);
+                            pnameo = pnameo.Substring(2);
                             dgv1.Rows[i].Cells["PRODUCT"].Value = pnameo;
                         }
                         string[] pnamebv11 = { " ", " " };
@@ -190,13 +189,22 @@ namespace SyreMex
 
                 PrintOption PO = new PrintOption(AvailableColumns);
                 // Cancelling the options returns with the grid already changed above.
-                if (PO.ShowDialog() != DialogResult.OK) return;
+                if (PO.ShowDialog() != DialogResult.OK)
+                {
+                    PO.Dispose();
+                    return;
+                }
 
                 PrintTitle = PO.PrintTitle;
                 PrintAllRows = PO.PrintAllRows;
                 FitToPageWidth = false;
 
                 SelectedColumns = PO.GetSelectedColumns();
+                PO.Dispose();
+                if (!PrintAllRows && dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                {
+                    qty = PrintOption.SelectedQty(dgv, out item1);
+                }
 
                 CellHeight1 = 0;
 
@@ -227,30 +235,32 @@ namespace SyreMex
                 PD.Document = printDoc;
 
                 // These handlers go onto the shared static document for this call only. They are
-                // removed on the cancel path and after printing; if they stayed attached, a later
-                // call would run every page handler twice.
+                // removed below however the call ends; if they stayed attached, a later call would
+                // run every page handler twice.
                 printDoc.BeginPrint += new PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage += new PrintPageEventHandler(PrintDoc_PrintPage);
 
                 // The preview renders the pages through these same handlers, and Print renders
                 // them again. BeginPrint must therefore reset all paging state each time.
-                if (PD.ShowDialog() != DialogResult.OK)
+                DialogResult previewed = PD.ShowDialog();
+                PD.Dispose();
+                if (previewed != DialogResult.OK)
                 {
-                    printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                    printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
                     return;
                 }
 
                 printDoc.PrintController = new ReceiptPrintController();
 
                 printDoc.Print();
-
-                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
         }
 
@@ -437,36 +447,39 @@ namespace SyreMex
                                 if (Cel.ColumnIndex == 0)
                                 {
                                     newfont = new Font("Corbel", 7.2F, FontStyle.Bold);
-                                    // A null cell Value throws here. The catch below shows the
-                                    // message, and the rest of the page, including the footer, is
-                                    // not drawn.
-                                    e.Graphics.DrawString(Cel.Value.ToString(), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                    // An empty cell (null Value) prints as blank.
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
                                        new RectangleF((int)ColumnLefts[Left], YPos, (int)ColumnWidths[Left], CellHeight), StrFormat);
                                 }
                                 else
                                 {
                                     newfont = new Font("Arial", 7.2F, FontStyle.Bold);
-                                    e.Graphics.DrawString(Cel.Value.ToString(), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
                                        new RectangleF((int)ColumnLefts[Left], YPos, (int)ColumnWidths[Left], CellHeight), StrFormat);
                                 }
 
                             }
                             else if (((Type)ColumnTypes[Left]).Name == "DataGridViewButtonColumn")
                             {
-                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Text = Convert.ToString(Cel.Value);
                                 CellButton.Size = new Size((int)ColumnWidths[Left], CellHeight);
                                 Bitmap bmp = new Bitmap(CellButton.Width, CellButton.Height);
                                 CellButton.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[Left], YPos));
+                                bmp.Dispose();
                             }
                             else if (((Type)ColumnTypes[Left]).Name == "DataGridViewCheckBoxColumn")
                             {
                                 CellCheckBox.Size = new Size(14, 14);
                                 CellCheckBox.Checked = (bool)Cel.Value;
                                 Bitmap bmp = new Bitmap((int)ColumnWidths[Left], CellHeight);
-                                Graphics.FromImage(bmp).FillRectangle(Brushes.White, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                                using (Graphics bmpGraphics = Graphics.FromImage(bmp))
+                                {
+                                    bmpGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                                }
                                 CellCheckBox.DrawToBitmap(bmp, new Rectangle((bmp.Width - CellCheckBox.Width) / 2, (bmp.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[Left], YPos));
+                                bmp.Dispose();
                             }
                             else if (((Type)ColumnTypes[Left]).Name == "DataGridViewComboBoxColumn")
                             {
@@ -474,7 +487,8 @@ namespace SyreMex
                                 Bitmap bmp = new Bitmap(CellComboBox.Width, CellComboBox.Height);
                                 CellComboBox.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[Left], YPos));
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                bmp.Dispose();
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor),
                                    new RectangleF((int)ColumnLefts[Left] + 1, YPos, (int)ColumnWidths[Left] - 16, CellHeight), StrFormatComboBox);
                             }
                             else if (((Type)ColumnTypes[Left]).Name == "DataGridViewImageColumn")

@@ -111,7 +111,7 @@ namespace SyreMex
                 }
                 qty = 0;
                 // The item count is one less than the row count, so the last row is never counted
-                // as an item.
+                // as an item. When only the selected rows print, both counts are taken again below.
                 Item1 = dgv.Rows.Count - 1;
                 for (int i = 0; i <= (dgv.Rows.Count - 1); i++)
                 {
@@ -133,12 +133,11 @@ namespace SyreMex
                         // Split always returns at least one element, even for an empty name, so
                         // words[0] is always present.
                         string[] words = y.Split(' ');
-                        // The match on a first word of "zz" ignores case, but Replace is
-                        // case-sensitive and removes every "zz" in the name; "zz Tea" becomes "
-                        // Tea" with its leading space kept.
+                        // The match on a first word of "zz" ignores case, and that marker is
+                        // removed; "zz Tea" becomes " Tea" with its leading space kept.
                         if (string.Compare("zz", words[0], true) == 0)
                         {
-                            y = y.Replace("zz", string.Empty);
+                            y = y.Substring(2);
                             dgv1.Rows[i].Cells["PRODUCT"].Value =y;
                             
                         }
@@ -177,7 +176,10 @@ namespace SyreMex
                 // been made.
                 PrintOption popup = new PrintOption(AvailableColumns);
                 if (popup.ShowDialog() != DialogResult.OK)
+                {
+                    popup.Dispose();
                     return;
+                }
 
                 PrintTitle = popup.PrintTitle;
                 PrintAllRows = popup.PrintAllRows;
@@ -185,6 +187,12 @@ namespace SyreMex
                // is never taken.
                FitToPageWidth = false;
                 SelectedColumns = popup.GetSelectedColumns();
+                popup.Dispose();
+                // Only the selected rows print then, so only they count in Qty and Item.
+                if (!PrintAllRows && dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                {
+                    qty = PrintOption.SelectedQty(dgv, out Item1);
+                }
 
                 CellHeight1 = 0;
                 RowPos1 = 0;
@@ -204,22 +212,24 @@ namespace SyreMex
                 
                 RowsPerPage = 0;
 
-                // The handlers are attached just for this call and removed after Print returns.
-                // Because printDoc is static, leaving them attached would add a second handler on
-                // the next call and draw every page twice.
+                // The handlers are attached just for this call and removed after Print returns or
+                // fails. Because printDoc is static, leaving them attached would add a second
+                // handler on the next call and draw every page twice.
                 printDoc.BeginPrint +=new PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage +=
                     new PrintPageEventHandler(PrintDoc_PrintPage);
                 printDoc.PrintController = new ReceiptPrintController();
                 printDoc.Print();
-
-                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
 
         }
@@ -381,14 +391,14 @@ namespace SyreMex
                                 // Arial.
                                 if (Cel.ColumnIndex == 0)
                                 {
-                                    e.Graphics.DrawString(Cel.Value.ToString(), new Font("Corbel", 10, FontStyle.Bold),
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font("Corbel", 10, FontStyle.Bold),
                                      new SolidBrush(Cel.InheritedStyle.ForeColor),
                                 new RectangleF((int)ColumnLefts[index], Top, (int)ColumnWidths[index],
                                                                     CellHeight), StrFormat);
                                 }
                                 else
                                 {
-                                    e.Graphics.DrawString(Cel.Value.ToString(), new Font("Arial", 10, FontStyle.Bold),
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font("Arial", 10, FontStyle.Bold),
                                    new SolidBrush(Cel.InheritedStyle.ForeColor),
                                new RectangleF((int)ColumnLefts[index], Top, (int)ColumnWidths[index],
                                                                    CellHeight), StrFormat);
@@ -396,11 +406,12 @@ namespace SyreMex
                             }
                             else if (((Type)ColumnTypes[index]).Name == "DataGridViewButtonColumn")
                             {
-                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Text = Convert.ToString(Cel.Value);
                                 CellButton.Size = new Size((int)ColumnWidths[index], CellHeight);
                                 Bitmap bmp1 = new Bitmap(CellButton.Width, CellButton.Height);
                                 CellButton.DrawToBitmap(bmp1, new Rectangle(0, 0, bmp1.Width, bmp1.Height));
                                 e.Graphics.DrawImage(bmp1, new Point((int)ColumnLefts[index], Top));
+                                bmp1.Dispose();
 
                             }
                             else if (((Type)ColumnTypes[index]).Name == "DataGridViewCheckBoxColumn")
@@ -410,9 +421,13 @@ namespace SyreMex
                                 // throws and is reported in the message box.
                                 CellCheckBox.Checked = (bool)Cel.Value;
                                 Bitmap bmp1 = new Bitmap((int)ColumnWidths[index], CellHeight);
-                                Graphics.FromImage(bmp1).FillRectangle(Brushes.White, new Rectangle(0, 0, bmp1.Width, bmp1.Height));
+                                using (Graphics bmp1Graphics = Graphics.FromImage(bmp1))
+                                {
+                                    bmp1Graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, bmp1.Width, bmp1.Height));
+                                }
                                 CellCheckBox.DrawToBitmap(bmp1, new Rectangle((bmp1.Width - CellCheckBox.Width) / 2, (bmp1.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
                                 e.Graphics.DrawImage(bmp1, new Point((int)ColumnLefts[index], Top));
+                                bmp1.Dispose();
 
                             }
                             else if (((Type)ColumnTypes[index]).Name == "DataGridViewComboBoxColumn")
@@ -421,7 +436,8 @@ namespace SyreMex
                                 Bitmap bmp = new Bitmap(CellComboBox.Width, CellComboBox.Height);
                                 CellComboBox.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                                 e.Graphics.DrawImage(bmp, new Point((int)ColumnLefts[index], Top));
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font,
+                                bmp.Dispose();
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), Cel.InheritedStyle.Font,
                                                 new SolidBrush(Cel.InheritedStyle.ForeColor),
                                     new RectangleF((int)ColumnLefts[index] + 1, Top,
                                          (int)ColumnWidths[index] - 16, CellHeight), StrFormatComboBox);
@@ -501,7 +517,7 @@ namespace SyreMex
                 if (Td1 != 0)
                 {
                     CellHeight1 = CellHeight1 + 2 + i;
-                    e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17, e.MarginBounds.Right+100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17 - 35 - 20);
+                    e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17 - 35 - 20, e.MarginBounds.Right+100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17 - 35 - 20);
 
                     CellHeight1 = CellHeight1 + 13 + heightoffset;
                 }

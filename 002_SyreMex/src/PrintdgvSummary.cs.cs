@@ -74,26 +74,26 @@ namespace SyreMex
                 printDoc.PrintPage += new PrintPageEventHandler(PrintDoc_PrintPage);
                 // The preview renders the document once and Print renders it again, so BeginPrint
                 // and PrintPage run twice when the user confirms.
-                if (PrintPreviewDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                System.Windows.Forms.DialogResult previewed = PrintPreviewDialog1.ShowDialog();
+                PrintPreviewDialog1.Dispose();
+                if (previewed == System.Windows.Forms.DialogResult.OK)
                 {
                     printDoc.PrintController = new ReceiptPrintController();
                     printDoc.Print();
-                    // printDoc is static and shared, so the handlers are detached on both paths.
-                    // Otherwise each later call would add another pair and draw the page more than
-                    // once. A new delegate instance still removes the old one because delegates
-                    // compare by target and method.
-                    printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                    printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
-                }
-                else
-                {
-                    printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                    printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // printDoc is static and shared, so the handlers are detached however the call
+                // ends. Otherwise each later call would add another pair and draw the page more
+                // than once. A new delegate instance still removes the old one because delegates
+                // compare by target and method.
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
             }
         }
 

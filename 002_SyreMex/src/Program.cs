@@ -33,13 +33,20 @@ namespace SyreMex
             APPPATH = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "");
             string CD = APPPATH + "UniServerZ\\home\\version.txt";
             int counter = 0;
-            // version.txt marks a finished install; without it, extraction is retried.
+            // version.txt marks a finished install; without it, extraction is retried. A pass
+            // that fails (no archive, a file already there, no right to write) is retried too.
             while (!System.IO.File.Exists(CD))
             {
-                await System.Threading.Tasks.Task.Run(() =>
+                try
                 {
-                    System.IO.Compression.ZipFile.ExtractToDirectory(APPPATH + "UniServerZ.zip", APPPATH);
-                });
+                    await System.Threading.Tasks.Task.Run(() =>
+                    {
+                        System.IO.Compression.ZipFile.ExtractToDirectory(APPPATH + "UniServerZ.zip", APPPATH);
+                    });
+                }
+                catch (Exception)
+                {
+                }
                 Thread.Sleep(1000);
                 // From the sixteenth pass on, the message appears on every pass.
                 if (counter > 14)

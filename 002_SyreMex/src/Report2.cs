@@ -88,6 +88,7 @@ namespace SyreMex
 						// Posted so the text is selected in the cell that the row move has just
 						// made active.
 						ultraGrid3.BeginInvoke(new MethodInvoker(ActiveCell11));
+						return true;
 					}
 					else if (keyData != Keys.Return)
 					{
@@ -96,16 +97,18 @@ namespace SyreMex
 							ultraGrid3.PerformAction(UltraGridAction.BelowRow);
 							ultraGrid3.PerformAction(UltraGridAction.EnterEditMode); // enter edit mode
 							ultraGrid3.BeginInvoke(new MethodInvoker(ActiveCell11));
+							return true;
 						}
 					}
 					else
 					{
 						// Enter in the Billno column reprints the active row's bill.
 						printp(ultraGrid3.DisplayLayout.ActiveRow.Cells["BILLNO"].Value.ToString(), ultraGrid3.DisplayLayout.ActiveRow.Cells["DATE1"].Value.ToString());
+						return true;
 					}
 				}
 			}
-			// Every key still goes on to the base handler, including the ones handled above.
+			// The keys handled above stop here; every other key goes on to the base handler.
 			return base.ProcessCmdKey(ref msg, keyData);
 
 		}

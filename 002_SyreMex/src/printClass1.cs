@@ -57,14 +57,21 @@ namespace SyreMex
             printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = pkCustomSize1;
 
             printPreviewDialog1.Document = printDocument2;
+            printPreviewDialog1.Dispose();
             printDocument2.BeginPrint += new PrintEventHandler(printDocument2_BeginPrint);
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);
-            // Handlers are detached right after Print() so later calls do not stack duplicate
-            // PrintPage handlers on the shared static document.
-            printDocument2.PrintController = new ReceiptPrintController();
-            printDocument2.Print();
-            printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
-            printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+            // Handlers are detached right after Print(), or when it fails, so later calls do not
+            // stack duplicate PrintPage handlers on the shared static document.
+            try
+            {
+                printDocument2.PrintController = new ReceiptPrintController();
+                printDocument2.Print();
+            }
+            finally
+            {
+                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
+                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+            }
         }
 
 
@@ -91,12 +98,12 @@ namespace SyreMex
                     }
 
                     string[] str0 = str1.Split(' ');
-                    // A product whose first word is "zz" (any case) has every "zz" removed and is
+                    // A product whose first word is "zz" (any case) has that marker removed and is
                     // written back into the grid, so this changes the caller's data, not just the
                     // printout.
                     if (string.Compare("zz", str0[0], true) == 0)
                     {
-                        str1 = str1.Replace("zz", string.Empty);
+                        str1 = str1.Substring(2);
                         dataGridView4.Rows[c].Cells["PRODUCT"].Value = str1;
                     }
                 }
@@ -127,8 +134,10 @@ namespace SyreMex
 			string executingDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			Image img7 = Image.FromFile(System.IO.Path.Combine(executingDirectory, "z1.jpg"));
 			e.Graphics.DrawImage(img7, currentX + 100, 20, img7.Width, img7.Height);
+			img7.Dispose();
 
-			using (Bitmap bitmap = new Bitmap(Image.FromFile(System.IO.Path.Combine(executingDirectory, "tire-vector.jpg"))))
+			using (Image tire = Image.FromFile(System.IO.Path.Combine(executingDirectory, "tire-vector.jpg")))
+			using (Bitmap bitmap = new Bitmap(tire))
 			{
 
 				var newHeight = 200;
@@ -274,22 +283,22 @@ namespace SyreMex
 				if (dataGridView4.Columns.Contains("PRODUCT"))
 				{
 					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, set2, 60, (int)dataGridView4.Rows[0].Height), format1);
-					// Cells 1 to 5 use Value.ToString() and throw on a null cell; only cell 0 goes
+					// Cells 1 to 5 print their Value, an empty cell (null) as blank; cell 0 goes
 					// through FormattedValue.
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[1].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 60, set2, 250, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[2].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 310, set2, 70, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[3].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 380, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[4].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 430, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[5].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 480, set2, 95, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 60, set2, 250, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 310, set2, 70, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 380, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 430, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 480, set2, 95, (int)dataGridView4.Rows[0].Height), format1);
 				}
 				else
 				{
 					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[1].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 110, set2, 60, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[2].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 170, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[3].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 280, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[4].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 390, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[5].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 500, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 110, set2, 60, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 170, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 280, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 390, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 500, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
 				}
 				set1 = set1 + (int)dataGridView4.Columns[0].Width;
                 ik++;
@@ -317,15 +326,19 @@ namespace SyreMex
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);
             try
             {
-                // Handlers are detached only if ShowDialog returns normally; if it throws they
-                // stay attached and the next call adds a second copy.
+                // Handlers are detached however ShowDialog ends, so the next call adds no second
+                // copy.
                 printPreviewDialog1.ShowDialog();
-                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
-                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
             }
             catch(Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+            }
+            finally
+            {
+                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
+                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+                printPreviewDialog1.Dispose();
             }
         }   
     }

@@ -47,17 +47,24 @@ namespace SyreMex
 
             printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = psize;
             print_preview2.Document = printDocument2;
+            print_preview2.Dispose();
             // The handlers are attached only for this print and detached afterwards, so repeated
             // calls do not leave several handlers attached to the shared static document.
             printDocument2.BeginPrint += new PrintEventHandler(printDocument2_BeginPrint);
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);
 
             // Print runs the whole job before returning, so the handlers are removed only after
-            // every page has been drawn.
-            printDocument2.PrintController = new ReceiptPrintController();
-            printDocument2.Print();
-            printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
-            printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+            // every page has been drawn, or when it fails.
+            try
+            {
+                printDocument2.PrintController = new ReceiptPrintController();
+                printDocument2.Print();
+            }
+            finally
+            {
+                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
+                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+            }
         }
         public static void printDocument2_BeginPrint(object sender, PrintEventArgs e)
         {
@@ -80,12 +87,12 @@ namespace SyreMex
                         str = dataGridView4.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
                     }
                     string[] words = str.Split(' ');
-                    // A product name whose first word is "zz" in any case loses every "zz" in the
-                    // name. The cleaned value is written back into the grid cell, so the change
-                    // stays visible after printing.
+                    // A product name whose first word is "zz" in any case loses that marker. The
+                    // cleaned value is written back into the grid cell, so the change stays
+                    // visible after printing.
                     if (string.Compare("zz", (words[0]), true) == 0)
                     {
-                        str = str.Replace("zz", string.Empty);
+                        str = str.Substring(2);
                         dataGridView4.Rows[i].Cells["PRODUCT"].Value = str;
                     }
                 }
@@ -117,8 +124,10 @@ namespace SyreMex
             Image s = Image.FromFile(Path.Combine(rootDirectory, "z1.jpg"));
 
             e.Graphics.DrawImage(s, currentX+100, 20, s.Width, s.Height);
+            s.Dispose();
 
-            using (Bitmap bmp = new Bitmap(Image.FromFile(Path.Combine(rootDirectory, "tire-vector.jpg"))))
+            using (Image tire = Image.FromFile(Path.Combine(rootDirectory, "tire-vector.jpg")))
+            using (Bitmap bmp = new Bitmap(tire))
             {
 
                 int imageheight = 200;
@@ -272,11 +281,11 @@ namespace SyreMex
                     // Every cell rectangle uses the height of row 0, so a taller row is clipped to
                     // that height while yFeed still advances by its own height.
                     e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10, yFeed, 60, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[1].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 60, yFeed, 250, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[2].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 310, yFeed, 70, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[3].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 380, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[4].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 430, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[5].Value.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 480, yFeed, 95, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 60, yFeed, 250, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 310, yFeed, 70, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 380, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 430, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 480, yFeed, 95, dataGridView4.Rows[0].Height), cellFormat);
                     feed += dataGridView4.Columns[0].Width;
                     ik++;
                 }
@@ -306,15 +315,19 @@ namespace SyreMex
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);
             try
             {
-                // The handlers are removed only when the dialog closes without an exception. If it
-                // throws, they stay attached and a later call adds a second set.
+                // The handlers are removed however the dialog closes, so a later call adds no
+                // second set.
                 print_preview2.ShowDialog();  
-                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
-                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
             }
             catch(Exception e1)
             {
                 MessageBox.Show(e1.ToString());
+            }
+            finally
+            {
+                printDocument2.BeginPrint -= new PrintEventHandler(printDocument2_BeginPrint);
+                printDocument2.PrintPage -= new PrintPageEventHandler(printDocument2_PrintPage);
+                print_preview2.Dispose();
             }
         }
 

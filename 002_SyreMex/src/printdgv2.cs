@@ -33,6 +33,8 @@ namespace SyreMex
         static ArrayList ColumnWidths = new ArrayList();
         static ArrayList ColumnTypes = new ArrayList();
         static int CellHeight1 = 0;
+        /// <summary>CellHeight1 as set for the bill, before a footer moves it.</summary>
+        static int RowsHeight = 0;
         static PrintDocument printDoc = new PrintDocument();
         static String PrintTitle = "DEMO SHOP ";
         static List<String> SelectedColumns = new List<String>();
@@ -86,12 +88,17 @@ namespace SyreMex
 
             PrintDocument pd = new PrintDocument();
 
-            // An empty printername leaves the system default printer in place.
+            // An empty printername prints on the system default printer, also after a bill that
+            // named another one.
             if (printername != "")
             {
 
                 pd.PrinterSettings.PrinterName = printername;
                 printDoc.PrinterSettings.PrinterName = printername;
+            }
+            else
+            {
+                printDoc.PrinterSettings = new PrinterSettings();
             }
             q2 = z1;
             q3 = z2;
@@ -123,7 +130,8 @@ namespace SyreMex
                 string pro;
                 string[] x2;
                 qty = 0;
-                // This sums QTY over all rows. A blank or non-numeric cell adds 0, because
+                // This sums QTY over all rows; when only the selected rows print, they are summed
+                // again below from those rows alone. A blank or non-numeric cell adds 0, because
                 // TryParse leaves qty1 at 0. Example: "2", "1.5" and "x" give 3.5.
                 for (int j = 0; j <= dgv.Rows.Count - 1; j++)
                 {
@@ -147,14 +155,14 @@ namespace SyreMex
                             pro = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
                         }
 
-                        // A first word equal to "zz" in any case marks the name. Every lower-case
-                        // "zz" in it is then removed and written back before the cut below.
+                        // A first word equal to "zz" in any case marks the name. That marker is
+                        // then removed and written back before the cut below.
                         x2 = pro.Split(' ');
 
                         if (string.Compare("zz", x2[0], true) == 0)
                         {
 
-                            pro = pro.Replace("zz", String.Empty);
+                            pro = pro.Substring(2);
                             dgv1.Rows[j].Cells["PRODUCT"].Value = pro;
                         }
                         // Names are cut to 14 characters to fit the receipt column, and the cut
@@ -256,12 +264,18 @@ namespace SyreMex
                 PrintOption option = new PrintOption(AvailableColumns);
                 if (option.ShowDialog() != DialogResult.OK)
                 {
+                    option.Dispose();
                     return; // User cancelled
                 }
 
                 PrintTitle = option.PrintTitle;
                 PrintAllRows = option.PrintAllRows;
                 SelectedColumns = option.GetSelectedColumns();
+                option.Dispose();
+                if (!PrintAllRows && dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
+                {
+                    qty = PrintOption.SelectedQty(dgv, out _);
+                }
 
                 // The paper height is the sum of all row heights plus 40, plus 300 for the header
                 // and footer, so the whole bill fits on one page. Example: 20 rows of 22 give 480,
@@ -277,21 +291,22 @@ namespace SyreMex
                 }
 
                 CellHeight1 = CellHeight1 + 40;
+                RowsHeight = CellHeight1;
                 printDoc.DefaultPageSettings.PaperSize = new PaperSize("rA4", 280, CellHeight1 + 300);
                 RowsPerPage = 0;
 
                 PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
 
                 printPreviewDialog1.Document = printDoc;
-                // The handlers are attached only for this call and removed on both exits. The
+                // The handlers are attached only for this call and removed however it ends. The
                 // document is static, so leaving them attached would make the next bill run each
                 // handler twice.
                 printDoc.BeginPrint += new PrintEventHandler(PrintDoc_BeginPrint);
                 printDoc.PrintPage += new PrintPageEventHandler(PrintDoc_PrintPage);
-                if (printPreviewDialog1.ShowDialog() != DialogResult.OK)
+                DialogResult previewed = printPreviewDialog1.ShowDialog();
+                printPreviewDialog1.Dispose();
+                if (previewed != DialogResult.OK)
                 {
-                    printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                    printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
                     return; // User cancelled
                 }
 
@@ -300,21 +315,24 @@ namespace SyreMex
 
 
                 printDoc.Print();
-                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
-                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                printDoc.BeginPrint -= new PrintEventHandler(PrintDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(PrintDoc_PrintPage);
+            }
         }
 
 
         /// <summary>
         /// This runs once for the preview and again for the real print, so the paging state is
-        /// reset here. ColumnLefts, ColumnWidths and ColumnTypes are emptied here and refilled on
-        /// page 1.
+        /// reset here, CellHeight1 included. ColumnLefts, ColumnWidths and ColumnTypes are emptied
+        /// here and refilled on page 1.
         /// </summary>
         static private void PrintDoc_BeginPrint(object sender, PrintEventArgs e)
         {
@@ -334,6 +352,7 @@ namespace SyreMex
                 ColumnLefts.Clear();
                 ColumnWidths.Clear();
                 ColumnTypes.Clear();
+                CellHeight1 = RowsHeight;
                 CellHeight = CellHeight - 30;
                 RowsPerPage = 0;
 
@@ -506,28 +525,32 @@ namespace SyreMex
                         {
                             // ColumnTypes, ColumnLefts and ColumnWidths are indexed by position
                             // among the printed columns. This filter must therefore match the one
-                            // used when they were built on page 1. Text and link cells need a
-                            // non-null Value, because a null throws and the page ends at the catch
-                            // below.
+                            // used when they were built on page 1. An empty text or link cell
+                            // (null Value) prints as blank.
                             if (((Type)ColumnTypes[i]).Name == "DataGridViewTextBoxColumn" || ((Type)ColumnTypes[i]).Name == "DataGridViewLinkColumn")
 
-                                e.Graphics.DrawString(Cel.Value.ToString(), new Font(dgv.Font.Name, 8, FontStyle.Bold), new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)(ColumnLefts[i]), (float)(top), (int)ColumnWidths[i], CellHeight), StrFormat);
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), new Font(dgv.Font.Name, 8, FontStyle.Bold), new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)(ColumnLefts[i]), (float)(top), (int)ColumnWidths[i], CellHeight), StrFormat);
                             else if (((Type)ColumnTypes[i]).Name == "DataGridViewButtonColumn")
                             {
-                                CellButton.Text = Cel.Value.ToString();
+                                CellButton.Text = Convert.ToString(Cel.Value);
                                 CellButton.Size = new Size((int)ColumnWidths[i], CellHeight);
                                 Bitmap bm = new Bitmap(CellButton.Width, CellButton.Height);
                                 CellButton.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
                                 e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
+                                bm.Dispose();
                             }
                             else if (((Type)ColumnTypes[i]).Name == "DataGridViewCheckBoxColumn")
                             {
                                 CellCheckBox.Size = new Size(14, 14);
                                 CellCheckBox.Checked = (bool)Cel.Value;
                                 Bitmap bm = new Bitmap((int)ColumnWidths[i], CellHeight);
-                                Graphics.FromImage(bm).FillRectangle(Brushes.White, new Rectangle(0, 0, bm.Width, bm.Height));
+                                using (Graphics bmGraphics = Graphics.FromImage(bm))
+                                {
+                                    bmGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, bm.Width, bm.Height));
+                                }
                                 CellCheckBox.DrawToBitmap(bm, new Rectangle((bm.Width - CellCheckBox.Width) / 2, (bm.Height - CellCheckBox.Height) / 2, CellCheckBox.Width, CellCheckBox.Height));
                                 e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
+                                bm.Dispose();
                             }
                             else if (((Type)ColumnTypes[i]).Name == "DataGridViewComboBoxColumn")
                             {
@@ -535,7 +558,8 @@ namespace SyreMex
                                 Bitmap bm = new Bitmap(CellComboBox.Width, CellComboBox.Height);
                                 CellComboBox.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
                                 e.Graphics.DrawImage(bm, new Point((int)ColumnLefts[i], top));
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[i] + 1, top, (int)ColumnWidths[i] - 16, CellHeight), StrFormatComboBox);
+                                bm.Dispose();
+                                e.Graphics.DrawString(Convert.ToString(Cel.Value), Cel.InheritedStyle.Font, new System.Drawing.SolidBrush(Cel.InheritedStyle.ForeColor), new RectangleF((int)ColumnLefts[i] + 1, top, (int)ColumnWidths[i] - 16, CellHeight), StrFormatComboBox);
                             }
                             else if (((Type)ColumnTypes[i]).Name == "DataGridViewImageColumn")
                             {
@@ -572,7 +596,7 @@ namespace SyreMex
         /// This draws the shop header near the top, placed from CellHeight (the last row's height).
         /// It draws the totals below the rows, placed from CellHeight1 plus allign. CellHeight1
         /// grows as each optional line is added, so the lines stack in order. Changes to both
-        /// fields persist after the call.
+        /// fields persist after the call, until BeginPrint starts the next render.
         /// </summary>
         static private void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
         {

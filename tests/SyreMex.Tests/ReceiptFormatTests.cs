@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -101,6 +103,84 @@ namespace SyreMex.Tests
             Assert.DoesNotContain("Tea", receipt);
             Assert.Contains("Bun", receipt);
             Assert.DoesNotContain("zz", receipt);
+        }
+
+        /// <summary>The receipts that print a bill grid, each with the name "Anu" in its footer.</summary>
+        private static readonly Action<DataGridView>[] BillReceipts =
+        {
+            grid => Printdgv1.Print_DataGridView(grid, "45", "Anu", "7", Extra()),
+            grid => Printdgv1pre.Print_DataGridView(grid, "45", "Anu", "7", "", "", ""),
+            grid => Printdgv2pre.Print_DataGridView(grid, "45", "Anu", "7", Extra()),
+            grid => Printdgv3.Print_DataGridView(grid, "45", "Anu", "7", Extra()),
+            grid => Printdgv4.Print_DataGridView(grid, "45", "Anu", "7", Extra()),
+        };
+
+        private static string Run(string command, string arguments)
+        {
+            var p = Process.Start(new ProcessStartInfo(command, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+
+        [Fact]
+        public void TheConfiguredPrinterGetsThePreOrderBill()
+        {
+            int jobs = Run("lpstat", "-W completed -o Counter").Split('\n').Length;
+            try
+            {
+                Printdgv1pre.printername = "Counter";
+                Assert.NotNull(Print(() => Printdgv1pre.Print_DataGridView(Items(), "45", "Anu", "7", "", "", "")));
+                Assert.Equal(jobs + 1, Run("lpstat", "-W completed -o Counter").Split('\n').Length);
+            }
+            finally
+            {
+                Printdgv1pre.printername = "PDF";
+            }
+        }
+
+        [Fact]
+        public void AnEmptyCellPrintsBlankAndTheRowsAfterIt()
+        {
+            var receipts = new Action<DataGridView>[] { grid => printClass1.Print_DataGridView(grid, "45", "Anu", "7"),
+                grid => printClass2.Print_DataGridView(grid, "45", "Anu", "7") };
+            foreach (Action<DataGridView> print in BillReceipts.Concat(receipts))
+            {
+                DataGridView grid = Items();
+                grid.Rows[0].Cells["RATE"].Value = null;
+                string receipt = Print(() => print(grid));
+                Assert.Contains("Cake", receipt);
+                Assert.Contains("Anu", receipt);
+            }
+        }
+
+        [Fact]
+        public void OnlyTheSelectedRowsPrintAndCountInTheQty()
+        {
+            foreach (Action<DataGridView> print in BillReceipts)
+            {
+                DataGridView grid = Items();
+                grid.Rows[1].Selected = true;
+                string receipt;
+                using (new AutoAnswer(allRows: false))
+                {
+                    receipt = Pdf.Printed(() => print(grid));
+                }
+                Assert.DoesNotContain("Tea", receipt);
+                Assert.Matches(@"Qty\s*:?\s*1\b", receipt);
+            }
+        }
+
+        [Fact]
+        public void RemarksPrintBelowALongBill()
+        {
+            DataGridView grid = Items();
+            for (int i = 3; i <= 15; i++)
+            {
+                grid.Rows.Add(i.ToString(), "Bun" + i, "5", "1", "0", "5");
+            }
+            string receipt = Print(() => Printdgv1pre.Print_DataGridView(grid, "110", "Anu", "7", "", "", "Less sugar"));
+            Assert.True(receipt.IndexOf("Less sugar") > receipt.IndexOf("Bun15"));
         }
     }
 }

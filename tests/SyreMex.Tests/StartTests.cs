@@ -23,23 +23,54 @@ namespace SyreMex.Tests
             Ui.CloseAll();
         }
 
-        [Fact]
-        public void InstallDbExtractsThePackageWhenTheMarkerIsMissing()
+        private static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UniServerZ");
+        private static readonly string Package = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UniServerZ.zip");
+
+        /// <summary>Starts Program.installDB as the exe does, with no database package extracted yet.</summary>
+        private static AppDomain StartInstall()
         {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UniServerZ");
-            if (Directory.Exists(folder))
+            if (Directory.Exists(Folder))
             {
-                Directory.Delete(folder, true);
+                Directory.Delete(Folder, true);
             }
             // As when the exe starts, the application base ends with a separator.
             AppDomain domain = AppDomain.CreateDomain("start", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/" });
             domain.DoCallBack(Program.installDB);
-            for (int i = 0; i < 100 && !File.Exists(Path.Combine(folder, "home", "version.txt")); i++)
+            return domain;
+        }
+
+        private static void AssertInstalled(AppDomain domain)
+        {
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(Folder, "home", "version.txt")); i++)
             {
                 Thread.Sleep(100);
             }
-            Assert.True(File.Exists(Path.Combine(folder, "home", "version.txt")));
+            Assert.True(File.Exists(Path.Combine(Folder, "home", "version.txt")));
             AppDomain.Unload(domain);
+        }
+
+        [Fact]
+        public void InstallDbExtractsThePackageWhenTheMarkerIsMissing()
+        {
+            AssertInstalled(StartInstall());
+        }
+
+        [Fact]
+        public void InstallDbKeepsTryingUntilThePackageIsThere()
+        {
+            File.Move(Package, Package + ".away");
+            AppDomain domain;
+            try
+            {
+                domain = StartInstall();
+                // The first passes find no package; each is tried again a second later.
+                Thread.Sleep(2500);
+            }
+            finally
+            {
+                File.Move(Package + ".away", Package);
+            }
+            AssertInstalled(domain);
         }
 
         internal static Menu LogIn(string name, string password)

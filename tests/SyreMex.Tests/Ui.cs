@@ -23,7 +23,7 @@ namespace SyreMex.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly List<int> PreviewPages = new List<int>();
 
-        public AutoAnswer(DialogResult printOption = DialogResult.OK)
+        public AutoAnswer(DialogResult printOption = DialogResult.OK, bool allRows = true)
         {
             timer.Tick += (s, e) =>
             {
@@ -42,6 +42,7 @@ namespace SyreMex.Tests
                     seen.Add(form);
                     if (form is PrintOption)
                     {
+                        Ui.Field<CheckBox>(form, "chkAllRows").Checked = allRows;
                         form.DialogResult = printOption;
                     }
                     else if (preview != null)
