@@ -180,6 +180,7 @@ namespace SyreMex.Tests
                 grid.Rows.Add(i.ToString(), "Bun" + i, "5", "1", "0", "5");
             }
             string receipt = Print(() => Printdgv1pre.Print_DataGridView(grid, "110", "Anu", "7", "", "", "Less sugar"));
+            Assert.Contains("Bun15", receipt);
             Assert.True(receipt.IndexOf("Less sugar") > receipt.IndexOf("Bun15"));
         }
     }
