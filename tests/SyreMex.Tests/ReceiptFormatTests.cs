@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -115,23 +114,15 @@ namespace SyreMex.Tests
             grid => Printdgv4.Print_DataGridView(grid, "45", "Anu", "7", Extra()),
         };
 
-        private static string Run(string command, string arguments)
-        {
-            var p = Process.Start(new ProcessStartInfo(command, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output;
-        }
-
         [Fact]
         public void TheConfiguredPrinterGetsThePreOrderBill()
         {
-            int jobs = Run("lpstat", "-W completed -o Counter").Split('\n').Length;
+            int jobs = Pdf.Run("lpstat", "-W completed -o Counter").Split('\n').Length;
             try
             {
                 Printdgv1pre.printername = "Counter";
                 Assert.NotNull(Print(() => Printdgv1pre.Print_DataGridView(Items(), "45", "Anu", "7", "", "", "")));
-                Assert.Equal(jobs + 1, Run("lpstat", "-W completed -o Counter").Split('\n').Length);
+                Assert.Equal(jobs + 1, Pdf.Run("lpstat", "-W completed -o Counter").Split('\n').Length);
             }
             finally
             {

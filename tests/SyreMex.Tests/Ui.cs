@@ -162,6 +162,15 @@ namespace SyreMex.Tests
 
         public static string[] Files() => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
 
+        /// <summary>Runs a command and returns what it wrote.</summary>
+        public static string Run(string command, string arguments)
+        {
+            var p = Process.Start(new ProcessStartInfo(command, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+
         /// <summary>Runs the print and returns the text of the PDF it wrote, or null when none came.</summary>
         public static string Printed(Action print, int seconds = 30)
         {
@@ -173,10 +182,7 @@ namespace SyreMex.Tests
                 if (file != null)
                 {
                     Thread.Sleep(1000);
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    return text;
+                    return Run("pdftotext", "-layout \"" + file + "\" -");
                 }
                 Thread.Sleep(100);
                 Application.DoEvents();
