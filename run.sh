@@ -3,5 +3,5 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 ./setup.sh
-cd 002_SyreMex/bin/Debug/net48
+cd SyreMex/bin/Debug/net48
 MONO_IOMAP=all exec mono SyreMex.exe

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-ins for the hosts the program needs, started idempotently:
 # - MariaDB from Debian on 127.0.0.1:3311 in place of the MySQL bundled in UniServerZ, with the
-#   root password that 001_prireRen/src/connect.cs names and 002_SyreMex/schema.sql loaded on
+#   root password that prireRen/src/connect.cs names and SyreMex/schema.sql loaded on
 #   first start; its data lives in .services/ (git-ignored).
 # - cupsd with a cups-pdf queue "PDF" as the default printer in place of the receipt printer,
 #   and a second one "Counter"; each printed receipt becomes a PDF file in $HOME/PDF (/root/PDF
@@ -30,7 +30,7 @@ if ! mariadb-admin --socket="$sock" -uroot -p"$pass" ping >/dev/null 2>&1; then
         mariadb --socket="$sock" -uroot -e "ALTER USER 'root'@'localhost' IDENTIFIED BY '$pass'; CREATE USER IF NOT EXISTS 'root'@'127.0.0.1' IDENTIFIED BY '$pass'; GRANT ALL ON *.* TO 'root'@'127.0.0.1' WITH GRANT OPTION; FLUSH PRIVILEGES;"
     fi
 fi
-mariadb --socket="$sock" -uroot -p"$pass" < "$top/002_SyreMex/schema.sql"
+mariadb --socket="$sock" -uroot -p"$pass" < "$top/SyreMex/schema.sql"
 
 if ! lpstat -r 2>/dev/null | grep -q "is running"; then
     mkdir -p /run/cups
