@@ -792,7 +792,7 @@ namespace SyreMex
         }
 
 
-private void Printdgv2_Load(object sender, EventArgs e)
+private void Printdgv2pre_Load(object sender, EventArgs e)
         {
 
         }
@@ -817,7 +817,7 @@ private void Printdgv2_Load(object sender, EventArgs e)
             this.ClientSize = new System.Drawing.Size(543, 266);
             this.Name = "Printdgv2";
             this.Text = "Printdgv2";
-            this.Load += new System.EventHandler(this.Printdgv2_Load);
+            this.Load += new System.EventHandler(this.Printdgv2pre_Load);
             this.ResumeLayout(false);
 
         }

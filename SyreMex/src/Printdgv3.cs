@@ -811,7 +811,7 @@ namespace SyreMex
             e.Graphics.DrawString(ph1, new Font(myfont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 11, CellHeight + 44 + newfontsize + heightoffset + s - 50 + 15 + 6 + 4 - 2 + 9);
         }
 
-        private void Printdgv1_Load(object sender, EventArgs e)
+        private void Printdgv3_Load(object sender, EventArgs e)
         {
 
         }
@@ -838,7 +838,7 @@ namespace SyreMex
             this.ClientSize = new System.Drawing.Size(1052, 261);
             this.Name = "Printdgv1";
             this.Text = "Printdgv1";
-            this.Load += new System.EventHandler(this.Printdgv1_Load);
+            this.Load += new System.EventHandler(this.Printdgv3_Load);
             this.ResumeLayout(false);
         }
         private System.ComponentModel.IContainer components = null;

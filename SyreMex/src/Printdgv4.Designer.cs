@@ -24,7 +24,7 @@ namespace SyreMex
             this.ClientSize = new System.Drawing.Size(1052, 261);
             this.Name = "Printdgv1";
             this.Text = "Printdgv1";
-            this.Load += new System.EventHandler(this.Printdgv1_Load);
+            this.Load += new System.EventHandler(this.Printdgv4_Load);
             this.ResumeLayout(false);
 
         }

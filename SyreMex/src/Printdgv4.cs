@@ -601,7 +601,7 @@ namespace SyreMex
             e.Graphics.DrawString(companyname, new Font(font11, FontStyle.Bold), Brushes.Black,new RectangleF(-10, CellHeight + 15 + heightoffset + i - 80+15+4, 280, 15 +i+ 3), strFormat);
         }
 
-        private void Printdgv1_Load(object sender, EventArgs e)
+        private void Printdgv4_Load(object sender, EventArgs e)
         {
 
         }

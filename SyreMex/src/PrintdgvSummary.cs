@@ -248,7 +248,7 @@ namespace SyreMex
             string tckjhkj = phoneno;
             e.Graphics.DrawString(tckjhkj, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 17, (CellHeight + 44 + rig1 + heightoffset + st - 50f + 15 + 6 + 4 - 2));
         }
-        private void Printdgv1_Load(object sender, EventArgs e)
+        private void PrintdgvSummary_Load(object sender, EventArgs e)
         {
 
         }
@@ -275,7 +275,7 @@ namespace SyreMex
             this.ClientSize = new System.Drawing.Size(1052, 261);
             this.Name = "Printdgv1";
             this.Text = "Printdgv1";
-            this.Load += new System.EventHandler(this.Printdgv1_Load);
+            this.Load += new System.EventHandler(this.PrintdgvSummary_Load);
             this.ResumeLayout(false);
 
         }

@@ -39,7 +39,7 @@ namespace SyreMex
 			InitializeComponent();
 			Infragistics.Win.AppStyling.StyleManager.Load(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "test6.isl"));
 		}
-		private void Report2_Load(object sender, EventArgs e)
+		private void ReportsNew_Load(object sender, EventArgs e)
 		{
 			c1.open();
 			check();
@@ -360,7 +360,7 @@ namespace SyreMex
 			this.dataGridView2.TabIndex = 83;
 			this.dataGridView2.Visible = false;
 			// 
-			// Report2
+			// ReportsNew
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -369,7 +369,7 @@ namespace SyreMex
 			this.Controls.Add(this.dataGridView2);
 			this.Name = "Report2";
 			this.Text = "Report2";
-			this.Load += new System.EventHandler(this.Report2_Load);
+			this.Load += new System.EventHandler(this.ReportsNew_Load);
 			((System.ComponentModel.ISupportInitialize)(this.ultraGrid3)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView2)).EndInit();
 			this.ResumeLayout(false);
