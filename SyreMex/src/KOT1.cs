@@ -202,9 +202,9 @@ namespace SyreMex
 
         private void button10_Click(object sender, EventArgs e)
         {
-            if (Application.OpenForms.OfType<Employeeinfo>().Count<Employeeinfo>() == 1)
+            if (Application.OpenForms.OfType<Employeeinfo>().Count() == 1)
             {
-                Application.OpenForms.OfType<Employeeinfo>().First<Employeeinfo>().Close();
+                Application.OpenForms.OfType<Employeeinfo>().First().Close();
             }
             Employeeinfo child = new Employeeinfo();
             child.StartPosition = FormStartPosition.CenterScreen;
@@ -228,9 +228,9 @@ namespace SyreMex
 
         private void button4_Click(object sender, EventArgs e)
         {
-            if (Application.OpenForms.OfType<stock>().Count<stock>() == 1)
+            if (Application.OpenForms.OfType<stock>().Count() == 1)
             {
-                Application.OpenForms.OfType<stock>().First<stock>().Close();
+                Application.OpenForms.OfType<stock>().First().Close();
             }
             stock child = new stock();
             child.StartPosition = FormStartPosition.CenterScreen;
@@ -249,10 +249,10 @@ namespace SyreMex
             billing.idp = 1;
             billing.parcel11 = 0;
             billing.tableno1 = "";
-            if (Application.OpenForms.OfType<billing>().Count<billing>() >= 2)
+            if (Application.OpenForms.OfType<billing>().Count() >= 2)
             {
-                Application.OpenForms.OfType<billing>().First<billing>().WindowState = FormWindowState.Maximized;
-                Application.OpenForms.OfType<billing>().First<billing>().BringToFront();
+                Application.OpenForms.OfType<billing>().First().WindowState = FormWindowState.Maximized;
+                Application.OpenForms.OfType<billing>().First().BringToFront();
             }
             else
             {
@@ -271,9 +271,9 @@ namespace SyreMex
 
         private void button6_Click(object sender, EventArgs e)
         {
-            if (Application.OpenForms.OfType<ReportsNew>().Count<ReportsNew>() == 1)
+            if (Application.OpenForms.OfType<ReportsNew>().Count() == 1)
             {
-                Application.OpenForms.OfType<ReportsNew>().First<ReportsNew>().Close();
+                Application.OpenForms.OfType<ReportsNew>().First().Close();
             }
             ReportsNew child = new ReportsNew();
             child.StartPosition = FormStartPosition.CenterScreen;
@@ -305,14 +305,14 @@ namespace SyreMex
 
         private void button8_Click(object sender, EventArgs e)
         {
-            if (this.uTextE1.Text.ToString().Trim() != "")
+            if (this.uTextE1.Text.Trim() != "")
             {
                 billing.parcel11 = 0;
-                billing.tableno1 = "Z" + this.uTextE1.Text.ToString();
+                billing.tableno1 = "Z" + this.uTextE1.Text;
                 billing.idp = 0;
-                if (Application.OpenForms.OfType<billing>().Count<billing>() == 1)
+                if (Application.OpenForms.OfType<billing>().Count() == 1)
                 {
-                    Application.OpenForms.OfType<billing>().First<billing>().Close();
+                    Application.OpenForms.OfType<billing>().First().Close();
                 }
                 billing child = new billing();
                 child.FormClosing += new FormClosingEventHandler(this.billing_FormClosing);
@@ -331,9 +331,9 @@ namespace SyreMex
 
         private void button9_Click(object sender, EventArgs e)
         {
-            if (Application.OpenForms.OfType<DashBoard>().Count<DashBoard>() == 1)
+            if (Application.OpenForms.OfType<DashBoard>().Count() == 1)
             {
-                Application.OpenForms.OfType<DashBoard>().First<DashBoard>().Close();
+                Application.OpenForms.OfType<DashBoard>().First().Close();
             }
             DashBoard child = new DashBoard();
             child.StartPosition = FormStartPosition.CenterScreen;
@@ -1181,8 +1181,7 @@ namespace SyreMex
                 strArray[i] = this.dd.Rows[i][0].ToString();
                 table.Columns.Clear();
                 table.Rows.Clear();
-                string[] textArray1 = new string[] { "select distinct Kotno from tables where Tableno='", strArray[i], "' and Date1='", DateTime.Now.Date.ToString("yyyy-MM-dd"), "' and (card!='1' or isnull(card))" };
-                string sql = string.Concat(textArray1);
+                string sql = "select distinct Kotno from tables where Tableno='" + strArray[i] + "' and Date1='" + DateTime.Now.Date.ToString("yyyy-MM-dd") + "' and (card!='1' or isnull(card))";
                 table = this.c1.select(sql);
                 string[] strArray2 = new string[table.Rows.Count];
                 for (int j = 0; j < table.Rows.Count; j++)
@@ -1198,16 +1197,12 @@ namespace SyreMex
                 this.textBox16.Text = text;
                 if (text == "")
                 {
-                    this.ultraGrid1.Rows[i].Cells["Kot"].Value = this.textBox16.Text.ToString() ?? "";
-                    UltraGridBand band = this.ultraGrid1.DisplayLayout.Bands[0];
-                    band = this.ultraGrid1.DisplayLayout.Bands[0];
+                    this.ultraGrid1.Rows[i].Cells["Kot"].Value = this.textBox16.Text;
                     this.ultraGrid1.Rows[i].Cells["Kot"].Appearance.BackColor = Color.PaleGreen;
                 }
                 else
                 {
-                    this.ultraGrid1.Rows[i].Cells["Kot"].Value = this.textBox16.Text.ToString() ?? "";
-                    UltraGridBand band = this.ultraGrid1.DisplayLayout.Bands[0];
-                    band = this.ultraGrid1.DisplayLayout.Bands[0];
+                    this.ultraGrid1.Rows[i].Cells["Kot"].Value = this.textBox16.Text;
                 }
                 this.textBox16.Text = "";
             }
@@ -1250,7 +1245,7 @@ namespace SyreMex
                         text = text.Substring(0, text.Length - 1);
                     }
                     this.textBox16.Text = text;
-                    this.ultraGrid2.Rows[j].Cells["Kot"].Value = this.textBox16.Text.ToString() ?? "";
+                    this.ultraGrid2.Rows[j].Cells["Kot"].Value = this.textBox16.Text;
                     if (text == "")
                     {
                         this.ultraGrid2.Rows[j].Cells["Kot"].Appearance.BackColor = Color.PaleGreen;
@@ -1266,8 +1261,7 @@ namespace SyreMex
 
         private void ultraGrid1_AfterCellUpdate(object sender, CellEventArgs e)
         {
-            int index = 0;
-            index = e.Cell.Row.Index;
+            int index = e.Cell.Row.Index;
             if (e.Cell.Value.ToString() != "")
             {
                 this.ultraGrid1.DisplayLayout.Rows[index].Cells[1].Appearance.BackColor = Color.Tomato;
@@ -1276,20 +1270,18 @@ namespace SyreMex
 
         private void ultraGrid1_ClickCell(object sender, ClickCellEventArgs e)
         {
-            billing child;
-            int index = 0;
             billing.parcel11 = 0;
-            index = e.Cell.Row.Index;
+            int index = e.Cell.Row.Index;
             billing.tableno1 = this.ultraGrid1.Rows[index].Cells[0].Value.ToString();
-            index = e.Cell.Row.Index;
             billing.index1 = index;
             billing.kotnos = this.ultraGrid1.Rows[index].Cells["Kot"].Value.ToString();
             billing.idp = 0;
-            if (Application.OpenForms.OfType<billing>().Count<billing>() == 1)
+            if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
-                Application.OpenForms.OfType<billing>().First<billing>().Close();
+                Application.OpenForms.OfType<billing>().First().Close();
             }
-            (child = new billing()).FormClosing += new FormClosingEventHandler(this.billing_FormClosing);
+            billing child = new billing();
+            child.FormClosing += new FormClosingEventHandler(this.billing_FormClosing);
             child.StartPosition = FormStartPosition.CenterScreen;
             child.Show();
             if (!child.Modal)
@@ -1303,10 +1295,9 @@ namespace SyreMex
 
         private void ultraGrid1_ClickCellButton(object sender, CellEventArgs e)
         {
-            int num = 0;
             billing.parcel11 = 0;
             billing.tableno1 = e.Cell.Value.ToString();
-            num = e.Cell.Row.Index;
+            int num = e.Cell.Row.Index;
             billing.index1 = num;
             billing.kotnos = this.ultraGrid1.Rows[num].Cells["Kot"].Value.ToString();
             billing.idp = 0;
@@ -1387,8 +1378,7 @@ namespace SyreMex
 
         private void ultraGrid2_AfterCellUpdate(object sender, CellEventArgs e)
         {
-            int index = 0;
-            index = e.Cell.Row.Index;
+            int index = e.Cell.Row.Index;
             if (e.Cell.Value.ToString() != "")
             {
                 this.ultraGrid2.DisplayLayout.Rows[index].Cells[1].Appearance.BackColor = Color.Tomato;
@@ -1397,22 +1387,18 @@ namespace SyreMex
 
         private void ultraGrid2_ClickCell(object sender, ClickCellEventArgs e)
         {
-            billing child;
-            string str = "";
-            int index = 0;
             billing.parcel11 = 0;
-            index = e.Cell.Row.Index;
-            str = this.ultraGrid2.Rows[index].Cells[0].Value.ToString();
-            billing.tableno1 = "Z" + str;
-            index = e.Cell.Row.Index;
+            int index = e.Cell.Row.Index;
+            billing.tableno1 = "Z" + this.ultraGrid2.Rows[index].Cells[0].Value.ToString();
             billing.index1 = index;
             billing.kotnos = this.ultraGrid2.Rows[index].Cells["Kot"].Value.ToString();
             billing.idp = 0;
-            if (Application.OpenForms.OfType<billing>().Count<billing>() == 1)
+            if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
-                Application.OpenForms.OfType<billing>().First<billing>().Close();
+                Application.OpenForms.OfType<billing>().First().Close();
             }
-            (child = new billing()).FormClosing += new FormClosingEventHandler(this.billing_FormClosing);
+            billing child = new billing();
+            child.FormClosing += new FormClosingEventHandler(this.billing_FormClosing);
             child.StartPosition = FormStartPosition.CenterScreen;
             child.Show();
             if (!child.Modal)

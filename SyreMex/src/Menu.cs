@@ -120,14 +120,14 @@ namespace SyreMex
             }
             billing billing = new billing();
             billing.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)billing).Show();
-            if (!((Form)billing).Modal)
+            billing.Show();
+            if (!billing.Modal)
             {
-                ((Form)billing).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)billing).TopLevel = false;
+                billing.FormBorderStyle = FormBorderStyle.Fixed3D;
+                billing.TopLevel = false;
                 base.Controls.Add(billing);
             }
-            ((Form)billing).BringToFront();
+            billing.BringToFront();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -138,14 +138,14 @@ namespace SyreMex
             }
             stock stock = new stock();
             stock.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)stock).Show();
-            if (!((Form)stock).Modal)
+            stock.Show();
+            if (!stock.Modal)
             {
-                ((Form)stock).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)stock).TopLevel = false;
+                stock.FormBorderStyle = FormBorderStyle.Fixed3D;
+                stock.TopLevel = false;
                 base.Controls.Add(stock);
             }
-            ((Form)stock).BringToFront();
+            stock.BringToFront();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -156,14 +156,14 @@ namespace SyreMex
             }
             SalesReturnN salesReturnN = new SalesReturnN();
             salesReturnN.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)salesReturnN).Show();
-            if (!((Form)salesReturnN).Modal)
+            salesReturnN.Show();
+            if (!salesReturnN.Modal)
             {
-                ((Form)salesReturnN).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)salesReturnN).TopLevel = false;
+                salesReturnN.FormBorderStyle = FormBorderStyle.Fixed3D;
+                salesReturnN.TopLevel = false;
                 base.Controls.Add(salesReturnN);
             }
-            ((Form)salesReturnN).BringToFront();
+            salesReturnN.BringToFront();
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -174,14 +174,14 @@ namespace SyreMex
             }
             DamageN damageN = new DamageN();
             damageN.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)damageN).Show();
-            if (!((Form)damageN).Modal)
+            damageN.Show();
+            if (!damageN.Modal)
             {
-                ((Form)damageN).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)damageN).TopLevel = false;
+                damageN.FormBorderStyle = FormBorderStyle.Fixed3D;
+                damageN.TopLevel = false;
                 base.Controls.Add(damageN);
             }
-            ((Form)damageN).BringToFront();
+            damageN.BringToFront();
         }
 
         private void button5_Click(object sender, EventArgs e)
@@ -192,14 +192,14 @@ namespace SyreMex
             }
             CreditDetails creditDetails = new CreditDetails();
             creditDetails.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)creditDetails).Show();
-            if (!((Form)creditDetails).Modal)
+            creditDetails.Show();
+            if (!creditDetails.Modal)
             {
-                ((Form)creditDetails).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)creditDetails).TopLevel = false;
+                creditDetails.FormBorderStyle = FormBorderStyle.Fixed3D;
+                creditDetails.TopLevel = false;
                 base.Controls.Add(creditDetails);
             }
-            ((Form)creditDetails).BringToFront();
+            creditDetails.BringToFront();
         }
 
         private void button6_Click(object sender, EventArgs e)
@@ -210,14 +210,14 @@ namespace SyreMex
             }
             ReportsNew reportsNew = new ReportsNew();
             reportsNew.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)reportsNew).Show();
-            if (!((Form)reportsNew).Modal)
+            reportsNew.Show();
+            if (!reportsNew.Modal)
             {
-                ((Form)reportsNew).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)reportsNew).TopLevel = false;
+                reportsNew.FormBorderStyle = FormBorderStyle.Fixed3D;
+                reportsNew.TopLevel = false;
                 base.Controls.Add(reportsNew);
             }
-            ((Form)reportsNew).BringToFront();
+            reportsNew.BringToFront();
         }
 
         private void button8_Click(object sender, EventArgs e)
@@ -228,14 +228,14 @@ namespace SyreMex
             }
             PreOrderForm preOrderForm = new PreOrderForm();
             preOrderForm.StartPosition = FormStartPosition.WindowsDefaultLocation;
-            ((Form)preOrderForm).Show();
-            if (!((Form)preOrderForm).Modal)
+            preOrderForm.Show();
+            if (!preOrderForm.Modal)
             {
-                ((Form)preOrderForm).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)preOrderForm).TopLevel = false;
+                preOrderForm.FormBorderStyle = FormBorderStyle.Fixed3D;
+                preOrderForm.TopLevel = false;
                 base.Controls.Add(preOrderForm);
             }
-            ((Form)preOrderForm).BringToFront();
+            preOrderForm.BringToFront();
         }
 
         private void Menu_Load(object sender, EventArgs e)
@@ -260,14 +260,14 @@ namespace SyreMex
             }
             Audit audit = new Audit();
             audit.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)audit).Show();
-            if (!((Form)audit).Modal)
+            audit.Show();
+            if (!audit.Modal)
             {
-                ((Form)audit).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)audit).TopLevel = false;
+                audit.FormBorderStyle = FormBorderStyle.Fixed3D;
+                audit.TopLevel = false;
                 base.Controls.Add(audit);
             }
-            ((Form)audit).BringToFront();
+            audit.BringToFront();
         }
 
         private void button10_Click(object sender, EventArgs e)
@@ -278,14 +278,14 @@ namespace SyreMex
             }
             Employeeinfo employeeinfo = new Employeeinfo();
             employeeinfo.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)employeeinfo).Show();
-            if (!((Form)employeeinfo).Modal)
+            employeeinfo.Show();
+            if (!employeeinfo.Modal)
             {
-                ((Form)employeeinfo).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)employeeinfo).TopLevel = false;
+                employeeinfo.FormBorderStyle = FormBorderStyle.Fixed3D;
+                employeeinfo.TopLevel = false;
                 base.Controls.Add(employeeinfo);
             }
-            ((Form)employeeinfo).BringToFront();
+            employeeinfo.BringToFront();
         }
 
         private void button2_Click_1(object sender, EventArgs e)
@@ -296,14 +296,14 @@ namespace SyreMex
             }
             KOT1 kOT = new KOT1();
             kOT.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)kOT).Show();
-            if (!((Form)kOT).Modal)
+            kOT.Show();
+            if (!kOT.Modal)
             {
-                ((Form)kOT).FormBorderStyle = FormBorderStyle.Fixed3D;
-                ((Form)kOT).TopLevel = false;
+                kOT.FormBorderStyle = FormBorderStyle.Fixed3D;
+                kOT.TopLevel = false;
                 base.Controls.Add(kOT);
             }
-            ((Form)kOT).BringToFront();
+            kOT.BringToFront();
         }
 
         protected override void Dispose(bool disposing)

@@ -22,7 +22,7 @@ namespace SyreMex
         private void ultraButton1_Click(object sender, EventArgs e)
         {
             SyreMex.billing.parcel11 = 0;
-            SyreMex.billing.tableno1 = "Z" + TextE.Text.ToString();
+            SyreMex.billing.tableno1 = "Z" + TextE.Text;
             SyreMex.billing.idp = 0;
             if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
@@ -30,7 +30,7 @@ namespace SyreMex
             }
             billing billing = new billing();
             billing.StartPosition = FormStartPosition.CenterScreen;
-            ((Form)billing).Show();
+            billing.Show();
             Close();
         }
 
