@@ -24,13 +24,11 @@ namespace SyreMex
 
 		private prireRen.connect c1 = new prireRen.connect();
 
-		private static DataGridView dgv11;
-
 		private IContainer components;
 
 		private UltraGrid ultraGrid3;
 
-		private static DataTable dte1;
+		private static DataTable billItems;
 		private DataGridView dataGridView2;
 		
 
@@ -63,9 +61,9 @@ namespace SyreMex
 			ultraGrid3.DataSource = dataTable;
 			// Posted so the first row is activated only after Load returns and the grid has bound
 			// its rows.
-			this.BeginInvoke(new MethodInvoker(SetActiveCell1e));
+			this.BeginInvoke(new MethodInvoker(ActivateFirstBill));
 		}
-		private void SetActiveCell1e()
+		private void ActivateFirstBill()
 		{
 			// enter edit mode
 			if (this.ultraGrid3.Rows.Count > 0)
@@ -87,7 +85,7 @@ namespace SyreMex
 						ultraGrid3.PerformAction(UltraGridAction.EnterEditMode); // enter edit mode
 						// Posted so the text is selected in the cell that the row move has just
 						// made active.
-						ultraGrid3.BeginInvoke(new MethodInvoker(ActiveCell11));
+						ultraGrid3.BeginInvoke(new MethodInvoker(SelectActiveCellText));
 						return true;
 					}
 					else if (keyData != Keys.Return)
@@ -96,14 +94,14 @@ namespace SyreMex
 						{
 							ultraGrid3.PerformAction(UltraGridAction.BelowRow);
 							ultraGrid3.PerformAction(UltraGridAction.EnterEditMode); // enter edit mode
-							ultraGrid3.BeginInvoke(new MethodInvoker(ActiveCell11));
+							ultraGrid3.BeginInvoke(new MethodInvoker(SelectActiveCellText));
 							return true;
 						}
 					}
 					else
 					{
 						// Enter in the Billno column reprints the active row's bill.
-						printp(ultraGrid3.DisplayLayout.ActiveRow.Cells["BILLNO"].Value.ToString(), ultraGrid3.DisplayLayout.ActiveRow.Cells["DATE1"].Value.ToString());
+						printBill(ultraGrid3.DisplayLayout.ActiveRow.Cells["BILLNO"].Value.ToString(), ultraGrid3.DisplayLayout.ActiveRow.Cells["DATE1"].Value.ToString());
 						return true;
 					}
 				}
@@ -112,17 +110,17 @@ namespace SyreMex
 			return base.ProcessCmdKey(ref msg, keyData);
 
 		}
-		private void ActiveCell11()
+		private void SelectActiveCellText()
 		{
 			ultraGrid3.ActiveCell.SelectAll();
 		}
 
 		private void ultraGrid3_ClickCellButton(object sender, CellEventArgs e)
 		{
-			printp(this.ultraGrid3.DisplayLayout.Rows[e.Cell.Row.Index].Cells["BILLNO"].Value.ToString(), this.ultraGrid3.DisplayLayout.Rows[e.Cell.Row.Index].Cells["DATE1"].Value.ToString());
+			printBill(this.ultraGrid3.DisplayLayout.Rows[e.Cell.Row.Index].Cells["BILLNO"].Value.ToString(), this.ultraGrid3.DisplayLayout.Rows[e.Cell.Row.Index].Cells["DATE1"].Value.ToString());
 			this.ultraGrid3.DisplayLayout.ActiveRow.Appearance.BackColor = System.Drawing.Color.BurlyWood;
 		}
-		private void printp(string ap, string dp)
+		private void printBill(string billNumber, string billDate)
 		{
 			c1.open();
 			try
@@ -131,72 +129,71 @@ namespace SyreMex
 				// The grid shows dates as day/month/year from DATE_FORMAT, so parsing with the
 				// day-first fr-FR culture turns them back into the yyyy-MM-dd form that Date1 is
 				// compared with.
-				string new_date = Convert.ToDateTime(dp, provider).ToString("yyyy-MM-dd");
+				string new_date = Convert.ToDateTime(billDate, provider).ToString("yyyy-MM-dd");
 				// The bill number is escaped because both queries put it inside quotes.
-				string billNo = MySqlHelper.EscapeString(ap);
+				string billNo = MySqlHelper.EscapeString(billNumber);
 				string text = "SELECT *  FROM customer where BILLNO='" + billNo + "' and Date1='" + new_date + "';";
-				DataTable dataTable = c1.select(text);
+				DataTable customer = c1.select(text);
 				string text2 = "SELECT SLNO,BILLNO,PRODUCT,RATE,QUANTITY,TAX,AMOUNT,CON,Site,ucredit,Ocredit,card as Cancel,DATE_FORMAT(date1, '%d/%m/%Y') as DATE  FROM bill where BILLNO='" + billNo + "' and Date1='" + new_date + "';";
-				dte1 = c1.select(text2);
-				if (dataTable.Columns.Contains("VehNo"))
+				billItems = c1.select(text2);
+				if (customer.Columns.Contains("VehNo"))
 				{
-					dataTable.Columns.Remove("VehNo");
+					customer.Columns.Remove("VehNo");
 				}
 				// Both queries read only row 0, so a bill with no header or no items throws here
 				// and ends in the catch below.
-				string value = dataTable.Rows[0]["GRANTTOTAL"].ToString();
-				string value2 = dataTable.Rows[0]["NAME"].ToString();
-				string value3 = dte1.Rows[0]["BILLNO"].ToString();
+				string grandTotal = customer.Rows[0]["GRANTTOTAL"].ToString();
+				string name = customer.Rows[0]["NAME"].ToString();
+				string printedBillNo = billItems.Rows[0]["BILLNO"].ToString();
 				// Only credit bills fill in CON and site for the receipt.
-				if (dte1.Rows[0]["Ocredit"].ToString() == "1")
+				if (billItems.Rows[0]["Ocredit"].ToString() == "1")
 				{
 					Printdgv3.s2z1 = "CREDIT BILL";
-					Printdgv3.con = dte1.Rows[0]["CON"].ToString();
-					Printdgv3.site = dte1.Rows[0]["site"].ToString();
+					Printdgv3.con = billItems.Rows[0]["CON"].ToString();
+					Printdgv3.site = billItems.Rows[0]["site"].ToString();
 				}
 				else
 				{
 					Printdgv3.s2z1 = " CASH BILL";
 				}
-				Printdgv3.phonec = dataTable.Rows[0]["PhoneNo"].ToString();
-				Printdgv3.disc1 = dataTable.Rows[0]["discount"].ToString();
-				Printdgv3.Gtotal = dataTable.Rows[0]["GRANTTOTAL"].ToString();
-				Printdgv3.Date1 = dte1.Rows[0]["DATE"].ToString();
-				Printdgv3.timestr = dataTable.Rows[0]["Time"].ToString();
-				// The copy keeps dte1 whole; the printed table ends up as SLNO, PRODUCT, RATE,
-				// QTY, TAX and AMT.
-				DataTable dataTable2 = dte1.Copy();
-				dataTable2.Columns.Remove("CON");
-				dataTable2.Columns.Remove("Site");
-				if (dataTable2.Columns.Contains("VehNo"))
+				Printdgv3.phonec = customer.Rows[0]["PhoneNo"].ToString();
+				Printdgv3.disc1 = customer.Rows[0]["discount"].ToString();
+				Printdgv3.Gtotal = customer.Rows[0]["GRANTTOTAL"].ToString();
+				Printdgv3.Date1 = billItems.Rows[0]["DATE"].ToString();
+				Printdgv3.timestr = customer.Rows[0]["Time"].ToString();
+				// The copy keeps billItems whole; the printed table ends up as SLNO, PRODUCT,
+				// RATE, QTY, TAX and AMT.
+				DataTable printedItems = billItems.Copy();
+				printedItems.Columns.Remove("CON");
+				printedItems.Columns.Remove("Site");
+				if (printedItems.Columns.Contains("VehNo"))
 				{
-					dataTable2.Columns.Remove("VehNo");
+					printedItems.Columns.Remove("VehNo");
 				}
-				dataTable2.Columns.Remove("BILLNO");
-				dataTable2.Columns.Remove("ucredit");
-				dataTable2.Columns.Remove("Ocredit");
+				printedItems.Columns.Remove("BILLNO");
+				printedItems.Columns.Remove("ucredit");
+				printedItems.Columns.Remove("Ocredit");
 				// This matches the "Cancel" alias given to card in the item query, since column
 				// lookup falls back to ignoring case.
-				dataTable2.Columns.Remove("cancel");
-				dataTable2.Columns.Remove("DATE");
-				dataTable2.Columns["QUANTITY"].ColumnName = "QTY";
-				dataTable2.Columns["AMOUNT"].ColumnName = "AMT";
-				dataGridView2.DataSource = dataTable2;
-				dgv11 = dataGridView2;
+				printedItems.Columns.Remove("cancel");
+				printedItems.Columns.Remove("DATE");
+				printedItems.Columns["QUANTITY"].ColumnName = "QTY";
+				printedItems.Columns["AMOUNT"].ColumnName = "AMT";
+				dataGridView2.DataSource = printedItems;
 				float result = 0f;
 				// Empty or non-numeric CHARGES leaves result at 0.
-				float.TryParse(dataTable.Rows[0]["CHARGES"].ToString(), out result);
+				float.TryParse(customer.Rows[0]["CHARGES"].ToString(), out result);
 				ArrayList arrayList = new ArrayList();
-				string value4 = (dataTable.Rows[0]["Waiter"].ToString() == "") ? "" : dataTable.Rows[0]["Waiter"].ToString();
-				string value5 = (dataTable.Rows[0]["Table1"].ToString() == "") ? "" : dataTable.Rows[0]["Table1"].ToString();
-				string value6 = (dataTable.Rows[0]["Person"].ToString() == "") ? "" : dataTable.Rows[0]["Person"].ToString();
-				arrayList.Add(value4);
-				arrayList.Add(value5);
+				string waiter = customer.Rows[0]["Waiter"].ToString();
+				string table = customer.Rows[0]["Table1"].ToString();
+				string person = customer.Rows[0]["Person"].ToString();
+				arrayList.Add(waiter);
+				arrayList.Add(table);
 				// The list is positional: waiter, table, charges as a float, person, then parcel.
 				arrayList.Add(result);
-				arrayList.Add(value6);
-				arrayList.Add(dataTable.Rows[0]["Parcel"].ToString());
-				Printdgv3.Print_DataGridView(dgv11, value, value2, value3, arrayList);
+				arrayList.Add(person);
+				arrayList.Add(customer.Rows[0]["Parcel"].ToString());
+				Printdgv3.Print_DataGridView(dataGridView2, grandTotal, name, printedBillNo, arrayList);
 			}
 			catch (Exception ex)
 			{
