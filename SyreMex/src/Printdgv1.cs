@@ -19,7 +19,7 @@ namespace SyreMex
         /// </summary>
         public static String pay = "";
         public static String balance = "";
-        public static String s2z1 = "";
+        public static String billType = "";
         public static String oldbalance = "";
         public static String phonec = "";
         public static String con = "";
@@ -617,7 +617,7 @@ namespace SyreMex
                 e.Graphics.DrawString(Gtotal, new Font(dotdiamatrix24x2s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + top - 25 + heightoffset + 10 + 3 + 4);
                 // The old balance prints only for the exact text "CREDIT BILL". It also pushes the
                 // words line down by 13.
-                if (oldbalance != "" && s2z1 == "CREDIT BILL")
+                if (oldbalance != "" && billType == "CREDIT BILL")
                 {
                     string old1 = "oldBal : ";
                     e.Graphics.DrawString(old1, new Font(dotdiamatrix23, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + top - 25 + 13 + heightoffset);
@@ -681,7 +681,7 @@ namespace SyreMex
                 e.Graphics.DrawString(g77, new Font(dotdiamatrix13, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+87, CellHeight + 80 + heightoffset + increment9 - 15 + 15+2);
             }
             // Contact and site lines print for both spellings of the credit bill label.
-            if (s2z1 == "Credit Bill" || s2z1 == "CREDIT BILL")
+            if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
                 Font dotdiamatrix12222 = new Font("Times New Roman", 8);
                 string l1 = "Con : ";
@@ -707,7 +707,7 @@ namespace SyreMex
             e.Graphics.DrawString(t5, new Font(dotdiamatrix15, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + increment9 - 20 + 17-2);
 
             Font dotdiamatrix22a = new Font("Corbel", 10);
-            e.Graphics.DrawString(s2z1, new Font(dotdiamatrix22a, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + increment9 - 15-5-4+3);
+            e.Graphics.DrawString(billType, new Font(dotdiamatrix22a, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + increment9 - 15-5-4+3);
             Font dotdiamatrix16 = new Font("Corbel", 8);
             // extra1 must hold at least five entries, even when the totals block was skipped.
             if (extra1[4].ToString() == "1")

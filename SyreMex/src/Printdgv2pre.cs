@@ -45,7 +45,7 @@ namespace SyreMex
         static string q2 = "";
         static string q3 = "";
         static string q4 = "";
-        public static string s2z = "";
+        public static string billType = "";
         public static float TotTax = 0;
         public static bool gstflag = false;
         public static string pay = "";
@@ -671,7 +671,7 @@ namespace SyreMex
                 }
                 // The old balance is shown only on a credit bill. allign grows by 13, so the rule,
                 // Paid and Balance lines move below it.
-                if (oldbalance != "" && s2z == "CREDIT BILL")
+                if (oldbalance != "" && billType == "CREDIT BILL")
                 {
                     string r7 = "oldBal : ";
                     e.Graphics.DrawString(r7, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
@@ -714,9 +714,9 @@ namespace SyreMex
                 string r1o = q3;
                 e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
             }
-            // s2z is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
+            // billType is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
             // lines.
-            if (s2z == "CREDIT BILL")
+            if (billType == "CREDIT BILL")
             
             {
                 Font s5o = new Font("Times New Roman", 8);
@@ -740,7 +740,7 @@ namespace SyreMex
                 e.Graphics.DrawString(r1o, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
 
             }
-            e.Graphics.DrawString(s2z, new Font(bf, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
+            e.Graphics.DrawString(billType, new Font(bf, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
             // A non-empty waiter in extra1[0] marks a dine-in order. It adds the waiter, the
             // table, an optional persons count, and a PARCEL tag when extra1[4] is "1".
             if (extra1[0].ToString() != "")

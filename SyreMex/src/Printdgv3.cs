@@ -41,7 +41,7 @@ namespace SyreMex
         private static int HeaderHeight = 0;
         public static string pay = "";
         public static string balance = "";
-        public static string s2z1 = "";
+        public static string billType = "";
         public static string oldbalance = "";
         public static string con = "";
         public static string site = "";
@@ -664,7 +664,7 @@ namespace SyreMex
 
                 // The old balance needs the exact upper-case "CREDIT BILL", while Con and Site
                 // below also accept "Credit Bill".
-                if (oldbalance != "" && s2z1 == "CREDIT BILL")
+                if (oldbalance != "" && billType == "CREDIT BILL")
                 {
                     String Pattern30 = @"oldBal : ";
                     e.Graphics.DrawString(Pattern30, new Font(k21, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign2 - 25 + 13 + heightoffset);
@@ -732,7 +732,7 @@ namespace SyreMex
                 e.Graphics.DrawString(x11, new Font(new0, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 87, CellHeight + 80 + heightoffset + s - 15 + 15 + 2);
             }
 
-            if (s2z1 == "Credit Bill" || s2z1 == "CREDIT BILL")
+            if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
                 Font fonnewsite = new Font("Times New Roman", 8);
                 string one = "Con : ";
@@ -761,7 +761,7 @@ namespace SyreMex
 
             myfont = new Font("Corbel", 10);
 
-            e.Graphics.DrawString(s2z1, new Font(myfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + s - 15 - 5 - 4 + 3);
+            e.Graphics.DrawString(billType, new Font(myfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + s - 15 - 5 - 4 + 3);
 
             Font dd4 = new Font("Corbel", 8);
             Font dd61 = new Font("Arial", 8);

@@ -34,7 +34,7 @@ namespace SyreMex
         static string PrintTitle = "DEMO SHOP";
         public static string pay = "";
         public static string balance = "";
-        public static string s2z1 = "";
+        public static string billType = "";
         public static string oldbalance = "";
         public static string con = "";
         public static string site = "";
@@ -554,7 +554,7 @@ namespace SyreMex
             }
 
             // Only these two exact spellings print the Con and Site values.
-            if (s2z1 == "Credit Bill" || s2z1 == "CREDIT BILL")
+            if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
                 Font font1 = new Font("Times New Roman", 8);
 
@@ -580,13 +580,13 @@ namespace SyreMex
             Font font12 = new Font("Corbel", 15);
             // "KOT BILL" prints a large "KOT"; any other bill type, including an empty one, prints
             // its own text underlined.
-            if (s2z1 == "KOT BILL")
+            if (billType == "KOT BILL")
             {
                 e.Graphics.DrawString("KOT", new Font(font12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70+ heightoffset + i - 70);
             }
             else
             {
-                e.Graphics.DrawString(s2z1, new Font(footerFont, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + i-15-5-4);
+                e.Graphics.DrawString(billType, new Font(footerFont, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + i-15-5-4);
             }
             e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight  + 70 + heightoffset + i + 10, e.MarginBounds.Right+100, CellHeight  + 70 + heightoffset + i + 10);
             e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight  + 70 + heightoffset + i + 32, e.MarginBounds.Right+100, CellHeight + 70 + heightoffset + i+32);

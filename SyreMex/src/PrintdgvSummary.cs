@@ -8,7 +8,7 @@ namespace SyreMex
 {
     /// <summary>
     /// All print state is static, so each call prints whatever the public fields hold at that
-    /// moment. Set companyname, content, address, tinno, phoneno and s2z1 before calling
+    /// moment. Set companyname, content, address, tinno, phoneno and billType before calling
     /// Print_DataGridView.
     /// </summary>
     public class PrintdgvSummary : System.Windows.Forms.Form
@@ -27,7 +27,7 @@ namespace SyreMex
         static int HeaderHeight = 0;
         public static string pay = "";
         public static string balance = "";
-        public static string s2z1 = "";
+        public static string billType = "";
         public static string oldbalance = "";
         public static string con = "";
         public static string site = "";
@@ -165,7 +165,7 @@ namespace SyreMex
             CellHeight1 = CellHeight1 - 30;
             // CellHeight enters at 15 from PrintDoc_BeginPrint and drops to -15 here. That puts
             // the header at fixed heights: company name at y -13, tagline at 6, address at 21, tax
-            // number at 54, phone at 67 and s2z1 at 99. These hold only because BeginPrint resets
+            // number at 54, phone at 67 and billType at 99. These hold only because BeginPrint resets
             // it before every render.
             CellHeight = CellHeight - 30;
             int st = 0;
@@ -222,7 +222,7 @@ namespace SyreMex
             e.Graphics.DrawString(".", new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 10), CellHeight1 + allign2 + 35 + 35 + heightoffset + 18);
 
             st = 40;
-            e.Graphics.DrawString(s2z1, new Font(RegularFont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (CellHeight + 70 + heightoffset + st - 15 - 5 - 4 + 3 + 10));
+            e.Graphics.DrawString(billType, new Font(RegularFont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (CellHeight + 70 + heightoffset + st - 15 - 5 - 4 + 3 + 10));
             StringFormat format2 = new StringFormat();
             format2.Alignment = StringAlignment.Center;
             format2.LineAlignment = StringAlignment.Center;

@@ -148,13 +148,13 @@ namespace SyreMex
 				// Only credit bills fill in CON and site for the receipt.
 				if (billItems.Rows[0]["Ocredit"].ToString() == "1")
 				{
-					Printdgv3.s2z1 = "CREDIT BILL";
+					Printdgv3.billType = "CREDIT BILL";
 					Printdgv3.con = billItems.Rows[0]["CON"].ToString();
 					Printdgv3.site = billItems.Rows[0]["site"].ToString();
 				}
 				else
 				{
-					Printdgv3.s2z1 = " CASH BILL";
+					Printdgv3.billType = " CASH BILL";
 				}
 				Printdgv3.phonec = customer.Rows[0]["PhoneNo"].ToString();
 				Printdgv3.disc1 = customer.Rows[0]["discount"].ToString();

@@ -170,7 +170,7 @@ namespace SyreMex
             {
                 dataGridView2.Rows.Add(row.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
             }
-            Printdgv1.s2z1 = " CASH BILL";
+            Printdgv1.billType = " CASH BILL";
             Printdgv1.phonec = textBox2.Text;
             Printdgv1.disc1 = discount.ToString();
             Printdgv1.Gtotal = grand.ToString();

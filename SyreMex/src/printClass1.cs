@@ -23,7 +23,7 @@ namespace SyreMex
         public static string Gtotal;
         public static string pay;
         public static string balance;
-        public static string s2z1;
+        public static string billType;
         public static string oldbalance;
         public static string con;
         public static string site;
@@ -180,7 +180,7 @@ namespace SyreMex
 			yPosn2 = yPosn2 + 25;
 			yPosn2 = yPosn2 + 10;
 			e.Graphics.DrawString("Invoice NO: " + billno1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
-			e.Graphics.DrawString(s2z1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 230, yPosn2);
+			e.Graphics.DrawString(billType, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 230, yPosn2);
 			e.Graphics.DrawString(dayTime, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 420, yPosn2);
 			e.Graphics.DrawRectangle(Pens.Black, (currentX + 7), yPosn2 - 3, 553, 22);
 			yPosn2 = yPosn2 + 15;			

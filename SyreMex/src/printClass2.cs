@@ -15,7 +15,7 @@ namespace SyreMex
         private static DataGridView dataGridView4;
         public static int ik;
         private static PrintDocument printDocument2 = new PrintDocument();
-        public static string Gtotal, pay, balance, s2z1, oldbalance;
+        public static string Gtotal, pay, balance, billType, oldbalance;
         public static string con, site;
         public static void Print_DataGridView(DataGridView dgv1, string Total, string Name,string billno)
         {
@@ -178,7 +178,7 @@ namespace SyreMex
             currentY += 10;
 
             e.Graphics.DrawString("Invoice NO: " + billno1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX +10, currentY);
-            e.Graphics.DrawString(s2z1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 230, currentY);
+            e.Graphics.DrawString(billType, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 230, currentY);
             e.Graphics.DrawString(Date1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 448, currentY);
             
             e.Graphics.DrawRectangle(Pens.Black, currentX + 7, currentY-3, 553, 22);
