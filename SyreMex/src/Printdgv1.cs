@@ -83,15 +83,15 @@ namespace SyreMex
             InitializeComponent();
         }
 
-        private static String q2, q3, q4;
+        private static String billTotal, customerName, billNumber;
         private static float allign1;
         /// <summary>
         /// Changes the caller's grid in place. It removes the visible SLNO and TAX columns, sets
-        /// the font, rewrites PRODUCT texts and sets column widths. z1 turns on the totals block
-        /// when non-empty, z2 is printed as the name and z3 as the bill number. extra needs at
-        /// least five entries: index 2 is parsed as a number and index 4 is compared with "1".
+        /// the font, rewrites PRODUCT texts and sets column widths. A non-empty total turns on the
+        /// totals block; name and billno are printed as the name and the bill number. extra needs
+        /// at least five entries: index 2 is parsed as a number and index 4 is compared with "1".
         /// </summary>
-        public static void Print_DataGridView(System.Windows.Forms.DataGridView dgv1, String z1, String z2, String z3 , ArrayList extra)
+        public static void Print_DataGridView(System.Windows.Forms.DataGridView dgv1, String total, String name, String billno , ArrayList extra)
         {
             extra1 = extra;
             // An empty name leaves the printer already chosen in the settings.
@@ -101,9 +101,9 @@ namespace SyreMex
             }
             // The cast is unchecked, so copies must fit in Int16.
             printDoc.PrinterSettings.Copies = (Int16)(copies);
-            q2 = z1;
-            q3 = z2;
-            q4 = z3;
+            billTotal = total;
+            customerName = name;
+            billNumber = billno;
 
             try
             {
@@ -525,7 +525,7 @@ namespace SyreMex
 
             int increment9x2 = 0;
 
-            if (q2 != "")
+            if (billTotal != "")
             {
                 // Every totals line is placed from the header position saved in allign1.
                 float top = allign1 + dotdiamatrix22.Height + 20 + 35;
@@ -550,10 +550,10 @@ namespace SyreMex
                 if (disc1 != "" && disc1 != "0")
                 {
                     float.TryParse(disc1, out disc11);
-                    float q22 = 0;
-                    float.TryParse(q2, out q22);
-                    float q2sum = q22 + disc11;
-                    q2 = q2sum.ToString();
+                    float totalValue = 0;
+                    float.TryParse(billTotal, out totalValue);
+                    float totalWithDiscount = totalValue + disc11;
+                    billTotal = totalWithDiscount.ToString();
                    
                 }
 
@@ -669,7 +669,7 @@ namespace SyreMex
             Font dotdiamatrix12 = new Font("Times New Roman", 8);
             string gr = "Name  : ";
             e.Graphics.DrawString(gr, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + increment9 - 15+15);
-            string g5 = q3;
+            string g5 = customerName;
             e.Graphics.DrawString(g5, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + increment9 - 15+15);
             Font dotdiamatrix13 = new Font("Arial", 6);
             if (phonec != "")
@@ -703,7 +703,7 @@ namespace SyreMex
             e.Graphics.DrawString(bill, new Font(dotdiamatrix14, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + increment9 - 20+17);
             
 
-            string t5 = q4;
+            string t5 = billNumber;
             e.Graphics.DrawString(t5, new Font(dotdiamatrix15, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + increment9 - 20 + 17-2);
 
             Font dotdiamatrix22a = new Font("Corbel", 10);

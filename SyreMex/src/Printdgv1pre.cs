@@ -33,12 +33,12 @@ namespace SyreMex
         private static int CellHeight;
         private static int RowsPerPage;
         private static DataGridView dgv;
-        private static String q2;
-        private static String q3;
-        private static String q4;
-        private static String q5;
-        private static String q6;
-        private static string q7;
+        private static String billTotal;
+        private static String customerName;
+        private static String billNumber;
+        private static String paidAmount;
+        private static String balanceAmount;
+        private static string billRemarks;
         private static float allign1;
         private static ArrayList ColumnLefts = new ArrayList();
         private static ArrayList ColumnWidths = new ArrayList();
@@ -73,12 +73,12 @@ namespace SyreMex
         }
 
         /// <summary>
-        /// z1 to z6 land in q2 to q7, which DrawFooter prints as total, name, bill number, paid,
-        /// balance and remarks. An empty string leaves that item out. companyname, address, tinno,
+        /// The arguments land in billTotal to billRemarks, which DrawFooter prints as total, name,
+        /// bill number, paid, balance and remarks. An empty string leaves that item out. companyname, address, tinno,
         /// phoneno, disc1, Alreadypaid and TotTax are read from the public static fields, so set
         /// them before calling.
         /// </summary>
-        public static void Print_DataGridView(DataGridView dgv1, string z1, string z2, string z3, string z4, string z5, string z6)
+        public static void Print_DataGridView(DataGridView dgv1, string total, string name, string billno, string paid, string balance, string remarks)
         {
             PrintDocument document = new PrintDocument();
 
@@ -89,12 +89,12 @@ namespace SyreMex
                 printDoc.PrinterSettings.PrinterName = printername;
             }
 
-            q2 = z1;
-            q3 = z2;
-            q4 = z3;
-            q5 = z4;
-            q6 = z5;
-            q7 = z6;
+            billTotal = total;
+            customerName = name;
+            billNumber = billno;
+            paidAmount = paid;
+            balanceAmount = balance;
+            billRemarks = remarks;
             document.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", 300, 1180);
             try
 
@@ -530,9 +530,9 @@ namespace SyreMex
 
 
 
-            // An empty q2 leaves out the whole totals, paid and balance block. q7, q3 and q4 each
-            // gate their own line the same way.
-            if (q2 != "")
+            // An empty billTotal leaves out the whole totals, paid and balance block. billRemarks,
+            // customerName and billNumber each gate their own line the same way.
+            if (billTotal != "")
             {
 
                 // The totals use y = CellHeight1 + allign - 25. CellHeight1 is the sum of the row
@@ -552,14 +552,14 @@ namespace SyreMex
                 int ty = 1;
                 float discount = 0;
                 float aftdisc = 0;
-                Gtotal = q2;
-                // With a discount, Total shows q2 plus the discount and Grant Total shows q2
-                // itself. For example, q2 "450" and disc1 "50" print Total 500, Discount 50, Grant
-                // Total 450. An unparsable value counts as 0.
+                Gtotal = billTotal;
+                // With a discount, Total shows billTotal plus the discount and Grant Total shows
+                // billTotal itself. For example, billTotal "450" and disc1 "50" print Total 500,
+                // Discount 50, Grant Total 450. An unparsable value counts as 0.
                 if (disc1 != "" && disc1 != "0")
                     {
                     float.TryParse(disc1, out discount);
-                    float.TryParse(q2, out aftdisc);
+                    float.TryParse(billTotal, out aftdisc);
                     string disctotal = (aftdisc + discount).ToString();
                     e.Graphics.DrawString(disctotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
                     ty = 0;
@@ -567,7 +567,7 @@ namespace SyreMex
                 }
                 if (ty != 0)
                 {
-                    e.Graphics.DrawString(q2, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString(billTotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
 
                 }
                 string qty1 = "Qty     : ";
@@ -618,15 +618,15 @@ namespace SyreMex
 
 
                 e.Graphics.DrawString(pamt, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign + 5);
-                e.Graphics.DrawString(q5, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 5);
+                e.Graphics.DrawString(paidAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 5);
                 string bamt = "Balance : ";
                 e.Graphics.DrawString(bamt, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, CellHeight1 + allign + 20);
-                e.Graphics.DrawString(q6, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 20);
+                e.Graphics.DrawString(balanceAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 20);
                 string runningln4 = "---------Thankyou For Shopping With Us-----------------------\n";
                 e.Graphics.DrawString(runningln4, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign + 38);
             }
 
-            if (q7 != "")
+            if (billRemarks != "")
             {
                 float allign = allign1 + font1.Height + 105;
                 Font font4 = new Font("Times New Roman", 10);
@@ -636,13 +636,13 @@ namespace SyreMex
 
 
                 e.Graphics.DrawString(rnoteFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
-                string runningln = q7;
+                string runningln = billRemarks;
                 e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
 
 
             }
 
-            if (q3 != "")
+            if (customerName != "")
             {
 
                 Font font4 = new Font("Times New Roman", 8);
@@ -652,13 +652,13 @@ namespace SyreMex
 
 
                 e.Graphics.DrawString(nameFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 85);
-                string runningln = q3;
+                string runningln = customerName;
                 e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 85);
 
 
             }
 
-            if (q4 != "")
+            if (billNumber != "")
             {
 
                 Font font4 = new Font("Times New Roman", 8);
@@ -667,7 +667,7 @@ namespace SyreMex
 
 
                 e.Graphics.DrawString(nameFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 102, CellHeight + 60);
-                string runningln = q4;
+                string runningln = billNumber;
                 e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 58);
             }
 

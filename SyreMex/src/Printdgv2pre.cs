@@ -42,9 +42,9 @@ namespace SyreMex
         static bool PrintAllRows = false;
         static bool FitToPageWidth = false;
         static int HeaderHeight = 0;
-        static string q2 = "";
-        static string q3 = "";
-        static string q4 = "";
+        static string billTotal = "";
+        static string customerName = "";
+        static string billNumber = "";
         public static string billType = "";
         public static float TotTax = 0;
         public static bool gstflag = false;
@@ -76,12 +76,12 @@ namespace SyreMex
 
         /// <summary>
         /// This changes the grid passed in: it sets the font and colour, removes columns, and
-        /// rewrites and shortens PRODUCT and DATE1 values. z1 is printed as the net total, z2 as
-        /// the customer name and z3 as the bill number. DrawFooter reads extra at indexes 0 to 4
+        /// rewrites and shortens PRODUCT and DATE1 values. total is printed as the net total, name
+        /// as the customer name and billno as the bill number. DrawFooter reads extra at indexes 0 to 4
         /// (waiter, table, service charge, persons, parcel flag), so it needs at least five
         /// non-null entries.
         /// </summary>
-        public static void Print_DataGridView(DataGridView dgv1, String z1, string z2, string z3, ArrayList extra)
+        public static void Print_DataGridView(DataGridView dgv1, String total, string name, string billno, ArrayList extra)
         {
 
             extra1 = extra;
@@ -100,9 +100,9 @@ namespace SyreMex
             {
                 printDoc.PrinterSettings = new PrinterSettings();
             }
-            q2 = z1;
-            q3 = z2;
-            q4 = z3;
+            billTotal = total;
+            customerName = name;
+            billNumber = billno;
             pd.DefaultPageSettings.PaperSize = new PaperSize("rA4", 300, 1180);
 
             try
@@ -627,7 +627,7 @@ namespace SyreMex
 
 
             }
-            if (q2 != "")
+            if (billTotal != "")
             {
                 CellHeight1 = CellHeight1 + 5 + heightoffset;
                 s4 = "----------------------------------------------------------------------\n";
@@ -641,18 +641,18 @@ namespace SyreMex
                 float tot1 = 0;
                 float tot3 = 0;
                 string x1;
-                // With a discount, NET TOT shows q2 plus the discount, and Grand Total prints
-                // Gtotal as passed in. Example: q2 "450" and disc1 "50" print NET TOT 500.
+                // With a discount, NET TOT shows billTotal plus the discount, and Grand Total
+                // prints Gtotal as passed in. Example: billTotal "450" and disc1 "50" print NET TOT 500.
                 if (disc1 != "" && disc1 != "0")
                 {
                     float.TryParse(disc1, out tot1);
-                    float.TryParse(q2, out tot3);
+                    float.TryParse(billTotal, out tot3);
                     x1 = (tot3 + tot1).ToString();
                     e.Graphics.DrawString(x1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
                 else
                 {
-                    e.Graphics.DrawString(q2, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(billTotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
 
                 string r3q = "Qty     : ";
@@ -706,12 +706,12 @@ namespace SyreMex
                 e.Graphics.DrawString(".", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, (CellHeight1 + allign + 35 + 35 + heightoffset + 18));
 
             }
-             if (q3 != "")
+             if (customerName != "")
             {
                 Font s5o = new Font("Times New Roman", 8);
                 string r2o = "Name  : ";
                 e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
-                string r1o = q3;
+                string r1o = customerName;
                 e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
             }
             // billType is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
@@ -730,13 +730,13 @@ namespace SyreMex
                 e.Graphics.DrawString(site2, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
 
             }
-            if (q4 != "")
+            if (billNumber != "")
             {
                 Font s5o = new Font("Times New Roman", 8);
                 Font s5o1 = new Font("Times New Roman", 11);
                 string r2o = "Billno  : ";
                 e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
-                string r1o = q4;
+                string r1o = billNumber;
                 e.Graphics.DrawString(r1o, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
 
             }

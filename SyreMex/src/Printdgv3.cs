@@ -63,9 +63,9 @@ namespace SyreMex
         public static string timestr = "";
         public static ArrayList extra1 = new ArrayList();
 
-        static string q2 = "";
-        static string q3 = "";
-        static string q4 = "";
+        static string billTotal = "";
+        static string customerName = "";
+        static string billNumber = "";
 
         public Printdgv3()
         {
@@ -78,12 +78,12 @@ namespace SyreMex
 
         static float allign1;
         /// <summary>
-        /// Stores the arguments in static fields: z1 gates the totals footer, z2 is the customer
-        /// name and z3 the bill number. It then rewrites the caller's grid for printing and shows
+        /// Stores the arguments in static fields: total gates the totals footer, name is the
+        /// customer name and billno the bill number. It then rewrites the caller's grid for printing and shows
         /// column options and a preview before printing. Any error is caught and shown in a message
         /// box.
         /// </summary>
-        public static void Print_DataGridView(DataGridView dgv1, string z1, string z2, string z3, ArrayList extra)
+        public static void Print_DataGridView(DataGridView dgv1, string total, string name, string billno, ArrayList extra)
         {
             extra1 = extra;
             System.Drawing.Printing.PrintDocument bw = new System.Drawing.Printing.PrintDocument();
@@ -93,9 +93,9 @@ namespace SyreMex
             }
 
             printDoc.PrinterSettings.Copies = (short)copies;
-            q2 = z1;
-            q3 = z2;
-            q4 = z3;
+            billTotal = total;
+            customerName = name;
+            billNumber = billno;
             PaperSize CustomSize = new PaperSize("PaperA4", 300, 1110);
             bw.DefaultPageSettings.PaperSize = CustomSize;
             try
@@ -524,7 +524,7 @@ namespace SyreMex
         }
 
         /// <summary>
-        /// Draws the totals block, only when z1 passed to Print_DataGridView was not empty, then
+        /// Draws the totals block, only when the total passed to Print_DataGridView was not empty, then
         /// the header, customer and bill lines. extra1 must hold at least five items: index 2 is
         /// read as a number when the totals block runs, and index 4 is always compared to "1".
         /// </summary>
@@ -557,7 +557,7 @@ namespace SyreMex
             CellHeight = CellHeight - 30;
 
             int s1 = 0;
-            if (q2 != "")
+            if (billTotal != "")
             {
                 float allign2 = allign1 + 55 + myfont.Height;
 
@@ -582,13 +582,13 @@ namespace SyreMex
                 e.Graphics.DrawString(Pattern11, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 22, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
                 float dis2 = 0;
-                float q2Value = 0;
+                float totalValue = 0;
                 if (disc1 != "" && disc1 != "0")
                 {
                     float.TryParse(disc1, out dis2);
-                    float.TryParse(q2, out q2Value);
-                    float s211 = q2Value + dis2;
-                    q2 = s211.ToString();
+                    float.TryParse(billTotal, out totalValue);
+                    float totalWithDiscount = totalValue + dis2;
+                    billTotal = totalWithDiscount.ToString();
                 }
                 e.Graphics.DrawString("" + item1, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 12 + 22, CellHeight1 + allign2 - 25 + s1 + heightoffset - 8);
 
@@ -719,7 +719,7 @@ namespace SyreMex
             string pattern050 = @"Name  : ";
             e.Graphics.DrawString(pattern050, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + s - 15 + 15);
 
-            string q21 = q3;
+            string q21 = customerName;
             e.Graphics.DrawString(q21, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + s - 15 + 15);
 
             new0 = new Font("Arial", 6);
@@ -756,7 +756,7 @@ namespace SyreMex
             string dd3444 = @"Bill No : ";
             e.Graphics.DrawString(dd3444, new Font(dd51, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + s - 20 + 17);
 
-            string q210 = q4;
+            string q210 = billNumber;
             e.Graphics.DrawString(q210, new Font(dd6621, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + s - 20 + 17 - 2);
 
             myfont = new Font("Corbel", 10);

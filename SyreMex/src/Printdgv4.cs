@@ -55,13 +55,13 @@ namespace SyreMex
         static bool PrintAllRows = false;
         static bool FitToPageWidth = false;
         static int HeaderHeight = 0;
-        static string q2;
-        static string q3;
-        static string q4;
+        static string billTotal;
+        static string customerName;
+        static string kotNumber;
         static float allign1;
         /// <summary>
         /// Holds the caller's extra values; DrawFooter reads index 1 as the table text and index 2
-        /// as a number, so it needs at least three items whenever z1 is not empty.
+        /// as a number, so it needs at least three items whenever the total is not empty.
         /// </summary>
         public static ArrayList extra1 = new ArrayList();
         public static int copies = 1;
@@ -71,10 +71,10 @@ namespace SyreMex
             InitializeComponent();
         }
         /// <summary>
-        /// z1, z2 and z3 become q2, q3 and q4; an empty string skips the matching footer block
-        /// (table and totals, name, KOT number). The grid passed in is changed in place.
+        /// total, name and kotno become billTotal, customerName and kotNumber; an empty string
+        /// skips the matching footer block (table and totals, name, KOT number). The grid passed in is changed in place.
         /// </summary>
-        public static void Print_DataGridView(DataGridView dgv1, string z1, string z2, string z3,ArrayList extra)
+        public static void Print_DataGridView(DataGridView dgv1, string total, string name, string kotno,ArrayList extra)
         {
             extra1 = extra;
             if (printername != "")
@@ -83,7 +83,7 @@ namespace SyreMex
             }
 
             // Copies is cast to short, so values above 32767 wrap.
-            printDoc.PrinterSettings.Copies = (short)copies; q2 = z1; q3 = z2; q4 = z3;
+            printDoc.PrinterSettings.Copies = (short)copies; billTotal = total; customerName = name; kotNumber = kotno;
 
             try
             {
@@ -508,7 +508,7 @@ namespace SyreMex
                 CellHeight1 = CellHeight1-30;
                 CellHeight -= 30;
             int i = 0; 
-            if (q2!="") {
+            if (billTotal!="") {
                 float allign2 = allign1 + font.Height + 55;
                 float Td1 = 0;
                 // A non-zero number in extra1[2] draws an extra line and moves the totals block
@@ -542,14 +542,14 @@ namespace SyreMex
               
             // Offset shared by every block below, so moving it moves them all together.
             i =30;
-            if (q3 != "")
+            if (customerName != "")
             {
                 Font font1 = new Font("Times New Roman", 8);
                 Font font2 = new Font("Times New Roman", 8);
 
                     string s = "Name  :" + " ";
                     e.Graphics.DrawString(s, new Font(font1, FontStyle.Regular), Brushes.Black,e.MarginBounds.Left -100, CellHeight + 80 + heightoffset + i - 15 + 15);
-                string x1 = q3.ToString();
+                string x1 = customerName.ToString();
                 e.Graphics.DrawString(x1, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + i - 15 + 15);
             }
 
@@ -567,14 +567,14 @@ namespace SyreMex
                 string x3 = (site).ToString();
                 e.Graphics.DrawString(x3, new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, CellHeight +85 + heightoffset + i);
             }
-            if (q4 != "")
+            if (kotNumber != "")
             {
                 Font font1 = new Font("Corbel", 12);
                 Font font2 = new Font("Arial", 16);
 
                 string s = "KOT No  :" + " ";
                 e.Graphics.DrawString(s, new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -100, CellHeight + 62 + heightoffset+3 + i - 20-20+12);
-                string x1 = q4.ToString();
+                string x1 = kotNumber.ToString();
                 e.Graphics.DrawString(x1, new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -30, CellHeight + 60+heightoffset+3+ i - 20-24+12);
             }
             Font font12 = new Font("Corbel", 15);
