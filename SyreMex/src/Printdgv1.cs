@@ -544,8 +544,7 @@ namespace SyreMex
                 e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 40 + heightoffset - 4 + 6, e.MarginBounds.Right + 100, CellHeight1 + top - 40 + heightoffset - 4 + 6);
                 Font dotdiamatrix23 = new Font("Arial", 12);
                 Font dotdiamatrix24x2 = new Font("Arial", 13);
-                string g1 = "Items :";
-                e.Graphics.DrawString(g1, new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+22, CellHeight1 + top - 25 + heightoffset - 8);
+                e.Graphics.DrawString("Items :", new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+22, CellHeight1 + top - 25 + heightoffset - 8);
                 float disc11 = 0;
                 if (disc1 != "" && disc1 != "0")
                 {
@@ -560,8 +559,7 @@ namespace SyreMex
                 // The item count from Print_DataGridView: rows that had a QTY value.
                 e.Graphics.DrawString(item1.ToString(), new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +12+22, CellHeight1 + top - 25 + increment9x2 + heightoffset - 8);
 
-                string g2 = "Qty : ";
-                e.Graphics.DrawString(g2, new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80-10, CellHeight1 + top - 25 + heightoffset - 8);
+                e.Graphics.DrawString("Qty : ", new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80-10, CellHeight1 + top - 25 + heightoffset - 8);
                 e.Graphics.DrawString(qty.ToString(), new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20-10, CellHeight1 + top - 25 + heightoffset - 8);
 
                
@@ -580,18 +578,15 @@ namespace SyreMex
 
                             Font dotdiamatrix55 = new Font("Arial Narrow", 8);
 
-                            string g11x2 = "Total CGST 2.5%";
-                            e.Graphics.DrawString(g11x2, new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total CGST 2.5%", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 15;
 
-                            string g11x3a = "Total SGST 2.5% ";
-                            e.Graphics.DrawString(g11x3a, new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total SGST 2.5% ", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 15;
 
-                            string g11x3 = "Total GST   5%";
-                            e.Graphics.DrawString(g11x3, new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total GST   5%", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             e.Graphics.DrawString(Math.Round((TotTax), 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 21;
                             e.Graphics.DrawString(str1a, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 10 + heightoffset);
@@ -605,22 +600,19 @@ namespace SyreMex
                 {
                     CellHeight1 = CellHeight1 + 13+3-8;
                     Font dotdiamatrix24x3 = new Font("Arial", 12);
-                    string dis = "Dis";
-                    e.Graphics.DrawString(dis, new Font(dotdiamatrix24x3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + top - 25 + heightoffset + 7);
+                    e.Graphics.DrawString("Dis", new Font(dotdiamatrix24x3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + top - 25 + heightoffset + 7);
                     e.Graphics.DrawString(disc1.ToString(), new Font(dotdiamatrix24x3, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + top -25 + heightoffset + 7);
                 }
                 Font dotdiamatrix24x3s = new Font("Arial", 12);
                 Font dotdiamatrix24x2s = new Font("Arial", 13);
                 CellHeight1 = CellHeight1 + 13+3-10+5;
-                string g2x1 = "Net Amt";
-                e.Graphics.DrawString(g2x1, new Font(dotdiamatrix24x3s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + top - 25 + heightoffset + 10 + 3+4);
+                e.Graphics.DrawString("Net Amt", new Font(dotdiamatrix24x3s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + top - 25 + heightoffset + 10 + 3+4);
                 e.Graphics.DrawString(Gtotal, new Font(dotdiamatrix24x2s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + top - 25 + heightoffset + 10 + 3 + 4);
                 // The old balance prints only for the exact text "CREDIT BILL". It also pushes the
                 // words line down by 13.
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    string old1 = "oldBal : ";
-                    e.Graphics.DrawString(old1, new Font(dotdiamatrix23, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + top - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString("oldBal : ", new Font(dotdiamatrix23, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + top - 25 + 13 + heightoffset);
                     e.Graphics.DrawString(oldbalance, new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + top - 25 + 13 + heightoffset);
                     top = top + 13;
                 }
@@ -633,8 +625,7 @@ namespace SyreMex
 
 
                 Font dotdiamatrix222 = new Font("Corbel", 9);
-                string str = "Amount in words Payable :";
-                e.Graphics.DrawString(str, new Font(dotdiamatrix222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top + 35 + 35+ heightoffset -49);
+                e.Graphics.DrawString("Amount in words Payable :", new Font(dotdiamatrix222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top + 35 + 35+ heightoffset -49);
 
                 // When Gtotal does not parse, the words are built from 0.
                 Double amt1 = 0;
@@ -651,11 +642,9 @@ namespace SyreMex
                 e.Graphics.DrawString(str1, new Font(dotdiamatrix222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-90 , CellHeight1 + top + 35 + 35 + heightoffset-35);
 
                 Font dotdiamatrix2222 = new Font("Corbel", 9);
-                string x90 = "--------- Thank You, Visit Again -----------\n";
-                e.Graphics.DrawString(x90, new Font(dotdiamatrix2222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, CellHeight1 + top + 35 + 35 + heightoffset -5);
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(dotdiamatrix2222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, CellHeight1 + top + 35 + 35 + heightoffset -5);
                 Font dotdiamatrix226 = new Font("Berlin Sans FB", 7);
-                string s23 = "Powered by Retail-Till.example";
-                e.Graphics.DrawString(s23, new Font(dotdiamatrix226, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, CellHeight1 + top + 35 + 35 + heightoffset + 18-5);
+                e.Graphics.DrawString("Powered by Retail-Till.example", new Font(dotdiamatrix226, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, CellHeight1 + top + 35 + 35 + heightoffset + 18-5);
                 
 
 
@@ -667,44 +656,34 @@ namespace SyreMex
             int increment9 = 35;
             Font dotdiamatrix1 = new Font("Corbel", 8);
             Font dotdiamatrix12 = new Font("Times New Roman", 8);
-            string gr = "Name  : ";
-            e.Graphics.DrawString(gr, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + increment9 - 15+15);
-            string g5 = customerName;
-            e.Graphics.DrawString(g5, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + increment9 - 15+15);
+            e.Graphics.DrawString("Name  : ", new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + increment9 - 15+15);
+            e.Graphics.DrawString(customerName, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + increment9 - 15+15);
             Font dotdiamatrix13 = new Font("Arial", 6);
             if (phonec != "")
             {
-                string g66 = "Ph  : ";
-                e.Graphics.DrawString(g66, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+62, CellHeight + 80 + heightoffset + increment9 - 15+15);
+                e.Graphics.DrawString("Ph  : ", new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+62, CellHeight + 80 + heightoffset + increment9 - 15+15);
 
-                string g77 = phonec;
-                e.Graphics.DrawString(g77, new Font(dotdiamatrix13, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+87, CellHeight + 80 + heightoffset + increment9 - 15 + 15+2);
+                e.Graphics.DrawString(phonec, new Font(dotdiamatrix13, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+87, CellHeight + 80 + heightoffset + increment9 - 15 + 15+2);
             }
             // Contact and site lines print for both spellings of the credit bill label.
             if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
                 Font dotdiamatrix12222 = new Font("Times New Roman", 8);
-                string l1 = "Con : ";
-                e.Graphics.DrawString(l1, new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-10, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString("Con : ", new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-10, CellHeight + 85 + heightoffset + increment9);
 
-                string o1 = con;
-                e.Graphics.DrawString(o1, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString(con, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + increment9);
 
-                string l2 = "Site : ";
-                e.Graphics.DrawString(l2, new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString("Site : ", new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + increment9);
 
-                string o2 = site;
-                e.Graphics.DrawString(o2, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString(site, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + increment9);
 
             }
             Font dotdiamatrix14 = new Font("Corbel", 10);
             Font dotdiamatrix15 = new Font("Arial", 12);
-            string bill = "Bill No : ";
-            e.Graphics.DrawString(bill, new Font(dotdiamatrix14, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + increment9 - 20+17);
+            e.Graphics.DrawString("Bill No : ", new Font(dotdiamatrix14, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + increment9 - 20+17);
             
 
-            string t5 = billNumber;
-            e.Graphics.DrawString(t5, new Font(dotdiamatrix15, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + increment9 - 20 + 17-2);
+            e.Graphics.DrawString(billNumber, new Font(dotdiamatrix15, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + increment9 - 20 + 17-2);
 
             Font dotdiamatrix22a = new Font("Corbel", 10);
             e.Graphics.DrawString(billType, new Font(dotdiamatrix22a, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + increment9 - 15-5-4+3);
@@ -728,29 +707,23 @@ namespace SyreMex
             };
 
             Font ForeignerSansOne1 = new Font("Eras Bold ITC", 16);
-            string s=companyname;
             // The box spans the full 280 width set as the paper width, so the centred text sits in
             // the middle of the paper. With 22-pixel rows, CellHeight here is 22 − 30 + 5 = −3, so
             // the box runs from y −13 to 37.
-            e.Graphics.DrawString(s, new Font(ForeignerSansOne1, FontStyle.Bold ), Brushes.Black, new RectangleF(0, CellHeight + heightoffset + increment9 - 80+15+4+8-2,280,15+increment9), format);
+            e.Graphics.DrawString(companyname, new Font(ForeignerSansOne1, FontStyle.Bold ), Brushes.Black, new RectangleF(0, CellHeight + heightoffset + increment9 - 80+15+4+8-2,280,15+increment9), format);
             float dotdiamatrix24x4x2 = 10;
             Font dotdiamatrix3 = new Font("Arial", 8);
-            string x1 = content;
             RectangleF statusRect = new RectangleF(0, CellHeight + 25 + dotdiamatrix24x4x2 + heightoffset + increment9 - 80f + 15f + 4f + 8f-3f-9-5+3, 280, 15 + increment9);
-            e.Graphics.DrawString(x1, new Font(dotdiamatrix3, FontStyle.Bold), Brushes.Black, statusRect, format);
-            string a1 = address;
+            e.Graphics.DrawString(content, new Font(dotdiamatrix3, FontStyle.Bold), Brushes.Black, statusRect, format);
             RectangleF statusRect22 = new RectangleF(0, CellHeight + 30 + dotdiamatrix24x4x2 + heightoffset + increment9 - 60f - 12f + 15f + 4f + 9f-13f-3, 280,  12+ increment9+3);
             Font dotdiamatrix32 = new Font("Arial", 8);
-            e.Graphics.DrawString(a1, new Font(dotdiamatrix32, FontStyle.Bold), Brushes.Black, statusRect22, format);
+            e.Graphics.DrawString(address, new Font(dotdiamatrix32, FontStyle.Bold), Brushes.Black, statusRect22, format);
 
-            string s1 =tinno;
-            e.Graphics.DrawString(s1, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4-13);
+            e.Graphics.DrawString(tinno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4-13);
 
-            String s2 = gstno;
-            e.Graphics.DrawString(s2, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4 -2);
+            e.Graphics.DrawString(gstno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4 -2);
 
-            String s3 = phoneno;
-            e.Graphics.DrawString(s3, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left+3, CellHeight + 44 + dotdiamatrix24x4x2 + heightoffset + increment9 - 50f+15f+6+4-2+9);
+            e.Graphics.DrawString(phoneno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left+3, CellHeight + 44 + dotdiamatrix24x4x2 + heightoffset + increment9 - 50f+15f+6+4-2+9);
 
         }
 

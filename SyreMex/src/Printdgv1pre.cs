@@ -538,17 +538,15 @@ namespace SyreMex
                 // The totals use y = CellHeight1 + allign - 25. CellHeight1 is the sum of the row
                 // heights, so the totals land below the rows.
                 float allign = allign1 + font1.Height + 55;
-                string line = "---------------------------------------------------------------------------\n";
-                e.Graphics.DrawString(line, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign - 40);
+                e.Graphics.DrawString("---------------------------------------------------------------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign - 40);
 
 
                 Font font4 = new Font("Times New Roman", 10);
                 Font font4_fun = new Font("Times New Roman", 10);
 
-                string amt = "Total   : ";
 
 
-                e.Graphics.DrawString(amt, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25);
+                e.Graphics.DrawString("Total   : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25);
                 int ty = 1;
                 float discount = 0;
                 float aftdisc = 0;
@@ -570,14 +568,12 @@ namespace SyreMex
                     e.Graphics.DrawString(billTotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
 
                 }
-                string qty1 = "Qty     : ";
 
-                e.Graphics.DrawString(qty1, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25);
+                e.Graphics.DrawString("Qty     : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25);
                 e.Graphics.DrawString(qty.ToString(), new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25);
                 if (TotTax != 0)
                 {
-                    string taxnew = "TotalTax : ";
-                    e.Graphics.DrawString(taxnew, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25 + 20);
+                    e.Graphics.DrawString("TotalTax : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25 + 20);
                     e.Graphics.DrawString(TotTax.ToString(), new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25 + 20);
 
                 }
@@ -586,21 +582,18 @@ namespace SyreMex
                 {
                     // These two steps move every later line of this block down 26.
                     CellHeight1 += 13;
-                    string discnew = "Discount :";
 
-                    e.Graphics.DrawString(discnew, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString("Discount :", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, CellHeight1 + allign - 25);
                     e.Graphics.DrawString(disc1, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
                     CellHeight1 += 13;
-                    string gt = "Grant Total :";
-                    e.Graphics.DrawString(gt, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString("Grant Total :", new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, CellHeight1 + allign - 25);
                     e.Graphics.DrawString(Gtotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
 
                 }
                 if (Alreadypaid != "")
                 {
-                    string ald = "Alpaid : ";
 
-                    e.Graphics.DrawString(ald, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25 + 13);
+                    e.Graphics.DrawString("Alpaid : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25 + 13);
                     e.Graphics.DrawString(Alreadypaid, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25 + 13);
                     // Moves the rule, Paid and Balance down one line.
                     allign += 13;
@@ -610,20 +603,16 @@ namespace SyreMex
 
 
 
-                string runningln = "                                   ----------------------------------------\n";
 
-                e.Graphics.DrawString(runningln, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign - 10);
-
-                string pamt = "  Paid  : ";
+                e.Graphics.DrawString("                                   ----------------------------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign - 10);
 
 
-                e.Graphics.DrawString(pamt, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign + 5);
+
+                e.Graphics.DrawString("  Paid  : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign + 5);
                 e.Graphics.DrawString(paidAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 5);
-                string bamt = "Balance : ";
-                e.Graphics.DrawString(bamt, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, CellHeight1 + allign + 20);
+                e.Graphics.DrawString("Balance : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, CellHeight1 + allign + 20);
                 e.Graphics.DrawString(balanceAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 20);
-                string runningln4 = "---------Thankyou For Shopping With Us-----------------------\n";
-                e.Graphics.DrawString(runningln4, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign + 38);
+                e.Graphics.DrawString("---------Thankyou For Shopping With Us-----------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign + 38);
             }
 
             if (billRemarks != "")
@@ -632,12 +621,10 @@ namespace SyreMex
                 Font font4 = new Font("Times New Roman", 10);
                 Font font4_fun = new Font("Times New Roman", 10);
 
-                string rnoteFUN = "Remarks  : ";
 
 
-                e.Graphics.DrawString(rnoteFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
-                string runningln = billRemarks;
-                e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
+                e.Graphics.DrawString("Remarks  : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
+                e.Graphics.DrawString(billRemarks, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
 
 
             }
@@ -648,12 +635,10 @@ namespace SyreMex
                 Font font4 = new Font("Times New Roman", 8);
                 Font font4_fun = new Font("Times New Roman", 8);
 
-                string nameFUN = "  Name : ";
 
 
-                e.Graphics.DrawString(nameFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 85);
-                string runningln = customerName;
-                e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 85);
+                e.Graphics.DrawString("  Name : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 85);
+                e.Graphics.DrawString(customerName, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 85);
 
 
             }
@@ -663,12 +648,10 @@ namespace SyreMex
 
                 Font font4 = new Font("Times New Roman", 8);
                 Font font4_fun = new Font("Times New Roman", 11);
-                string nameFUN = "  Billno : ";
 
 
-                e.Graphics.DrawString(nameFUN, new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 102, CellHeight + 60);
-                string runningln = billNumber;
-                e.Graphics.DrawString(runningln, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 58);
+                e.Graphics.DrawString("  Billno : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 102, CellHeight + 60);
+                e.Graphics.DrawString(billNumber, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 58);
             }
 
 
@@ -676,42 +659,35 @@ namespace SyreMex
 
 
 
-            string FooterName = "PreOrder Bill ";
 
-            e.Graphics.DrawString(FooterName, new Font(font2, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70);
+            e.Graphics.DrawString("PreOrder Bill ", new Font(font2, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70);
 
             StringFormat StrFormat = new StringFormat();
             StrFormat.Alignment = StringAlignment.Center;
             StrFormat.LineAlignment = StringAlignment.Center;
-            string HeadName = companyname;
             // Starting at -10 with width 280, the centred heading spans the same 280 width as the
             // paper.
             RectangleF HeadRectangle = new RectangleF(-10, CellHeight + 10, 280, 15);
             // Draw the string in the heading rectangle
-            e.Graphics.DrawString(HeadName, new Font(font1, FontStyle.Bold), Brushes.Black, HeadRectangle, StrFormat);
-            string HeadName1 = address;
+            e.Graphics.DrawString(companyname, new Font(font1, FontStyle.Bold), Brushes.Black, HeadRectangle, StrFormat);
             RectangleF HeadRectangle1 = new RectangleF(-10, CellHeight + 30, 280, 15);
             // Draw the string in the heading rectangle
-            e.Graphics.DrawString(HeadName1, new Font(font2, FontStyle.Regular), Brushes.Black, HeadRectangle1, StrFormat);
-
-
-            string tin = "-------------------------------------------------------------------------------------------------------------------------------------------\n";
-
-            e.Graphics.DrawString(tin, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 90);
-
-
-            string tinno1 = "TIN No:" + tinno;
-
-            e.Graphics.DrawString(tinno1, new Font(font3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 50);
+            e.Graphics.DrawString(address, new Font(font2, FontStyle.Regular), Brushes.Black, HeadRectangle1, StrFormat);
 
 
 
-            string ph = phoneno;
+            e.Graphics.DrawString("-------------------------------------------------------------------------------------------------------------------------------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 90);
+
+
+            e.Graphics.DrawString("TIN No:" + tinno, new Font(font3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 50);
 
 
 
 
-            e.Graphics.DrawString(ph, new Font(font3, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 44);
+
+
+
+            e.Graphics.DrawString(phoneno, new Font(font3, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 44);
 
 
 

@@ -605,7 +605,6 @@ namespace SyreMex
             Font sp = new Font("Arial", 8);
             CellHeight1 = CellHeight1 - 30;
             CellHeight = CellHeight - 30;
-            string z1;
             float allign = allign1 + header.Height + 55;
 
             float tot2 = 0;
@@ -616,12 +615,10 @@ namespace SyreMex
             if (tot2 != 0)
             {
                 CellHeight1 = CellHeight1 + 2;
-                string s5 = "----------------------------------------------------------------------\n";
-                e.Graphics.DrawString(s5, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+                e.Graphics.DrawString("----------------------------------------------------------------------\n", new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
 
                 CellHeight1 = CellHeight1 + 13 + heightoffset;
-                string s3 = "Service Charges";
-                e.Graphics.DrawString(s3, new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+                e.Graphics.DrawString("Service Charges", new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
                 e.Graphics.DrawString("18", new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 100, (CellHeight1 + allign - 40));
                 e.Graphics.DrawString(extra1[2].ToString(), new Font(dgv.Font.Name, dgv.Font.Size, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 135, (CellHeight1 + allign - 40));
 
@@ -635,8 +632,7 @@ namespace SyreMex
                 Font labelfont = new Font("Times New Roman", 14);
 
 
-                string r2 = "NET TOT";
-                e.Graphics.DrawString(r2, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString("NET TOT", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
 
                 float tot1 = 0;
                 float tot3 = 0;
@@ -655,64 +651,54 @@ namespace SyreMex
                     e.Graphics.DrawString(billTotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
 
-                string r3q = "Qty     : ";
-                e.Graphics.DrawString(r3q, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString("Qty     : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, (float)(CellHeight1 + allign - 25 + heightoffset));
                 e.Graphics.DrawString((qty).ToString(), new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, (float)(CellHeight1 + allign - 25 + heightoffset));
                 if (disc1 != "" && disc1 != "0")
                 {
                     CellHeight1 = CellHeight1 + 13;
-                    string r4d = "Discount :";
-                    e.Graphics.DrawString(r4d, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString("Discount :", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, (float)(CellHeight1 + allign - 25 + heightoffset));
                     e.Graphics.DrawString(disc1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
                     CellHeight1 = CellHeight1 + 13;
-                    string r5 = "Grant Total :";
-                    e.Graphics.DrawString(r5, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString("Grant Total :", new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
                     e.Graphics.DrawString(Gtotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
                 // The old balance is shown only on a credit bill. allign grows by 13, so the rule,
                 // Paid and Balance lines move below it.
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    string r7 = "oldBal : ";
-                    e.Graphics.DrawString(r7, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
+                    e.Graphics.DrawString("oldBal : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
                     e.Graphics.DrawString(oldbalance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
                     allign = allign + 13;
 
                 }
 
 
-                string s7 = "                                         ----------------------------------------\n";
-                e.Graphics.DrawString(s7, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 10 + heightoffset));
+                e.Graphics.DrawString("                                         ----------------------------------------\n", new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 10 + heightoffset));
 
                 if (pay != "")
                 {
-                    string r8 = "  Paid  : ";
-                    e.Graphics.DrawString(r8, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign + 5 + heightoffset));
+                    e.Graphics.DrawString("  Paid  : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign + 5 + heightoffset));
                     e.Graphics.DrawString(pay, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 5 + heightoffset));
                 }
 
                 if (balance != "")
                 {
-                    string r9 = "Balance : ";
-                    e.Graphics.DrawString(r9, new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, (float)(CellHeight1 + allign + 20 + heightoffset));
+                    e.Graphics.DrawString("Balance : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, (float)(CellHeight1 + allign + 20 + heightoffset));
                     e.Graphics.DrawString(balance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 20 + heightoffset));
 
                 }
 
 
                 Font s5o = new Font("Times New Roman", 9);
-                string s6 = "--------- Thank You, Visit Again -----------\n";
-                e.Graphics.DrawString(s6, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign + 35 + 35 + heightoffset));
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign + 35 + 35 + heightoffset));
                 e.Graphics.DrawString(".", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, (CellHeight1 + allign + 35 + 35 + heightoffset + 18));
 
             }
              if (customerName != "")
             {
                 Font s5o = new Font("Times New Roman", 8);
-                string r2o = "Name  : ";
-                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
-                string r1o = customerName;
-                e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
+                e.Graphics.DrawString("Name  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
+                e.Graphics.DrawString(customerName, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
             }
             // billType is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
             // lines.
@@ -720,24 +706,18 @@ namespace SyreMex
             
             {
                 Font s5o = new Font("Times New Roman", 8);
-                string r2o = "Con : ";
-                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, (float)(CellHeight + 85 + heightoffset));
-                string con1 = con;
-                e.Graphics.DrawString(con1, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +20, (float)(CellHeight + 85 + heightoffset));
-                string site1 = "Site : ";
-                e.Graphics.DrawString(site1, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, (float)(CellHeight + 85 + heightoffset));
-                string site2= site;
-                e.Graphics.DrawString(site2, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString("Con : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString(con, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +20, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString("Site : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString(site, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
 
             }
             if (billNumber != "")
             {
                 Font s5o = new Font("Times New Roman", 8);
                 Font s5o1 = new Font("Times New Roman", 11);
-                string r2o = "Billno  : ";
-                e.Graphics.DrawString(r2o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
-                string r1o = billNumber;
-                e.Graphics.DrawString(r1o, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
+                e.Graphics.DrawString("Billno  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
+                e.Graphics.DrawString(billNumber, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
 
             }
             e.Graphics.DrawString(billType, new Font(bf, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
@@ -748,13 +728,11 @@ namespace SyreMex
                 e.Graphics.DrawString("Waiter:", new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 70, (float)(CellHeight + 70 + heightoffset+10));
                 e.Graphics.DrawString(extra1[0].ToString(), new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 110, (float)(CellHeight + 70 + heightoffset+10));
                 Font s5o = new Font("Times New Roman", 8);
-                string r1o = "Table  : ";
-                e.Graphics.DrawString(r1o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset-2));
+                e.Graphics.DrawString("Table  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset-2));
                 e.Graphics.DrawString(extra1[1].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 52, (float)(CellHeight + 110 + heightoffset-2));
                 if (extra1[3].ToString() != "")
                 {
-                    string r3o = "Person  : ";
-                    e.Graphics.DrawString(r3o, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 100, (float)(CellHeight + 110 + heightoffset-2));
+                    e.Graphics.DrawString("Person  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 100, (float)(CellHeight + 110 + heightoffset-2));
                     e.Graphics.DrawString(extra1[3].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 144, (float)(CellHeight + 110 + heightoffset-2));
                 }
                 if (extra1[4].ToString() == "1")
@@ -775,20 +753,15 @@ namespace SyreMex
                 Alignment = StringAlignment.Center,
                 LineAlignment = StringAlignment.Center
             };
-            String s3z = companyname;
             // The box spans the 280-wide paper, so the name is centred across the receipt.
             RectangleF r3 = new RectangleF(-10, CellHeight + heightoffset, 280, 15);
-            e.Graphics.DrawString(s3z, new Font(header, FontStyle.Bold), Brushes.Black, r3, s6o);
+            e.Graphics.DrawString(companyname, new Font(header, FontStyle.Bold), Brushes.Black, r3, s6o);
 
-            String z2 = address;
             RectangleF r4 = new RectangleF(-10, CellHeight + 30 + heightoffset, 280, 12);
-            e.Graphics.DrawString(z2, new Font(bf, FontStyle.Regular), Brushes.Black, r4, s6o);
-            z1 = "-------------------------------------------------------------------------------------------------------------------------------------------\n";
-            e.Graphics.DrawString(z1, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 90 + heightoffset));
-            string tin= "GSTIN:" + tinno;
-            e.Graphics.DrawString(tin, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 50 + heightoffset ));
-            string phone = phoneno;
-            e.Graphics.DrawString(phone, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 44 + heightoffset));
+            e.Graphics.DrawString(address, new Font(bf, FontStyle.Regular), Brushes.Black, r4, s6o);
+            e.Graphics.DrawString("-------------------------------------------------------------------------------------------------------------------------------------------\n", new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 90 + heightoffset));
+            e.Graphics.DrawString("GSTIN:" + tinno, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 50 + heightoffset ));
+            e.Graphics.DrawString(phoneno, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 44 + heightoffset));
         }
 
 

@@ -578,8 +578,7 @@ namespace SyreMex
                 Font k21 = new Font("Arial", 12);
                 Font k22 = new Font("Arial", 13);
 
-                string Pattern11 = @"Items :";
-                e.Graphics.DrawString(Pattern11, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 22, CellHeight1 + allign2 - 25 + heightoffset - 8);
+                e.Graphics.DrawString(@"Items :", new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 22, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
                 float dis2 = 0;
                 float totalValue = 0;
@@ -593,8 +592,7 @@ namespace SyreMex
                 e.Graphics.DrawString("" + item1, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 12 + 22, CellHeight1 + allign2 - 25 + s1 + heightoffset - 8);
 
 
-                string Pattern12 = "Qty : ";
-                e.Graphics.DrawString(Pattern12, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
+                e.Graphics.DrawString("Qty : ", new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
 
 
@@ -616,21 +614,18 @@ namespace SyreMex
 
 
                     Font k23 = new Font("Arial Narrow", 8);
-                    string Pattern13 = "Total CGST 2.5%";
-                    e.Graphics.DrawString(Pattern13, new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("Total CGST 2.5%", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
                     e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 15;
 
-                    string Pattern14 = "Total SGST 2.5% ";
-                    e.Graphics.DrawString(Pattern14, new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("Total SGST 2.5% ", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
                     e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 15;
 
 
-                    string Pattern15 = "Total GST   5%";
-                    e.Graphics.DrawString(Pattern15, new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("Total GST   5%", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
                     e.Graphics.DrawString("" + Math.Round(TotTax, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 21;
@@ -647,8 +642,7 @@ namespace SyreMex
                 if (disc1 != "" && disc1 != "0")
                 {
                     CellHeight1 = CellHeight1 + 13 + 3;
-                    string Disc1 = "Dis";
-                    e.Graphics.DrawString(Disc1, new Font(k31, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + allign2 - 25 + heightoffset + 7);
+                    e.Graphics.DrawString("Dis", new Font(k31, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + allign2 - 25 + heightoffset + 7);
                     e.Graphics.DrawString("" + disc1, new Font(k31, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + allign2 - 25 + heightoffset + 7);
 
                 }
@@ -657,8 +651,7 @@ namespace SyreMex
                 Font k33_2 = new Font("Arial", 16);
 
                 CellHeight1 = CellHeight1 + 13 + 3;
-                string Ptotal = "Net Amt";
-                e.Graphics.DrawString(Ptotal, new Font(k32, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
+                e.Graphics.DrawString("Net Amt", new Font(k32, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
                 e.Graphics.DrawString("" + Gtotal, new Font(k33_2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
 
 
@@ -666,8 +659,7 @@ namespace SyreMex
                 // below also accept "Credit Bill".
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    String Pattern30 = @"oldBal : ";
-                    e.Graphics.DrawString(Pattern30, new Font(k21, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign2 - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString(@"oldBal : ", new Font(k21, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign2 - 25 + 13 + heightoffset);
                     e.Graphics.DrawString(oldbalance, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign2 - 25 + 13 + heightoffset);
                     allign2 = allign2 + 13;
                 }
@@ -679,8 +671,7 @@ namespace SyreMex
 
 
                 Font k31_1 = new Font("Corbel", 9);
-                String Pattern0 = "Amount in words Payable :";
-                e.Graphics.DrawString(Pattern0, new Font(k31_1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 49);
+                e.Graphics.DrawString("Amount in words Payable :", new Font(k31_1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 49);
                 double s22 = 0;
                 // A Gtotal that does not parse is converted to words as 0.
                 double.TryParse(@Gtotal, out s22);
@@ -699,13 +690,11 @@ namespace SyreMex
 
 
                 Font k31_1_2 = new Font("Corbel", 9);
-                string Pattern21 = "--------- Thank You, Visit Again -----------\n";
-                e.Graphics.DrawString(Pattern21, new Font(k31_1_2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 5);
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(k31_1_2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 5);
 
                 Font k31_1_3 = new Font("Berlin Sans FB", 7);
-                string Pattern31 = "Powered by billing-vendor.example";
 
-                e.Graphics.DrawString(Pattern31, new Font(k31_1_3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, (CellHeight1 + allign2) + 35 + 35 + heightoffset + 18 - 5);
+                e.Graphics.DrawString("Powered by billing-vendor.example", new Font(k31_1_3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, (CellHeight1 + allign2) + 35 + 35 + heightoffset + 18 - 5);
 
 
 
@@ -716,33 +705,27 @@ namespace SyreMex
             Font new1 = new Font("Corbel", 8);
             Font new0 = new Font("Times New Roman", 8);
 
-            string pattern050 = @"Name  : ";
-            e.Graphics.DrawString(pattern050, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + s - 15 + 15);
+            e.Graphics.DrawString(@"Name  : ", new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + s - 15 + 15);
 
-            string q21 = customerName;
-            e.Graphics.DrawString(q21, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + s - 15 + 15);
+            e.Graphics.DrawString(customerName, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + s - 15 + 15);
 
             new0 = new Font("Arial", 6);
             if (phonec != "")
             {
-                string pattern051 = @"Ph  : ";
-                e.Graphics.DrawString(pattern051, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 62, CellHeight + 80 + heightoffset + s - 15 + 15);
+                e.Graphics.DrawString(@"Ph  : ", new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 62, CellHeight + 80 + heightoffset + s - 15 + 15);
 
-                string x11 = phonec;
-                e.Graphics.DrawString(x11, new Font(new0, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 87, CellHeight + 80 + heightoffset + s - 15 + 15 + 2);
+                e.Graphics.DrawString(phonec, new Font(new0, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 87, CellHeight + 80 + heightoffset + s - 15 + 15 + 2);
             }
 
             if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
                 Font fonnewsite = new Font("Times New Roman", 8);
-                string one = "Con : ";
-                e.Graphics.DrawString(one, new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 85 + heightoffset + s);
+                e.Graphics.DrawString("Con : ", new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 85 + heightoffset + s);
 
                 string two = "" + con;
                 e.Graphics.DrawString(two, new Font(fonnewsite, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + s);
 
-                string three = "Site : ";
-                e.Graphics.DrawString(three, new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + s);
+                e.Graphics.DrawString("Site : ", new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + s);
 
                 string four = "" + site;
                 e.Graphics.DrawString(four, new Font(fonnewsite, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + s);
@@ -753,11 +736,9 @@ namespace SyreMex
             Font dd51 = new Font("Corbel", 10);
             Font dd6621 = new Font("Arial", 12);
 
-            string dd3444 = @"Bill No : ";
-            e.Graphics.DrawString(dd3444, new Font(dd51, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + s - 20 + 17);
+            e.Graphics.DrawString(@"Bill No : ", new Font(dd51, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + s - 20 + 17);
 
-            string q210 = billNumber;
-            e.Graphics.DrawString(q210, new Font(dd6621, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + s - 20 + 17 - 2);
+            e.Graphics.DrawString(billNumber, new Font(dd6621, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + s - 20 + 17 - 2);
 
             myfont = new Font("Corbel", 10);
 

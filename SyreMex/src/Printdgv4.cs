@@ -527,17 +527,13 @@ namespace SyreMex
                 Font font1 = new Font("Corbel", 14);
                 Font font2 = new Font("Arial", 14);
                 Font font3 = new Font("Arial", 16);
-                string s = "Qty"+"     :" + " ";
-                e.Graphics.DrawString(s, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-80, CellHeight1 +allign2 - 25 + heightoffset - 40);
+                e.Graphics.DrawString("Qty     : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-80, CellHeight1 +allign2 - 25 + heightoffset - 40);
                 e.Graphics.DrawString(qty.ToString(), new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-20, CellHeight1 + allign2 - 25 + heightoffset - 40);
-                string s1 = "Item"+"  :" + " ";
-                e.Graphics.DrawString(s1, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right-55, CellHeight1 + allign2 - 25 + heightoffset - 40);
+                e.Graphics.DrawString("Item  : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right-55, CellHeight1 + allign2 - 25 + heightoffset - 40);
                 e.Graphics.DrawString(Item1.ToString(), new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right-5, CellHeight1 + allign2 - 25 + heightoffset - 40);
-                string s2 = "TABLE :" + " ";
-                e.Graphics.DrawString(s2, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-80, CellHeight1 + allign2 - 25);
+                e.Graphics.DrawString("TABLE : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-80, CellHeight1 + allign2 - 25);
                 e.Graphics.DrawString(extra1[1].ToString(), new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight1 + allign2 - 25);
-                string p = "--------------------------";
-                e.Graphics.DrawString(p, new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-40, CellHeight1 + allign2 + 35+35 + heightoffset -60-20);
+                e.Graphics.DrawString("--------------------------", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-40, CellHeight1 + allign2 + 35+35 + heightoffset -60-20);
             }
               
             // Offset shared by every block below, so moving it moves them all together.
@@ -547,8 +543,7 @@ namespace SyreMex
                 Font font1 = new Font("Times New Roman", 8);
                 Font font2 = new Font("Times New Roman", 8);
 
-                    string s = "Name  :" + " ";
-                    e.Graphics.DrawString(s, new Font(font1, FontStyle.Regular), Brushes.Black,e.MarginBounds.Left -100, CellHeight + 80 + heightoffset + i - 15 + 15);
+                    e.Graphics.DrawString("Name  : ", new Font(font1, FontStyle.Regular), Brushes.Black,e.MarginBounds.Left -100, CellHeight + 80 + heightoffset + i - 15 + 15);
                 string x1 = customerName.ToString();
                 e.Graphics.DrawString(x1, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + i - 15 + 15);
             }
@@ -558,12 +553,10 @@ namespace SyreMex
             {
                 Font font1 = new Font("Times New Roman", 8);
 
-                string x = "Con : ";
-                e.Graphics.DrawString(x, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight +85 + heightoffset + i);
+                e.Graphics.DrawString("Con : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight +85 + heightoffset + i);
                 string x1 = (con).ToString();
                 e.Graphics.DrawString(x1, new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + i);
-                string x2 = "Site : ";
-                e.Graphics.DrawString(x2, new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, CellHeight + 85 + heightoffset + i);
+                e.Graphics.DrawString("Site : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, CellHeight + 85 + heightoffset + i);
                 string x3 = (site).ToString();
                 e.Graphics.DrawString(x3, new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, CellHeight +85 + heightoffset + i);
             }
@@ -572,8 +565,7 @@ namespace SyreMex
                 Font font1 = new Font("Corbel", 12);
                 Font font2 = new Font("Arial", 16);
 
-                string s = "KOT No  :" + " ";
-                e.Graphics.DrawString(s, new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -100, CellHeight + 62 + heightoffset+3 + i - 20-20+12);
+                e.Graphics.DrawString("KOT No  : ", new Font(font1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -100, CellHeight + 62 + heightoffset+3 + i - 20-20+12);
                 string x1 = kotNumber.ToString();
                 e.Graphics.DrawString(x1, new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -30, CellHeight + 60+heightoffset+3+ i - 20-24+12);
             }

@@ -185,10 +185,9 @@ namespace SyreMex
 
             CellHeight1 = CellHeight1 - 37;
             Font RegularFontbvv = new Font("Arial", 15);
-            String ssr13 = "DATE ";
             // With the default 100-unit margins on 280-wide paper, labels start at x 0 and values
             // at x 110.
-            e.Graphics.DrawString(ssr13, new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("DATE ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
             // extra1 must hold at least four items in this order: date, bill total, discount
             // total, cash total. Fewer items, or a null item, throws here while the page is drawn.
@@ -198,27 +197,23 @@ namespace SyreMex
             // 33, 61, 89 and 117.
             CellHeight1 = CellHeight1 + 28;
 
-            String ssr14 = "Tot BILL ";
-            e.Graphics.DrawString(ssr14, new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("Tot BILL ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
             e.Graphics.DrawString(extra1[1].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
 
             CellHeight1 = CellHeight1 + 28;
 
-            String ssr15 = "Tot DIS ";
-            e.Graphics.DrawString(ssr15, new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("Tot DIS ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
             e.Graphics.DrawString(extra1[2].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
 
             CellHeight1 = CellHeight1 + 28;
-            String ssr1s = "Tot Cash";
-            e.Graphics.DrawString(ssr1s, new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("Tot Cash", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
             e.Graphics.DrawString(extra1[3].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
 
             Font RegularFontabv = new Font("Corbel", 9);
-            string spg5 = "---------   Have a Great Day !!!    -----------\n";
-            e.Graphics.DrawString(spg5, new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 70), CellHeight1 + allign2 + 35 + 35 + heightoffset);
+            e.Graphics.DrawString("---------   Have a Great Day !!!    -----------\n", new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 70), CellHeight1 + allign2 + 35 + 35 + heightoffset);
             e.Graphics.DrawString(".", new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 10), CellHeight1 + allign2 + 35 + 35 + heightoffset + 18);
 
             st = 40;
@@ -228,25 +223,20 @@ namespace SyreMex
             format2.LineAlignment = StringAlignment.Center;
 
             Font RegularFont3 = new Font("Corbel", 22);
-            string lbl1 = companyname;
 
             // The text is centered in a 280-wide box starting at x -10, which is the paper width
             // shifted 10 units left.
-            e.Graphics.DrawString(lbl1, new Font(RegularFont3, FontStyle.Bold), Brushes.Black, new RectangleF(-10, (CellHeight + 15 + heightoffset + st - 80 + 15 + 4 + 8 - 2 - 13), 280, (15 + st)), format2);
+            e.Graphics.DrawString(companyname, new Font(RegularFont3, FontStyle.Bold), Brushes.Black, new RectangleF(-10, (CellHeight + 15 + heightoffset + st - 80 + 15 + 4 + 8 - 2 - 13), 280, (15 + st)), format2);
 
 
             float rig1 = 10;
             Font RegularFont5 = new Font("Segoe", 9);
-            string tc3a1 = content;
-            e.Graphics.DrawString(tc3a1, new Font(RegularFont5, FontStyle.Bold), Brushes.Black, new RectangleF(-10, CellHeight + 25 + rig1 + heightoffset + st - 80 + 15 + 4 + 8 - 3 - 13, 280, (15 + st)), format2);
+            e.Graphics.DrawString(content, new Font(RegularFont5, FontStyle.Bold), Brushes.Black, new RectangleF(-10, CellHeight + 25 + rig1 + heightoffset + st - 80 + 15 + 4 + 8 - 3 - 13, 280, (15 + st)), format2);
 
-            string tc3hjghjghj = address;
             Font RegularFont6 = new Font("Segoe", 8);
-            e.Graphics.DrawString(tc3hjghjghj, new Font(RegularFont6, FontStyle.Regular), Brushes.Black, new RectangleF(-10, (CellHeight + 30 + rig1 + heightoffset + st - 60f - 12 + 15 + 4 + 9 + 4 - 2 - 13 - 4), 280, (12 + st)), format2);
-            string tc = tinno;
-            e.Graphics.DrawString(tc, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + st - 30 + 15 - 5 - 4 - 12);
-            string tckjhkj = phoneno;
-            e.Graphics.DrawString(tckjhkj, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 17, (CellHeight + 44 + rig1 + heightoffset + st - 50f + 15 + 6 + 4 - 2));
+            e.Graphics.DrawString(address, new Font(RegularFont6, FontStyle.Regular), Brushes.Black, new RectangleF(-10, (CellHeight + 30 + rig1 + heightoffset + st - 60f - 12 + 15 + 4 + 9 + 4 - 2 - 13 - 4), 280, (12 + st)), format2);
+            e.Graphics.DrawString(tinno, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + st - 30 + 15 - 5 - 4 - 12);
+            e.Graphics.DrawString(phoneno, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 17, (CellHeight + 44 + rig1 + heightoffset + st - 50f + 15 + 6 + 4 - 2));
         }
         private void PrintdgvSummary_Load(object sender, EventArgs e)
         {
