@@ -142,9 +142,9 @@ namespace SyreMex
                             // item and zero quantity.
                             if (dgv1.Rows[j].Cells["QTY"].Value != null)
                             {
-                                float qty1 = 0;
-                                float.TryParse(dgv1.Rows[j].Cells["QTY"].Value.ToString().Trim(), out qty1);
-                                qty = qty1 + qty;
+                                float rowQty = 0;
+                                float.TryParse(dgv1.Rows[j].Cells["QTY"].Value.ToString().Trim(), out rowQty);
+                                qty = rowQty + qty;
                                 item1++;
                             }
                         }
@@ -310,7 +310,6 @@ namespace SyreMex
             int ColWidth = 0;
             int PaintTop = e.MarginBounds.Top;
             int PaintLeft = e.MarginBounds.Left - 100;
-            int PaintWidth = e.MarginBounds.Width;
 
             try
             {
@@ -395,13 +394,13 @@ namespace SyreMex
                             date = Date1;
                             time = timestr;
                         }
-                        Font dotdiamatrixf = new Font("Arial", 8);
+                        Font dateFont = new Font("Arial", 8);
 
                         // Right-aligns the date and the time below it, just above the top margin.
                         // Each is shifted by 95 from the left margin plus the space the text
                         // leaves in the margin width.
-                        e.Graphics.DrawString(date, new Font(new Font(dotdiamatrixf, FontStyle.Regular), FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(dotdiamatrixf, FontStyle.Regular), e.MarginBounds.Width).Width) +55, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dotdiamatrixf, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8+5, new StringFormat());
-                        e.Graphics.DrawString(time, new Font(new Font(dotdiamatrixf, FontStyle.Regular), FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(time, new Font(dotdiamatrixf, FontStyle.Regular), e.MarginBounds.Width).Width) +55, e.MarginBounds.Top - e.Graphics.MeasureString(time, new Font(new Font(dotdiamatrixf, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8+5+13, new StringFormat());
+                        e.Graphics.DrawString(date, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(dateFont, FontStyle.Regular), e.MarginBounds.Width).Width) +55, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8+5, new StringFormat());
+                        e.Graphics.DrawString(time, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(time, new Font(dateFont, FontStyle.Regular), e.MarginBounds.Width).Width) +55, e.MarginBounds.Top - e.Graphics.MeasureString(time, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8+5+13, new StringFormat());
 
 
                         // DrawFooter measures its totals from this value. It is set only when a
@@ -515,52 +514,50 @@ namespace SyreMex
         /// </summary>
         private static void DrawFooter(System.Drawing.Printing.PrintPageEventArgs e, int RowsPerPage)
         {
-            Font dotdiamatrix22 = new Font("Times New Roman", 16);
-            Font dotdiamatrix2 = new Font("Corbel", 12);
-            Font dotdiamatrix = new Font("Arial", 7);
+            Font gapFont = new Font("Times New Roman", 16);
+            Font shopDetailsFont = new Font("Arial", 7);
 
             // Both cursors move up by 30 on every footer call.
             CellHeight1 -= 30;
             CellHeight -= 30;
 
-            int increment9x2 = 0;
+            int countOffset = 0;
 
             if (billTotal != "")
             {
                 // Every totals line is placed from the header position saved in allign1.
-                float top = allign1 + dotdiamatrix22.Height + 20 + 35;
-                float extra2 = 0;
+                float top = allign1 + gapFont.Height + 20 + 35;
+                float charges = 0;
                 // extra1 must hold at least three entries here. A value that is not a number, or
                 // zero, leaves out the extra rule line.
-                float.TryParse(extra1[2].ToString(), out extra2);
-                if (extra2 != 0)
+                float.TryParse(extra1[2].ToString(), out charges);
+                if (charges != 0)
                 {
-                    CellHeight1 = CellHeight1 + 2 + increment9x2;
+                    CellHeight1 = CellHeight1 + 2 + countOffset;
                     e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 40 + heightoffset + 10 + 17, e.MarginBounds.Right + 100, CellHeight1 + top - 40 + heightoffset + 10 + 17);
                     CellHeight1 = CellHeight1 + 13 + heightoffset;
                 }
 
                 CellHeight1 = CellHeight1 + 5 + heightoffset - 20;
                 e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 40 + heightoffset - 4 + 6, e.MarginBounds.Right + 100, CellHeight1 + top - 40 + heightoffset - 4 + 6);
-                Font dotdiamatrix23 = new Font("Arial", 12);
-                Font dotdiamatrix24x2 = new Font("Arial", 13);
-                e.Graphics.DrawString("Items :", new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+22, CellHeight1 + top - 25 + heightoffset - 8);
-                float disc11 = 0;
+                Font countFont = new Font("Arial", 12);
+                e.Graphics.DrawString("Items :", new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+22, CellHeight1 + top - 25 + heightoffset - 8);
+                float discountValue = 0;
                 if (disc1 != "" && disc1 != "0")
                 {
-                    float.TryParse(disc1, out disc11);
+                    float.TryParse(disc1, out discountValue);
                     float totalValue = 0;
                     float.TryParse(billTotal, out totalValue);
-                    float totalWithDiscount = totalValue + disc11;
+                    float totalWithDiscount = totalValue + discountValue;
                     billTotal = totalWithDiscount.ToString();
                    
                 }
 
                 // The item count from Print_DataGridView: rows that had a QTY value.
-                e.Graphics.DrawString(item1.ToString(), new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +12+22, CellHeight1 + top - 25 + increment9x2 + heightoffset - 8);
+                e.Graphics.DrawString(item1.ToString(), new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +12+22, CellHeight1 + top - 25 + countOffset + heightoffset - 8);
 
-                e.Graphics.DrawString("Qty : ", new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80-10, CellHeight1 + top - 25 + heightoffset - 8);
-                e.Graphics.DrawString(qty.ToString(), new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20-10, CellHeight1 + top - 25 + heightoffset - 8);
+                e.Graphics.DrawString("Qty : ", new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80-10, CellHeight1 + top - 25 + heightoffset - 8);
+                e.Graphics.DrawString(qty.ToString(), new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20-10, CellHeight1 + top - 25 + heightoffset - 8);
 
                
           
@@ -573,23 +570,23 @@ namespace SyreMex
                     {
                         {
                             CellHeight1 -= 5;
-                            string str1a = "--------------------------------------------------------------------------------------------------------------\n";
-                            e.Graphics.DrawString(str1a, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 10 + heightoffset);
+                            string ruleLine = "--------------------------------------------------------------------------------------------------------------\n";
+                            e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 10 + heightoffset);
 
-                            Font dotdiamatrix55 = new Font("Arial Narrow", 8);
+                            Font gstFont = new Font("Arial Narrow", 8);
 
-                            e.Graphics.DrawString("Total CGST 2.5%", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
-                            e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total CGST 2.5%", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 15;
 
-                            e.Graphics.DrawString("Total SGST 2.5% ", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
-                            e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total SGST 2.5% ", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString(Math.Round((TotTax) / 2, 2).ToString(), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 15;
 
-                            e.Graphics.DrawString("Total GST   5%", new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
-                            e.Graphics.DrawString(Math.Round((TotTax), 2).ToString(), new Font(dotdiamatrix55, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString("Total GST   5%", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
+                            e.Graphics.DrawString(Math.Round((TotTax), 2).ToString(), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + top - 25 + 20 + heightoffset + 9 + 1);
                             CellHeight1 += 21;
-                            e.Graphics.DrawString(str1a, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 10 + heightoffset);
+                            e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top - 10 + heightoffset);
                         }
 
                     }
@@ -599,52 +596,52 @@ namespace SyreMex
                 if (disc1 != "" && disc1 != "0")
                 {
                     CellHeight1 = CellHeight1 + 13+3-8;
-                    Font dotdiamatrix24x3 = new Font("Arial", 12);
-                    e.Graphics.DrawString("Dis", new Font(dotdiamatrix24x3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + top - 25 + heightoffset + 7);
-                    e.Graphics.DrawString(disc1.ToString(), new Font(dotdiamatrix24x3, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + top -25 + heightoffset + 7);
+                    Font discountFont = new Font("Arial", 12);
+                    e.Graphics.DrawString("Dis", new Font(discountFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + top - 25 + heightoffset + 7);
+                    e.Graphics.DrawString(disc1.ToString(), new Font(discountFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + top -25 + heightoffset + 7);
                 }
-                Font dotdiamatrix24x3s = new Font("Arial", 12);
-                Font dotdiamatrix24x2s = new Font("Arial", 13);
+                Font netLabelFont = new Font("Arial", 12);
+                Font netAmountFont = new Font("Arial", 13);
                 CellHeight1 = CellHeight1 + 13+3-10+5;
-                e.Graphics.DrawString("Net Amt", new Font(dotdiamatrix24x3s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + top - 25 + heightoffset + 10 + 3+4);
-                e.Graphics.DrawString(Gtotal, new Font(dotdiamatrix24x2s, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + top - 25 + heightoffset + 10 + 3 + 4);
+                e.Graphics.DrawString("Net Amt", new Font(netLabelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + top - 25 + heightoffset + 10 + 3+4);
+                e.Graphics.DrawString(Gtotal, new Font(netAmountFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + top - 25 + heightoffset + 10 + 3 + 4);
                 // The old balance prints only for the exact text "CREDIT BILL". It also pushes the
                 // words line down by 13.
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    e.Graphics.DrawString("oldBal : ", new Font(dotdiamatrix23, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + top - 25 + 13 + heightoffset);
-                    e.Graphics.DrawString(oldbalance, new Font(dotdiamatrix23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + top - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString("oldBal : ", new Font(countFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + top - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString(oldbalance, new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + top - 25 + 13 + heightoffset);
                     top = top + 13;
                 }
 
                 if (balance != "")
                 {
-                    float balance1 = 0;
-                    float.TryParse(balance, out balance1);
+                    float balanceValue = 0;
+                    float.TryParse(balance, out balanceValue);
                 }
 
 
-                Font dotdiamatrix222 = new Font("Corbel", 9);
-                e.Graphics.DrawString("Amount in words Payable :", new Font(dotdiamatrix222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top + 35 + 35+ heightoffset -49);
+                Font wordsFont = new Font("Corbel", 9);
+                e.Graphics.DrawString("Amount in words Payable :", new Font(wordsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + top + 35 + 35+ heightoffset -49);
 
                 // When Gtotal does not parse, the words are built from 0.
-                Double amt1 = 0;
-                Double.TryParse(Gtotal, out amt1);
+                Double amount = 0;
+                Double.TryParse(Gtotal, out amount);
                 NumberToEnglish ET = new NumberToEnglish();
                 String str1 = "";
-                str1 = ET.changeNumericToWords(amt1) + "Rupees.";
+                str1 = ET.changeNumericToWords(amount) + "Rupees.";
                 // A phrase longer than 55 characters, counting the added "Rupees.", prints as an
                 // empty line.
                 if (str1.Length > 55)
                 {
                     str1 = "";
                 }
-                e.Graphics.DrawString(str1, new Font(dotdiamatrix222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-90 , CellHeight1 + top + 35 + 35 + heightoffset-35);
+                e.Graphics.DrawString(str1, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-90 , CellHeight1 + top + 35 + 35 + heightoffset-35);
 
-                Font dotdiamatrix2222 = new Font("Corbel", 9);
-                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(dotdiamatrix2222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, CellHeight1 + top + 35 + 35 + heightoffset -5);
-                Font dotdiamatrix226 = new Font("Berlin Sans FB", 7);
-                e.Graphics.DrawString("Powered by Retail-Till.example", new Font(dotdiamatrix226, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, CellHeight1 + top + 35 + 35 + heightoffset + 18-5);
+                Font thanksFont = new Font("Corbel", 9);
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(thanksFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, CellHeight1 + top + 35 + 35 + heightoffset -5);
+                Font poweredByFont = new Font("Berlin Sans FB", 7);
+                e.Graphics.DrawString("Powered by Retail-Till.example", new Font(poweredByFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, CellHeight1 + top + 35 + 35 + heightoffset + 18-5);
                 
 
 
@@ -653,50 +650,49 @@ namespace SyreMex
             // Everything from here down, including the shop header, is placed from CellHeight, the
             // last printed row's height after the adjustments above. It does not use CellHeight1,
             // so this block does not move with the number of rows.
-            int increment9 = 35;
-            Font dotdiamatrix1 = new Font("Corbel", 8);
-            Font dotdiamatrix12 = new Font("Times New Roman", 8);
-            e.Graphics.DrawString("Name  : ", new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + increment9 - 15+15);
-            e.Graphics.DrawString(customerName, new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + increment9 - 15+15);
-            Font dotdiamatrix13 = new Font("Arial", 6);
+            int blockOffset = 35;
+            Font nameFont = new Font("Corbel", 8);
+            e.Graphics.DrawString("Name  : ", new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + blockOffset - 15+15);
+            e.Graphics.DrawString(customerName, new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + blockOffset - 15+15);
+            Font phoneFont = new Font("Arial", 6);
             if (phonec != "")
             {
-                e.Graphics.DrawString("Ph  : ", new Font(dotdiamatrix1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+62, CellHeight + 80 + heightoffset + increment9 - 15+15);
+                e.Graphics.DrawString("Ph  : ", new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+62, CellHeight + 80 + heightoffset + blockOffset - 15+15);
 
-                e.Graphics.DrawString(phonec, new Font(dotdiamatrix13, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+87, CellHeight + 80 + heightoffset + increment9 - 15 + 15+2);
+                e.Graphics.DrawString(phonec, new Font(phoneFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64+87, CellHeight + 80 + heightoffset + blockOffset - 15 + 15+2);
             }
             // Contact and site lines print for both spellings of the credit bill label.
             if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
-                Font dotdiamatrix12222 = new Font("Times New Roman", 8);
-                e.Graphics.DrawString("Con : ", new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-10, CellHeight + 85 + heightoffset + increment9);
+                Font creditFont = new Font("Times New Roman", 8);
+                e.Graphics.DrawString("Con : ", new Font(creditFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-10, CellHeight + 85 + heightoffset + blockOffset);
 
-                e.Graphics.DrawString(con, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString(con, new Font(creditFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + blockOffset);
 
-                e.Graphics.DrawString("Site : ", new Font(dotdiamatrix12222, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString("Site : ", new Font(creditFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + blockOffset);
 
-                e.Graphics.DrawString(site, new Font(dotdiamatrix12222, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + increment9);
+                e.Graphics.DrawString(site, new Font(creditFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + blockOffset);
 
             }
-            Font dotdiamatrix14 = new Font("Corbel", 10);
-            Font dotdiamatrix15 = new Font("Arial", 12);
-            e.Graphics.DrawString("Bill No : ", new Font(dotdiamatrix14, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + increment9 - 20+17);
+            Font billNoLabelFont = new Font("Corbel", 10);
+            Font billNoFont = new Font("Arial", 12);
+            e.Graphics.DrawString("Bill No : ", new Font(billNoLabelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + blockOffset - 20+17);
             
 
-            e.Graphics.DrawString(billNumber, new Font(dotdiamatrix15, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + increment9 - 20 + 17-2);
+            e.Graphics.DrawString(billNumber, new Font(billNoFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + blockOffset - 20 + 17-2);
 
-            Font dotdiamatrix22a = new Font("Corbel", 10);
-            e.Graphics.DrawString(billType, new Font(dotdiamatrix22a, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + increment9 - 15-5-4+3);
-            Font dotdiamatrix16 = new Font("Corbel", 8);
+            Font billTypeFont = new Font("Corbel", 10);
+            e.Graphics.DrawString(billType, new Font(billTypeFont, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + blockOffset - 15-5-4+3);
+            Font parcelFont = new Font("Corbel", 8);
             // extra1 must hold at least five entries, even when the totals block was skipped.
             if (extra1[4].ToString() == "1")
             {
-                e.Graphics.DrawString("PARCEL", new Font(dotdiamatrix16, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 10, CellHeight + 100 + heightoffset-2 + increment9-4);
+                e.Graphics.DrawString("PARCEL", new Font(parcelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 10, CellHeight + 100 + heightoffset-2 + blockOffset-4);
             }
             Pen p = new Pen(Color.Black, 1);
             // The two rules frame the customer and bill block.
-            e.Graphics.DrawLine(p, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + increment9 + 10, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + increment9 + 10);
-            e.Graphics.DrawLine(p, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + increment9 + 32, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + increment9 + 32);
+            e.Graphics.DrawLine(p, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 10, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 10);
+            e.Graphics.DrawLine(p, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 32, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 32);
 
             CellHeight += 5;
             
@@ -706,24 +702,24 @@ namespace SyreMex
                 LineAlignment = StringAlignment.Center
             };
 
-            Font ForeignerSansOne1 = new Font("Eras Bold ITC", 16);
+            Font companyFont = new Font("Eras Bold ITC", 16);
             // The box spans the full 280 width set as the paper width, so the centred text sits in
             // the middle of the paper. With 22-pixel rows, CellHeight here is 22 − 30 + 5 = −3, so
             // the box runs from y −13 to 37.
-            e.Graphics.DrawString(companyname, new Font(ForeignerSansOne1, FontStyle.Bold ), Brushes.Black, new RectangleF(0, CellHeight + heightoffset + increment9 - 80+15+4+8-2,280,15+increment9), format);
-            float dotdiamatrix24x4x2 = 10;
-            Font dotdiamatrix3 = new Font("Arial", 8);
-            RectangleF statusRect = new RectangleF(0, CellHeight + 25 + dotdiamatrix24x4x2 + heightoffset + increment9 - 80f + 15f + 4f + 8f-3f-9-5+3, 280, 15 + increment9);
-            e.Graphics.DrawString(content, new Font(dotdiamatrix3, FontStyle.Bold), Brushes.Black, statusRect, format);
-            RectangleF statusRect22 = new RectangleF(0, CellHeight + 30 + dotdiamatrix24x4x2 + heightoffset + increment9 - 60f - 12f + 15f + 4f + 9f-13f-3, 280,  12+ increment9+3);
-            Font dotdiamatrix32 = new Font("Arial", 8);
-            e.Graphics.DrawString(address, new Font(dotdiamatrix32, FontStyle.Bold), Brushes.Black, statusRect22, format);
+            e.Graphics.DrawString(companyname, new Font(companyFont, FontStyle.Bold ), Brushes.Black, new RectangleF(0, CellHeight + heightoffset + blockOffset - 80+15+4+8-2,280,15+blockOffset), format);
+            float headerGap = 10;
+            Font contentFont = new Font("Arial", 8);
+            RectangleF contentRect = new RectangleF(0, CellHeight + 25 + headerGap + heightoffset + blockOffset - 80f + 15f + 4f + 8f-3f-9-5+3, 280, 15 + blockOffset);
+            e.Graphics.DrawString(content, new Font(contentFont, FontStyle.Bold), Brushes.Black, contentRect, format);
+            RectangleF addressRect = new RectangleF(0, CellHeight + 30 + headerGap + heightoffset + blockOffset - 60f - 12f + 15f + 4f + 9f-13f-3, 280,  12+ blockOffset+3);
+            Font addressFont = new Font("Arial", 8);
+            e.Graphics.DrawString(address, new Font(addressFont, FontStyle.Bold), Brushes.Black, addressRect, format);
 
-            e.Graphics.DrawString(tinno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4-13);
+            e.Graphics.DrawString(tinno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + blockOffset - 30+15-5-4-13);
 
-            e.Graphics.DrawString(gstno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 50 + heightoffset + increment9 - 30+15-5-4 -2);
+            e.Graphics.DrawString(gstno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 50 + heightoffset + blockOffset - 30+15-5-4 -2);
 
-            e.Graphics.DrawString(phoneno, new Font(dotdiamatrix, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left+3, CellHeight + 44 + dotdiamatrix24x4x2 + heightoffset + increment9 - 50f+15f+6+4-2+9);
+            e.Graphics.DrawString(phoneno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left+3, CellHeight + 44 + headerGap + heightoffset + blockOffset - 50f+15f+6+4-2+9);
 
         }
 

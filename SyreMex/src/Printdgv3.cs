@@ -131,9 +131,9 @@ namespace SyreMex
                     {
                         if (dgv1.Rows[i].Cells["QTY"].Value != null)
                         {
-                            float qty2 = 0;
-                            float.TryParse(dgv1.Rows[i].Cells["QTY"].Value.ToString().Trim(), out qty2);
-                            qty = qty2 + qty;
+                            float rowQty = 0;
+                            float.TryParse(dgv1.Rows[i].Cells["QTY"].Value.ToString().Trim(), out rowQty);
+                            qty = rowQty + qty;
                             item1++;
                         }
                     }
@@ -141,35 +141,35 @@ namespace SyreMex
 
 
 
-                    string pnameo = "";
+                    string productName = "";
                     if (dgv.Columns.Contains("PRODUCT") && dgv.Columns["PRODUCT"].Visible)
                     {
                         if (dgv1.Rows[i].Cells["PRODUCT"].Value != null)
                         {
-                            pnameo = dgv1.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
+                            productName = dgv1.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
                         }
-                        string[] pnameo1 = pnameo.Split(' ');
+                        string[] productWords = productName.Split(' ');
                         // The first space-separated word is compared without regard to case. A
                         // "zz" there is a marker: it is removed and the cleaned name is stored
                         // back in the caller's grid. For example, "zz Tea" becomes " Tea".
-                        if (string.Compare("zz", pnameo1[0], true) == 0)
+                        if (string.Compare("zz", productWords[0], true) == 0)
                         {
-                            pnameo = pnameo.Substring(2);
-                            dgv1.Rows[i].Cells["PRODUCT"].Value = pnameo;
+                            productName = productName.Substring(2);
+                            dgv1.Rows[i].Cells["PRODUCT"].Value = productName;
                         }
-                        string[] pnamebv11 = { " ", " " };
+                        string[] productParts = { " ", " " };
                         // Only the part after the first '@' is kept: "A1@Tea" prints "Tea" and
                         // "a@b@c" prints "b". Without an '@' the whole name stays.
-                        pnamebv11 = pnameo.Split('@');
-                        if (pnamebv11.Length > 1)
+                        productParts = productName.Split('@');
+                        if (productParts.Length > 1)
                         {
-                            pnameo = pnamebv11[1];
+                            productName = productParts[1];
                         }
 
-                        int k1 = 0;
-                        k1 = pnameo.Length;
+                        int nameLength = 0;
+                        nameLength = productName.Length;
                         // The printed name is written back into the caller's grid cell.
-                        dgv.Rows[i].Cells["PRODUCT"].Value = pnameo.Substring(0, k1);
+                        dgv.Rows[i].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
                         FitToPageWidth = false;
                         // This runs once per row with the same values. A grid without a RATE, QTY
                         // or AMT column fails here, and the catch below shows the error.
@@ -210,24 +210,24 @@ namespace SyreMex
 
                 RowPos1 = 0;
 
-                float Celh = 0;
+                float rowsHeight = 0;
 
                 // Paper height comes from every row in the grid, selected or not. For example, 10
                 // rows of 22 give 220 + 50 = 270, so the paper set below becomes 280 by 590.
                 while (RowPos1 < dgv.Rows.Count)
                 {
                     DataGridViewRow Row = dgv.Rows[RowPos1];
-                    Celh = Celh + Row.Height;
+                    rowsHeight = rowsHeight + Row.Height;
                     RowPos1++;
                 }
 
-                CellHeight1 = (int)Celh + 50;
+                CellHeight1 = (int)rowsHeight + 50;
 
-                int yy = CellHeight1;
+                int printHeight = CellHeight1;
 
                 // PaperSize is in hundredths of an inch, so the roll is 2.8 inches wide. The
                 // header text at the end of DrawFooter is centred in the same 280 width.
-                printDoc.DefaultPageSettings.PaperSize = new PaperSize("custom", 280, yy + 320);
+                printDoc.DefaultPageSettings.PaperSize = new PaperSize("custom", 280, printHeight + 320);
 
                 RowsPerPage = 0;
 
@@ -407,11 +407,11 @@ namespace SyreMex
                             date = Date1;
                             time = timestr;
                         }
-                        Font newfontdate = new Font("Arial", 8);
+                        Font dateFont = new Font("Arial", 8);
                         // The date is right-aligned and raised above the top margin: x = Left + 40
                         // + (Width - text width) + 55.
-                        e.Graphics.DrawString(date, new Font(newfontdate, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(newfontdate, FontStyle.Regular), e.MarginBounds.Width).Width) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(newfontdate, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8 + 5);
-                        e.Graphics.DrawString(time, new Font(newfontdate, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(time, new Font(newfontdate, FontStyle.Regular), e.MarginBounds.Width).Width) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(time, new Font(new Font(newfontdate, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8 + 5 + 13);
+                        e.Graphics.DrawString(date, new Font(dateFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(dateFont, FontStyle.Regular), e.MarginBounds.Width).Width) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8 + 5);
+                        e.Graphics.DrawString(time, new Font(dateFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20 + 20 + (e.MarginBounds.Width - e.Graphics.MeasureString(time, new Font(dateFont, FontStyle.Regular), e.MarginBounds.Width).Width) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(time, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 8 + 5 + 13);
 
                         allign1 = e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height + 10;
                         // With heightoffset at 10, the column headers start 45 units below the top
@@ -441,20 +441,20 @@ namespace SyreMex
                             // ColumnTypes was filled on page one.
                             if (((Type)ColumnTypes[Left]).Name == "DataGridViewTextBoxColumn" || ((Type)ColumnTypes[Left]).Name == "DataGridViewLinkColumn")
                             {
-                                Font newfont;
+                                Font cellFont;
                                 // The grid's first column is drawn in Corbel; the others use
                                 // Arial.
                                 if (Cel.ColumnIndex == 0)
                                 {
-                                    newfont = new Font("Corbel", 7.2F, FontStyle.Bold);
+                                    cellFont = new Font("Corbel", 7.2F, FontStyle.Bold);
                                     // An empty cell (null Value) prints as blank.
-                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), cellFont, new SolidBrush(Cel.InheritedStyle.ForeColor),
                                        new RectangleF((int)ColumnLefts[Left], YPos, (int)ColumnWidths[Left], CellHeight), StrFormat);
                                 }
                                 else
                                 {
-                                    newfont = new Font("Arial", 7.2F, FontStyle.Bold);
-                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), newfont, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                    cellFont = new Font("Arial", 7.2F, FontStyle.Bold);
+                                    e.Graphics.DrawString(Convert.ToString(Cel.Value), cellFont, new SolidBrush(Cel.InheritedStyle.ForeColor),
                                        new RectangleF((int)ColumnLefts[Left], YPos, (int)ColumnWidths[Left], CellHeight), StrFormat);
                                 }
 
@@ -532,8 +532,7 @@ namespace SyreMex
         {
 
             Font myfont = new Font("Times New Roman", 16);
-            Font myfont11 = new Font("Corbel", 12);
-            Font myfont1 = new Font("Arial", 7);
+            Font shopDetailsFont = new Font("Arial", 7);
             RowPos1 = 0;
 
 
@@ -556,18 +555,18 @@ namespace SyreMex
             // the roll shifts with that row's height.
             CellHeight = CellHeight - 30;
 
-            int s1 = 0;
+            int countOffset = 0;
             if (billTotal != "")
             {
                 float allign2 = allign1 + 55 + myfont.Height;
 
-                float extra2 = 0;
+                float charges = 0;
                 // A value that does not parse counts as zero, so the extra divider line is
                 // skipped.
-                float.TryParse(extra1[2].ToString(), out extra2);
-                if (extra2 != 0)
+                float.TryParse(extra1[2].ToString(), out charges);
+                if (charges != 0)
                 {
-                    CellHeight1 = (CellHeight1 + 2) + s1;
+                    CellHeight1 = (CellHeight1 + 2) + countOffset;
                     e.Graphics.DrawLine(System.Drawing.Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 40 + heightoffset + 10 + 17, e.MarginBounds.Right + 100, CellHeight1 + allign2 - 40 + heightoffset + 10 + 17);
                     CellHeight1 = CellHeight1 + 13 + heightoffset;
                 }
@@ -575,28 +574,27 @@ namespace SyreMex
                 CellHeight1 = CellHeight1 + 5 + heightoffset - 20;
                 e.Graphics.DrawLine(System.Drawing.Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 40 + heightoffset - 4 + 6, e.MarginBounds.Right + 100, CellHeight1 + allign2 - 40 + heightoffset - 4 + 6);
 
-                Font k21 = new Font("Arial", 12);
-                Font k22 = new Font("Arial", 13);
+                Font countFont = new Font("Arial", 12);
 
-                e.Graphics.DrawString(@"Items :", new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 22, CellHeight1 + allign2 - 25 + heightoffset - 8);
+                e.Graphics.DrawString(@"Items :", new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 22, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
-                float dis2 = 0;
+                float discountValue = 0;
                 float totalValue = 0;
                 if (disc1 != "" && disc1 != "0")
                 {
-                    float.TryParse(disc1, out dis2);
+                    float.TryParse(disc1, out discountValue);
                     float.TryParse(billTotal, out totalValue);
-                    float totalWithDiscount = totalValue + dis2;
+                    float totalWithDiscount = totalValue + discountValue;
                     billTotal = totalWithDiscount.ToString();
                 }
-                e.Graphics.DrawString("" + item1, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 12 + 22, CellHeight1 + allign2 - 25 + s1 + heightoffset - 8);
+                e.Graphics.DrawString("" + item1, new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 12 + 22, CellHeight1 + allign2 - 25 + countOffset + heightoffset - 8);
 
 
-                e.Graphics.DrawString("Qty : ", new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
+                e.Graphics.DrawString("Qty : ", new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 80 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
 
 
-                e.Graphics.DrawString("" + qty, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
+                e.Graphics.DrawString("" + qty, new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20 - 10, CellHeight1 + allign2 - 25 + heightoffset - 8);
 
 
 
@@ -608,154 +606,151 @@ namespace SyreMex
                 if (TotTax != 0 && gstflag == true)
                 {
                     CellHeight1 -= 5;
-                    string footer111 = "--------------------------------------------------------------------------------------------------------------\n";
-                    e.Graphics.DrawString(footer111, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 10 + heightoffset);
+                    string ruleLine = "--------------------------------------------------------------------------------------------------------------\n";
+                    e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 10 + heightoffset);
 
 
 
-                    Font k23 = new Font("Arial Narrow", 8);
-                    e.Graphics.DrawString("Total CGST 2.5%", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    Font gstFont = new Font("Arial Narrow", 8);
+                    e.Graphics.DrawString("Total CGST 2.5%", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
-                    e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 15;
 
-                    e.Graphics.DrawString("Total SGST 2.5% ", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("Total SGST 2.5% ", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
-                    e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("" + Math.Round(TotTax / 2, 2), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 15;
 
 
-                    e.Graphics.DrawString("Total GST   5%", new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("Total GST   5%", new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 25, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
 
-                    e.Graphics.DrawString("" + Math.Round(TotTax, 2), new Font(k23, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
+                    e.Graphics.DrawString("" + Math.Round(TotTax, 2), new Font(gstFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 130, CellHeight1 + allign2 - 25 + 20 + heightoffset + 9 + 1);
                     CellHeight1 += 21;
 
-                    e.Graphics.DrawString(footer111, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 10 + heightoffset);
+                    e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 10 + heightoffset);
                 }
 
 
 
 
-                Font k31 = new Font("Arial", 15);
+                Font discountFont = new Font("Arial", 15);
 
                 // Only "" and "0" hide the discount; a value such as "0.00" is still printed.
                 if (disc1 != "" && disc1 != "0")
                 {
                     CellHeight1 = CellHeight1 + 13 + 3;
-                    e.Graphics.DrawString("Dis", new Font(k31, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + allign2 - 25 + heightoffset + 7);
-                    e.Graphics.DrawString("" + disc1, new Font(k31, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + allign2 - 25 + heightoffset + 7);
+                    e.Graphics.DrawString("Dis", new Font(discountFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 70, CellHeight1 + allign2 - 25 + heightoffset + 7);
+                    e.Graphics.DrawString("" + disc1, new Font(discountFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3, CellHeight1 + allign2 - 25 + heightoffset + 7);
 
                 }
 
-                Font k32 = new Font("Arial", 15);
-                Font k33_2 = new Font("Arial", 16);
+                Font netLabelFont = new Font("Arial", 15);
+                Font netAmountFont = new Font("Arial", 16);
 
                 CellHeight1 = CellHeight1 + 13 + 3;
-                e.Graphics.DrawString("Net Amt", new Font(k32, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
-                e.Graphics.DrawString("" + Gtotal, new Font(k33_2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
+                e.Graphics.DrawString("Net Amt", new Font(netLabelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 110, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
+                e.Graphics.DrawString("" + Gtotal, new Font(netAmountFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 3 - 8, CellHeight1 + allign2 - 25 + heightoffset + 10 + 3 + 4);
 
 
                 // The old balance needs the exact upper-case "CREDIT BILL", while Con and Site
                 // below also accept "Credit Bill".
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    e.Graphics.DrawString(@"oldBal : ", new Font(k21, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign2 - 25 + 13 + heightoffset);
-                    e.Graphics.DrawString(oldbalance, new Font(k21, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign2 - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString(@"oldBal : ", new Font(countFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign2 - 25 + 13 + heightoffset);
+                    e.Graphics.DrawString(oldbalance, new Font(countFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign2 - 25 + 13 + heightoffset);
                     allign2 = allign2 + 13;
                 }
                 if (balance != "")
                 {
-                    float s11 = 0;
-                    float.TryParse(balance, out s11);
+                    float balanceValue = 0;
+                    float.TryParse(balance, out balanceValue);
                 }
 
 
-                Font k31_1 = new Font("Corbel", 9);
-                e.Graphics.DrawString("Amount in words Payable :", new Font(k31_1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 49);
-                double s22 = 0;
+                Font wordsFont = new Font("Corbel", 9);
+                e.Graphics.DrawString("Amount in words Payable :", new Font(wordsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 49);
+                double amount = 0;
                 // A Gtotal that does not parse is converted to words as 0.
-                double.TryParse(@Gtotal, out s22);
-                NumberToEnglish n1 = new NumberToEnglish();
+                double.TryParse(@Gtotal, out amount);
+                NumberToEnglish converter = new NumberToEnglish();
 
-                string s21 = "";
-                s21 = n1.changeNumericToWords(s22) + "Rupees.";
+                string words = "";
+                words = converter.changeNumericToWords(amount) + "Rupees.";
                 // Words longer than 55 characters are dropped rather than run past the roll's
                 // width.
-                if (s21.Length > 55)
+                if (words.Length > 55)
                 {
-                    s21 = "";
+                    words = "";
                 }
-                e.Graphics.DrawString(s21, new Font(k31_1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 90, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 35);
+                e.Graphics.DrawString(words, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 90, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 35);
 
 
 
-                Font k31_1_2 = new Font("Corbel", 9);
-                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(k31_1_2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 5);
+                Font thanksFont = new Font("Corbel", 9);
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(thanksFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 5);
 
-                Font k31_1_3 = new Font("Berlin Sans FB", 7);
+                Font poweredByFont = new Font("Berlin Sans FB", 7);
 
-                e.Graphics.DrawString("Powered by billing-vendor.example", new Font(k31_1_3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, (CellHeight1 + allign2) + 35 + 35 + heightoffset + 18 - 5);
+                e.Graphics.DrawString("Powered by billing-vendor.example", new Font(poweredByFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 45, (CellHeight1 + allign2) + 35 + 35 + heightoffset + 18 - 5);
 
 
 
             }
 
-            int s = 35;
+            int blockOffset = 35;
 
-            Font new1 = new Font("Corbel", 8);
-            Font new0 = new Font("Times New Roman", 8);
+            Font nameFont = new Font("Corbel", 8);
+            Font phoneFont = new Font("Times New Roman", 8);
 
-            e.Graphics.DrawString(@"Name  : ", new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + s - 15 + 15);
+            e.Graphics.DrawString(@"Name  : ", new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 80 + heightoffset + blockOffset - 15 + 15);
 
-            e.Graphics.DrawString(customerName, new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + s - 15 + 15);
+            e.Graphics.DrawString(customerName, new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 80 + heightoffset + blockOffset - 15 + 15);
 
-            new0 = new Font("Arial", 6);
+            phoneFont = new Font("Arial", 6);
             if (phonec != "")
             {
-                e.Graphics.DrawString(@"Ph  : ", new Font(new1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 62, CellHeight + 80 + heightoffset + s - 15 + 15);
+                e.Graphics.DrawString(@"Ph  : ", new Font(nameFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 62, CellHeight + 80 + heightoffset + blockOffset - 15 + 15);
 
-                e.Graphics.DrawString(phonec, new Font(new0, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 87, CellHeight + 80 + heightoffset + s - 15 + 15 + 2);
+                e.Graphics.DrawString(phonec, new Font(phoneFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 64 + 87, CellHeight + 80 + heightoffset + blockOffset - 15 + 15 + 2);
             }
 
             if (billType == "Credit Bill" || billType == "CREDIT BILL")
             {
-                Font fonnewsite = new Font("Times New Roman", 8);
-                e.Graphics.DrawString("Con : ", new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 85 + heightoffset + s);
+                Font creditFont = new Font("Times New Roman", 8);
+                e.Graphics.DrawString("Con : ", new Font(creditFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, CellHeight + 85 + heightoffset + blockOffset);
 
-                string two = "" + con;
-                e.Graphics.DrawString(two, new Font(fonnewsite, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + s);
+                e.Graphics.DrawString("" + con, new Font(creditFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 20, CellHeight + 85 + heightoffset + blockOffset);
 
-                e.Graphics.DrawString("Site : ", new Font(fonnewsite, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + s);
+                e.Graphics.DrawString("Site : ", new Font(creditFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 15, CellHeight + 85 + heightoffset + blockOffset);
 
-                string four = "" + site;
-                e.Graphics.DrawString(four, new Font(fonnewsite, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + s);
+                e.Graphics.DrawString("" + site, new Font(creditFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 10, CellHeight + 85 + heightoffset + blockOffset);
 
             }
 
 
-            Font dd51 = new Font("Corbel", 10);
-            Font dd6621 = new Font("Arial", 12);
+            Font billNoLabelFont = new Font("Corbel", 10);
+            Font billNoFont = new Font("Arial", 12);
 
-            e.Graphics.DrawString(@"Bill No : ", new Font(dd51, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + s - 20 + 17);
+            e.Graphics.DrawString(@"Bill No : ", new Font(billNoLabelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 62 + heightoffset + 3 + blockOffset - 20 + 17);
 
-            e.Graphics.DrawString(billNumber, new Font(dd6621, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + s - 20 + 17 - 2);
+            e.Graphics.DrawString(billNumber, new Font(billNoFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 50, CellHeight + 60 + heightoffset + 3 + blockOffset - 20 + 17 - 2);
 
             myfont = new Font("Corbel", 10);
 
-            e.Graphics.DrawString(billType, new Font(myfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + s - 15 - 5 - 4 + 3);
+            e.Graphics.DrawString(billType, new Font(myfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + blockOffset - 15 - 5 - 4 + 3);
 
-            Font dd4 = new Font("Corbel", 8);
-            Font dd61 = new Font("Arial", 8);
+            Font parcelFont = new Font("Corbel", 8);
 
             // A "1" in the fifth extra item marks the bill as a parcel.
             if (extra1[4].ToString() == "1")
             {
-                e.Graphics.DrawString("PARCEL", new Font(dd4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 10, CellHeight + 100 + heightoffset - 2 + s - 4);
+                e.Graphics.DrawString("PARCEL", new Font(parcelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 10, CellHeight + 100 + heightoffset - 2 + blockOffset - 4);
             }
 
-            Pen dd1 = new Pen(Color.Black, 1);
-            e.Graphics.DrawLine(dd1, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + s + 10, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + s + 10);
-            e.Graphics.DrawLine(dd1, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + s + 32, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + s + 32);
+            Pen rulePen = new Pen(Color.Black, 1);
+            e.Graphics.DrawLine(rulePen, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 10, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 10);
+            e.Graphics.DrawLine(rulePen, e.MarginBounds.Left - 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 32, e.MarginBounds.Right + 100, CellHeight + 110 + heightoffset - 12 + blockOffset + 32);
 
             CellHeight += 5;
 
@@ -763,33 +758,26 @@ namespace SyreMex
 
             StringFormat fmt = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 
-            Font f = new Font("Eras Bold ITC", 16);
-            string company = "" + companyname;
-            e.Graphics.DrawString(company, new Font(f, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 15 + heightoffset + s - 80 + 15 + 4 + 8 - 2 - 8, 280, 15 + s), fmt);
+            Font companyFont = new Font("Eras Bold ITC", 16);
+            e.Graphics.DrawString("" + companyname, new Font(companyFont, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 15 + heightoffset + blockOffset - 80 + 15 + 4 + 8 - 2 - 8, 280, 15 + blockOffset), fmt);
 
-            float newfontsize;
-            newfontsize = 10;
-            Font newfont = new Font("Segoe", 7);
-            string a1 = "" + content;
-            e.Graphics.DrawString(a1, new Font(newfont, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 25 + newfontsize + heightoffset + s - 80 + 15 + 4 + 8 - 3 - 9, 280, (15) + s), fmt);
+            float headerGap = 10;
+            Font contentFont = new Font("Segoe", 7);
+            e.Graphics.DrawString("" + content, new Font(contentFont, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 25 + headerGap + heightoffset + blockOffset - 80 + 15 + 4 + 8 - 3 - 9, 280, (15) + blockOffset), fmt);
 
 
 
-            string add = "" + address;
-            e.Graphics.DrawString(add, new Font(newfont, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 30 + newfontsize + heightoffset + s - 60 - 12 + 15 + 4 + 9 - 13 - 1, 280, (12) + s + 3), fmt);
+            e.Graphics.DrawString("" + address, new Font(contentFont, FontStyle.Bold), Brushes.Black, new RectangleF(0, CellHeight + 30 + headerGap + heightoffset + blockOffset - 60 - 12 + 15 + 4 + 9 - 13 - 1, 280, (12) + blockOffset + 3), fmt);
 
 
 
-            string tno1 = "" + tinno;
-            e.Graphics.DrawString(tno1, new Font(myfont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 3, CellHeight + 44 + newfontsize + heightoffset + s - 50 + 15 + 6 + 4 - 2 - 13);
+            e.Graphics.DrawString("" + tinno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 3, CellHeight + 44 + headerGap + heightoffset + blockOffset - 50 + 15 + 6 + 4 - 2 - 13);
 
-            string ges1 = "" + gstno;
-            e.Graphics.DrawString(ges1, new Font(myfont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 15, CellHeight + 50 + heightoffset + s - 30 + 15 - 5 - 4 - 2);
+            e.Graphics.DrawString("" + gstno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 15, CellHeight + 50 + heightoffset + blockOffset - 30 + 15 - 5 - 4 - 2);
 
 
 
-            string ph1 = "" + phoneno;
-            e.Graphics.DrawString(ph1, new Font(myfont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 11, CellHeight + 44 + newfontsize + heightoffset + s - 50 + 15 + 6 + 4 - 2 + 9);
+            e.Graphics.DrawString("" + phoneno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 11, CellHeight + 44 + headerGap + heightoffset + blockOffset - 50 + 15 + 6 + 4 - 2 + 9);
         }
 
         private void Printdgv3_Load(object sender, EventArgs e)
