@@ -127,60 +127,60 @@ namespace SyreMex
                     dgv.Columns.Remove("TAX");
                 }
                 int i;
-                string pro;
-                string[] x2;
+                string productName;
+                string[] productWords;
                 qty = 0;
                 // This sums QTY over all rows; when only the selected rows print, they are summed
                 // again below from those rows alone. A blank or non-numeric cell adds 0, because
-                // TryParse leaves qty1 at 0. Example: "2", "1.5" and "x" give 3.5.
+                // TryParse leaves rowQty at 0. Example: "2", "1.5" and "x" give 3.5.
                 for (int j = 0; j <= dgv.Rows.Count - 1; j++)
                 {
                     if (dgv.Columns.Contains("QTY") && dgv.Columns["QTY"].Visible)
                     {
                         if (dgv1.Rows[j].Cells["QTY"].Value != null)
                         {
-                            float qty1 = 0;
-                            float.TryParse(dgv1.Rows[j].Cells["QTY"].Value.ToString().Trim(), out qty1);
-                            qty = qty1 + qty;
+                            float rowQty = 0;
+                            float.TryParse(dgv1.Rows[j].Cells["QTY"].Value.ToString().Trim(), out rowQty);
+                            qty = rowQty + qty;
 
                         }
 
                     }
 
-                    pro = "";
+                    productName = "";
                     if (dgv.Columns.Contains("PRODUCT") && dgv.Columns["PRODUCT"].Visible)
                     {
                         if (dgv1.Rows[j].Cells["PRODUCT"].Value != null)
                         {
-                            pro = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
+                            productName = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
                         }
 
                         // A first word equal to "zz" in any case marks the name. That marker is
                         // then removed and written back before the cut below.
-                        x2 = pro.Split(' ');
+                        productWords = productName.Split(' ');
 
-                        if (string.Compare("zz", x2[0], true) == 0)
+                        if (string.Compare("zz", productWords[0], true) == 0)
                         {
 
-                            pro = pro.Substring(2);
-                            dgv1.Rows[j].Cells["PRODUCT"].Value = pro;
+                            productName = productName.Substring(2);
+                            dgv1.Rows[j].Cells["PRODUCT"].Value = productName;
                         }
                         // Names are cut to 14 characters to fit the receipt column, and the cut
                         // value is written back into the grid. Example: "Paneer Butter Masala"
                         // becomes "Paneer Butter ".
-                        int len = 0;
-                        if (pro.Length < 14)
+                        int nameLength = 0;
+                        if (productName.Length < 14)
                         {
 
-                            len = pro.Length;
+                            nameLength = productName.Length;
 
                         }
                         else
                         {
 
-                            len = 14;
+                            nameLength = 14;
                         }
-                        dgv.Rows[j].Cells["PRODUCT"].Value = pro.Substring(0, len);
+                        dgv.Rows[j].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
                         FitToPageWidth = false;
                         // These are fixed widths for the narrow paper: with AMT they total
                         // 100+48+34+72 = 254, and without it 120+60+70 = 250. RATE and QTY must
@@ -381,11 +381,11 @@ namespace SyreMex
         }
         static private void PrintDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
-            int CW;
+            int colWidth;
             int top = e.MarginBounds.Top;
             // With the default 100-unit margins, MarginBounds.Left is 100, so the columns start at
             // the paper edge.
-            int left1 = e.MarginBounds.Left - 100;
+            int columnLeft = e.MarginBounds.Left - 100;
 
             int i;
 
@@ -403,33 +403,33 @@ namespace SyreMex
                                 // This reduces to Width * 290 / TotalWidth, which scales the
                                 // printed columns to 290 units in all. Example: PRODUCT at 100 out
                                 // of 254 becomes 114.
-                                CW = (int)Math.Floor((double)((double)GridCol.Width / (double)TotalWidth * (double)TotalWidth * ((290.0) / (double)TotalWidth)));
+                                colWidth = (int)Math.Floor((double)((double)GridCol.Width / (double)TotalWidth * (double)TotalWidth * ((290.0) / (double)TotalWidth)));
                             }
                             else
                             {
                                 if (GridCol.Name == "PRODUCT")
                                 {
                                     // PRODUCT and TAX each get 10 extra units.
-                                    CW = GridCol.Width + 10;
+                                    colWidth = GridCol.Width + 10;
                                 }
                                 else if (GridCol.Name == "TAX")
                                 {
-                                    CW = GridCol.Width + 10;
+                                    colWidth = GridCol.Width + 10;
                                 }
                                 else
                                 {
-                                    CW = GridCol.Width;
+                                    colWidth = GridCol.Width;
                                 }
                             }
-                            SizeF size = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, CW);
+                            SizeF size = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, colWidth);
                             // HeaderHeight ends up taken from the last printed column and is used
                             // for every header cell.
                             HeaderHeight = (int)(size.Height) + 11;
 
-                            ColumnLefts.Add(left1);
-                            ColumnWidths.Add(CW);
+                            ColumnLefts.Add(columnLeft);
+                            ColumnWidths.Add(colWidth);
                             ColumnTypes.Add(GridCol.GetType());
-                            left1 += CW;
+                            columnLeft += colWidth;
                         }
 
                     }
@@ -468,36 +468,36 @@ namespace SyreMex
                         CultureInfo ci = new CultureInfo("pt-BR");
                         string shortDate = DateTime.Now.ToString("d", ci);
 
-                        string l = DateTime.Now.ToShortTimeString();
+                        string shortTime = DateTime.Now.ToShortTimeString();
 
                         if (Date1 == "")
                         {
 
-                            shortDate = shortDate + " " + l;
+                            shortDate = shortDate + " " + shortTime;
                         }
                         else
                         {
                             shortDate = Date1;
                         }
-                        Font font = new Font("Times New Roman", 8);
+                        Font dateBaseFont = new Font("Times New Roman", 8);
                         Graphics g = e.Graphics;
                         string text = shortDate;
-                        Font z1 = new Font(font, FontStyle.Regular);
-                        Brush z2 = Brushes.Black;
-                        float x = e.MarginBounds.Left;
-                        float y = e.MarginBounds.Width;
+                        Font dateFont = new Font(dateBaseFont, FontStyle.Regular);
+                        Brush dateBrush = Brushes.Black;
+                        float marginLeft = e.MarginBounds.Left;
+                        float marginWidth = e.MarginBounds.Width;
                         SizeF size;
-                        size = e.Graphics.MeasureString(shortDate, new Font(font, FontStyle.Regular), e.MarginBounds.Width);
+                        size = e.Graphics.MeasureString(shortDate, new Font(dateBaseFont, FontStyle.Regular), e.MarginBounds.Width);
                         // This right-aligns the date and then shifts it 55 units past the right
                         // margin. Example: Left 100, width 80 and text 60 wide give x = 175.
-                        float z3 = x + (y - size.Width) + 55;
-                        float z4 = e.MarginBounds.Top;
-                        size = e.Graphics.MeasureString(shortDate, new Font(new Font(font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width);
-                        g.DrawString(text, z1, z2, z3, z4 - size.Height - 10);
-                        float z5 = e.MarginBounds.Top;
+                        float dateX = marginLeft + (marginWidth - size.Width) + 55;
+                        float dateTop = e.MarginBounds.Top;
+                        size = e.Graphics.MeasureString(shortDate, new Font(new Font(dateBaseFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width);
+                        g.DrawString(text, dateFont, dateBrush, dateX, dateTop - size.Height - 10);
+                        float marginTop = e.MarginBounds.Top;
                         size = e.Graphics.MeasureString(shortDate, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width);
                         // allign1 is the base from which DrawFooter places the totals block.
-                        allign1 = z5 - size.Height + 10;
+                        allign1 = marginTop - size.Height + 10;
 
                         //Draw header
                         top = e.MarginBounds.Top + 10 + 3 * heightoffset;
@@ -600,19 +600,19 @@ namespace SyreMex
         /// </summary>
         static private void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
         {
-            Font header = new Font("Times New Roman", 16);
-            Font bf = new Font("Arial", 10);
-            Font sp = new Font("Arial", 8);
+            Font companyFont = new Font("Times New Roman", 16);
+            Font bodyFont = new Font("Arial", 10);
+            Font shopDetailsFont = new Font("Arial", 8);
             CellHeight1 = CellHeight1 - 30;
             CellHeight = CellHeight - 30;
-            float allign = allign1 + header.Height + 55;
+            float allign = allign1 + companyFont.Height + 55;
 
-            float tot2 = 0;
+            float charges = 0;
 
             // extra1[2] is the service charge. A value that parses to non-zero adds the separator
             // and the Service Charges line, and a non-numeric value counts as 0.
-            float.TryParse(extra1[2].ToString(), out tot2);
-            if (tot2 != 0)
+            float.TryParse(extra1[2].ToString(), out charges);
+            if (charges != 0)
             {
                 CellHeight1 = CellHeight1 + 2;
                 e.Graphics.DrawString("----------------------------------------------------------------------\n", new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
@@ -629,45 +629,45 @@ namespace SyreMex
                 CellHeight1 = CellHeight1 + 5 + heightoffset;
                 s4 = "----------------------------------------------------------------------\n";
                 e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
-                Font labelfont = new Font("Times New Roman", 14);
+                Font totalsFont = new Font("Times New Roman", 14);
 
 
-                e.Graphics.DrawString("NET TOT", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString("NET TOT", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
 
-                float tot1 = 0;
-                float tot3 = 0;
-                string x1;
+                float discountValue = 0;
+                float totalValue = 0;
+                string netTotal;
                 // With a discount, NET TOT shows billTotal plus the discount, and Grand Total
                 // prints Gtotal as passed in. Example: billTotal "450" and disc1 "50" print NET TOT 500.
                 if (disc1 != "" && disc1 != "0")
                 {
-                    float.TryParse(disc1, out tot1);
-                    float.TryParse(billTotal, out tot3);
-                    x1 = (tot3 + tot1).ToString();
-                    e.Graphics.DrawString(x1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    float.TryParse(disc1, out discountValue);
+                    float.TryParse(billTotal, out totalValue);
+                    netTotal = (totalValue + discountValue).ToString();
+                    e.Graphics.DrawString(netTotal, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
                 else
                 {
-                    e.Graphics.DrawString(billTotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(billTotal, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 36, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
 
-                e.Graphics.DrawString("Qty     : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, (float)(CellHeight1 + allign - 25 + heightoffset));
-                e.Graphics.DrawString((qty).ToString(), new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString("Qty     : ", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, (float)(CellHeight1 + allign - 25 + heightoffset));
+                e.Graphics.DrawString((qty).ToString(), new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, (float)(CellHeight1 + allign - 25 + heightoffset));
                 if (disc1 != "" && disc1 != "0")
                 {
                     CellHeight1 = CellHeight1 + 13;
-                    e.Graphics.DrawString("Discount :", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, (float)(CellHeight1 + allign - 25 + heightoffset));
-                    e.Graphics.DrawString(disc1, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString("Discount :", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(disc1, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
                     CellHeight1 = CellHeight1 + 13;
-                    e.Graphics.DrawString("Grant Total :", new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
-                    e.Graphics.DrawString(Gtotal, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString("Grant Total :", new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, (float)(CellHeight1 + allign - 25 + heightoffset));
+                    e.Graphics.DrawString(Gtotal, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + heightoffset));
                 }
                 // The old balance is shown only on a credit bill. allign grows by 13, so the rule,
                 // Paid and Balance lines move below it.
                 if (oldbalance != "" && billType == "CREDIT BILL")
                 {
-                    e.Graphics.DrawString("oldBal : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
-                    e.Graphics.DrawString(oldbalance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
+                    e.Graphics.DrawString("oldBal : ", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
+                    e.Graphics.DrawString(oldbalance, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign - 25 + 13 + heightoffset));
                     allign = allign + 13;
 
                 }
@@ -677,67 +677,67 @@ namespace SyreMex
 
                 if (pay != "")
                 {
-                    e.Graphics.DrawString("  Paid  : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign + 5 + heightoffset));
-                    e.Graphics.DrawString(pay, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 5 + heightoffset));
+                    e.Graphics.DrawString("  Paid  : ", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, (float)(CellHeight1 + allign + 5 + heightoffset));
+                    e.Graphics.DrawString(pay, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 5 + heightoffset));
                 }
 
                 if (balance != "")
                 {
-                    e.Graphics.DrawString("Balance : ", new Font(labelfont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, (float)(CellHeight1 + allign + 20 + heightoffset));
-                    e.Graphics.DrawString(balance, new Font(labelfont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 20 + heightoffset));
+                    e.Graphics.DrawString("Balance : ", new Font(totalsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, (float)(CellHeight1 + allign + 20 + heightoffset));
+                    e.Graphics.DrawString(balance, new Font(totalsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, (float)(CellHeight1 + allign + 20 + heightoffset));
 
                 }
 
 
-                Font s5o = new Font("Times New Roman", 9);
-                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign + 35 + 35 + heightoffset));
-                e.Graphics.DrawString(".", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, (CellHeight1 + allign + 35 + 35 + heightoffset + 18));
+                Font detailFont = new Font("Times New Roman", 9);
+                e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, (CellHeight1 + allign + 35 + 35 + heightoffset));
+                e.Graphics.DrawString(".", new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 10, (CellHeight1 + allign + 35 + 35 + heightoffset + 18));
 
             }
              if (customerName != "")
             {
-                Font s5o = new Font("Times New Roman", 8);
-                e.Graphics.DrawString("Name  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
-                e.Graphics.DrawString(customerName, new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
+                Font detailFont = new Font("Times New Roman", 8);
+                e.Graphics.DrawString("Name  : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 80 + heightoffset));
+                e.Graphics.DrawString(customerName, new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 80 + heightoffset));
             }
             // billType is printed as the bill title, and "CREDIT BILL" also adds the Con and Site
             // lines.
             if (billType == "CREDIT BILL")
             
             {
-                Font s5o = new Font("Times New Roman", 8);
-                e.Graphics.DrawString("Con : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, (float)(CellHeight + 85 + heightoffset));
-                e.Graphics.DrawString(con, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +20, (float)(CellHeight + 85 + heightoffset));
-                e.Graphics.DrawString("Site : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, (float)(CellHeight + 85 + heightoffset));
-                e.Graphics.DrawString(site, new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
+                Font detailFont = new Font("Times New Roman", 8);
+                e.Graphics.DrawString("Con : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 10, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString(con, new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +20, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString("Site : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right -15, (float)(CellHeight + 85 + heightoffset));
+                e.Graphics.DrawString(site, new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right +10, (float)(CellHeight + 85 + heightoffset));
 
             }
             if (billNumber != "")
             {
-                Font s5o = new Font("Times New Roman", 8);
-                Font s5o1 = new Font("Times New Roman", 11);
-                e.Graphics.DrawString("Billno  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
-                e.Graphics.DrawString(billNumber, new Font(s5o1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
+                Font detailFont = new Font("Times New Roman", 8);
+                Font billNoFont = new Font("Times New Roman", 11);
+                e.Graphics.DrawString("Billno  : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 62 + heightoffset+3));
+                e.Graphics.DrawString(billNumber, new Font(billNoFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, (float)(CellHeight + 60 + heightoffset+3));
 
             }
-            e.Graphics.DrawString(billType, new Font(bf, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
+            e.Graphics.DrawString(billType, new Font(bodyFont, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 70 + heightoffset));
             // A non-empty waiter in extra1[0] marks a dine-in order. It adds the waiter, the
             // table, an optional persons count, and a PARCEL tag when extra1[4] is "1".
             if (extra1[0].ToString() != "")
             {
-                e.Graphics.DrawString("Waiter:", new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 70, (float)(CellHeight + 70 + heightoffset+10));
-                e.Graphics.DrawString(extra1[0].ToString(), new Font(bf, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 110, (float)(CellHeight + 70 + heightoffset+10));
-                Font s5o = new Font("Times New Roman", 8);
-                e.Graphics.DrawString("Table  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset-2));
-                e.Graphics.DrawString(extra1[1].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 52, (float)(CellHeight + 110 + heightoffset-2));
+                e.Graphics.DrawString("Waiter:", new Font(bodyFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 70, (float)(CellHeight + 70 + heightoffset+10));
+                e.Graphics.DrawString(extra1[0].ToString(), new Font(bodyFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 110, (float)(CellHeight + 70 + heightoffset+10));
+                Font detailFont = new Font("Times New Roman", 8);
+                e.Graphics.DrawString("Table  : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset-2));
+                e.Graphics.DrawString(extra1[1].ToString(), new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 52, (float)(CellHeight + 110 + heightoffset-2));
                 if (extra1[3].ToString() != "")
                 {
-                    e.Graphics.DrawString("Person  : ", new Font(s5o, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 100, (float)(CellHeight + 110 + heightoffset-2));
-                    e.Graphics.DrawString(extra1[3].ToString(), new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 144, (float)(CellHeight + 110 + heightoffset-2));
+                    e.Graphics.DrawString("Person  : ", new Font(detailFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + 100, (float)(CellHeight + 110 + heightoffset-2));
+                    e.Graphics.DrawString(extra1[3].ToString(), new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 144, (float)(CellHeight + 110 + heightoffset-2));
                 }
                 if (extra1[4].ToString() == "1")
                 {
-                    e.Graphics.DrawString("PARCEL", new Font(s5o, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +10 , (float)(CellHeight + 110 + heightoffset-2));
+                    e.Graphics.DrawString("PARCEL", new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +10 , (float)(CellHeight + 110 + heightoffset-2));
                 }
                 s4 = "----------------------------------------------------------------------\n";
                 e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset));
@@ -748,20 +748,20 @@ namespace SyreMex
 
             }
 
-            StringFormat s6o = new StringFormat
+            StringFormat centerFormat = new StringFormat
             {
                 Alignment = StringAlignment.Center,
                 LineAlignment = StringAlignment.Center
             };
             // The box spans the 280-wide paper, so the name is centred across the receipt.
-            RectangleF r3 = new RectangleF(-10, CellHeight + heightoffset, 280, 15);
-            e.Graphics.DrawString(companyname, new Font(header, FontStyle.Bold), Brushes.Black, r3, s6o);
+            RectangleF companyRect = new RectangleF(-10, CellHeight + heightoffset, 280, 15);
+            e.Graphics.DrawString(companyname, new Font(companyFont, FontStyle.Bold), Brushes.Black, companyRect, centerFormat);
 
-            RectangleF r4 = new RectangleF(-10, CellHeight + 30 + heightoffset, 280, 12);
-            e.Graphics.DrawString(address, new Font(bf, FontStyle.Regular), Brushes.Black, r4, s6o);
+            RectangleF addressRect = new RectangleF(-10, CellHeight + 30 + heightoffset, 280, 12);
+            e.Graphics.DrawString(address, new Font(bodyFont, FontStyle.Regular), Brushes.Black, addressRect, centerFormat);
             e.Graphics.DrawString("-------------------------------------------------------------------------------------------------------------------------------------------\n", new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 90 + heightoffset));
-            e.Graphics.DrawString("GSTIN:" + tinno, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 50 + heightoffset ));
-            e.Graphics.DrawString(phoneno, new Font(sp, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 44 + heightoffset));
+            e.Graphics.DrawString("GSTIN:" + tinno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 50 + heightoffset ));
+            e.Graphics.DrawString(phoneno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (float)(CellHeight + 44 + heightoffset));
         }
 
 
