@@ -126,40 +126,40 @@ namespace SyreMex
 
                         if (dgv1.Rows[count].Cells["QTY"].Value != null)
                         {
-                            float quantry = 0;
+                            float rowQty = 0;
                             // A value that does not parse under the current culture adds 0 to the
                             // total.
-                            Single.TryParse(dgv1.Rows[count].Cells["QTY"].Value.ToString().Trim(), out quantry);
-                            qty = quantry + qty;
+                            Single.TryParse(dgv1.Rows[count].Cells["QTY"].Value.ToString().Trim(), out rowQty);
+                            qty = rowQty + qty;
 
                         }
                     }
-                    int q = 0;
-                    string s = "";
+                    int nameStart = 0;
+                    string productName = "";
                     if (dgv.Columns.Contains("PRODUCT") && dgv.Columns["PRODUCT"].Visible == true)
                     {
                         if (dgv1.Rows[count].Cells["PRODUCT"].Value != null)
                         {
-                            s = dgv1.Rows[count].Cells["PRODUCT"].Value.ToString().Trim();
+                            productName = dgv1.Rows[count].Cells["PRODUCT"].Value.ToString().Trim();
                         }
-                        string[] s1 = s.Split(' ');
+                        string[] productWords = productName.Split(' ');
                         // A leading word "zz", in any case, is a marker and is removed.
-                        if (String.Compare("zz", s1[0], true) == 0)
+                        if (String.Compare("zz", productWords[0], true) == 0)
                         {
-                            s = s.Substring(2);
-                            dgv1.Rows[count].Cells["PRODUCT"].Value = s;
+                            productName = productName.Substring(2);
+                            dgv1.Rows[count].Cells["PRODUCT"].Value = productName;
 
                         }
                         // s1 was split before the "zz" removal. With four or more words, the text
                         // is cut to start at the last occurrence of the second word and keeps at
                         // most 12 characters: "Red Apple Fresh Pack Big" becomes "Apple Fresh ".
-                        if (s1.Length > 3)
+                        if (productWords.Length > 3)
                         {
-                            q = s.LastIndexOf(s1[1]);
-                            if (q != -1)
+                            nameStart = productName.LastIndexOf(productWords[1]);
+                            if (nameStart != -1)
                             {
-                                String ss = s.Substring(q, Math.Min(12, s.Length - q));
-                                dgv.Rows[count].Cells["PRODUCT"].Value = ss;
+                                String shortName = productName.Substring(nameStart, Math.Min(12, productName.Length - nameStart));
+                                dgv.Rows[count].Cells["PRODUCT"].Value = shortName;
 
                             }
                         }
@@ -314,7 +314,7 @@ namespace SyreMex
             int HeaderTop = e.MarginBounds.Top;
             // With the default one-inch margins, MarginBounds.Left is 100, so the first column
             // starts at 20. With the four widths above, the lefts are 20, 120, 180 and 225.
-            int tol = e.MarginBounds.Left - 80;
+            int columnLeft = e.MarginBounds.Left - 80;
 
             try
             {
@@ -335,17 +335,17 @@ namespace SyreMex
                             {
                                 CellWidth = GridCol.Width;
                             }
-                            SizeF SizeF = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, CellWidth);
+                            SizeF headerSize = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, CellWidth);
 
                             // Only the last selected column's measured height survives, plus 11.
-                            HeaderHeight = (int)(SizeF.Height + 11);
+                            HeaderHeight = (int)(headerSize.Height + 11);
 
-                            ColumnLefts.Add(tol);
+                            ColumnLefts.Add(columnLeft);
                             ColumnWidths.Add(CellWidth);
                             // Only the type name is compared later. A column derived from one of
                             // these types draws nothing but still takes its slot.
                             ColumnTypes.Add(GridCol.GetType());
-                            tol += CellWidth;
+                            columnLeft += CellWidth;
                         }
                     }
                 }
@@ -379,18 +379,18 @@ namespace SyreMex
                     {
 
                         DateTime now = DateTime.Now;
-                        CultureInfo culture1 = new CultureInfo("pt-BR");
+                        CultureInfo culture = new CultureInfo("pt-BR");
                         // The date is the pt-BR short form, dd/MM/yyyy, followed by the time in
                         // the current culture's short format.
-                        String date = now.ToString("d", culture1);
+                        String date = now.ToString("d", culture);
 
-                        String time1 = now.ToShortTimeString();
-                        date = date + " " + time1;
-                        Font p1Font = new Font("Times New Roman", 8);
+                        String time = now.ToShortTimeString();
+                        date = date + " " + time;
+                        Font dateFont = new Font("Times New Roman", 8);
 
                         // x = Left + Width - text width + 50, so the text ends 50 past the right
                         // margin. y places it above the top margin by its own height plus 28.
-                        e.Graphics.DrawString(date, new Font(p1Font, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(p1Font, FontStyle.Regular), e.MarginBounds.Width).Width) + 50, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(p1Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 28);
+                        e.Graphics.DrawString(date, new Font(dateFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left + (e.MarginBounds.Width - e.Graphics.MeasureString(date, new Font(dateFont, FontStyle.Regular), e.MarginBounds.Width).Width) + 50, e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dateFont, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height - 28);
 
                         // Kept for DrawFooter, which places the totals block from it.
                         allign1 = e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height + 10;
@@ -494,27 +494,27 @@ namespace SyreMex
         private static void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
         {
 
-            Font font1 = new Font("Times New Roman", 14);
-            Font font2 = new Font("Arial", 8);
-            Font font3 = new Font("Arial", 6);
+            Font companyFont = new Font("Times New Roman", 14);
+            Font bodyFont = new Font("Arial", 8);
+            Font shopDetailsFont = new Font("Arial", 6);
 
 
-            int TransactionSM;
+            int printedRows;
             if (PrintAllRows)
             {
                 if (dgv.Rows[dgv.Rows.Count - 1].IsNewRow)
                 {
-                    TransactionSM = dgv.Rows.Count - 1;
+                    printedRows = dgv.Rows.Count - 1;
 
                 }
                 else
                 {
-                    TransactionSM = dgv.Rows.Count;
+                    printedRows = dgv.Rows.Count;
                 }
             }
             else
             {
-                TransactionSM = dgv.SelectedRows.Count;
+                printedRows = dgv.SelectedRows.Count;
             }
 
             // CellHeight1 keeps this change, and the discount shifts below, for the rest of the
@@ -537,19 +537,19 @@ namespace SyreMex
 
                 // The totals use y = CellHeight1 + allign - 25. CellHeight1 is the sum of the row
                 // heights, so the totals land below the rows.
-                float allign = allign1 + font1.Height + 55;
+                float allign = allign1 + companyFont.Height + 55;
                 e.Graphics.DrawString("---------------------------------------------------------------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign - 40);
 
 
-                Font font4 = new Font("Times New Roman", 10);
-                Font font4_fun = new Font("Times New Roman", 10);
+                Font labelFont = new Font("Times New Roman", 10);
+                Font valueFont = new Font("Times New Roman", 10);
 
 
 
-                e.Graphics.DrawString("Total   : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25);
-                int ty = 1;
+                e.Graphics.DrawString("Total   : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25);
+                int plainTotal = 1;
                 float discount = 0;
-                float aftdisc = 0;
+                float totalValue = 0;
                 Gtotal = billTotal;
                 // With a discount, Total shows billTotal plus the discount and Grant Total shows
                 // billTotal itself. For example, billTotal "450" and disc1 "50" print Total 500,
@@ -557,24 +557,24 @@ namespace SyreMex
                 if (disc1 != "" && disc1 != "0")
                     {
                     float.TryParse(disc1, out discount);
-                    float.TryParse(billTotal, out aftdisc);
-                    string disctotal = (aftdisc + discount).ToString();
-                    e.Graphics.DrawString(disctotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
-                    ty = 0;
+                    float.TryParse(billTotal, out totalValue);
+                    string totalWithDiscount = (totalValue + discount).ToString();
+                    e.Graphics.DrawString(totalWithDiscount, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
+                    plainTotal = 0;
 
                 }
-                if (ty != 0)
+                if (plainTotal != 0)
                 {
-                    e.Graphics.DrawString(billTotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString(billTotal, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
 
                 }
 
-                e.Graphics.DrawString("Qty     : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25);
-                e.Graphics.DrawString(qty.ToString(), new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25);
+                e.Graphics.DrawString("Qty     : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25);
+                e.Graphics.DrawString(qty.ToString(), new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25);
                 if (TotTax != 0)
                 {
-                    e.Graphics.DrawString("TotalTax : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25 + 20);
-                    e.Graphics.DrawString(TotTax.ToString(), new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25 + 20);
+                    e.Graphics.DrawString("TotalTax : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign - 25 + 20);
+                    e.Graphics.DrawString(TotTax.ToString(), new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 20, CellHeight1 + allign - 25 + 20);
 
                 }
 
@@ -583,18 +583,18 @@ namespace SyreMex
                     // These two steps move every later line of this block down 26.
                     CellHeight1 += 13;
 
-                    e.Graphics.DrawString("Discount :", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, CellHeight1 + allign - 25);
-                    e.Graphics.DrawString(disc1, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString("Discount :", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 37, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString(disc1, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
                     CellHeight1 += 13;
-                    e.Graphics.DrawString("Grant Total :", new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, CellHeight1 + allign - 25);
-                    e.Graphics.DrawString(Gtotal, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString("Grant Total :", new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right - 50, CellHeight1 + allign - 25);
+                    e.Graphics.DrawString(Gtotal, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25);
 
                 }
                 if (Alreadypaid != "")
                 {
 
-                    e.Graphics.DrawString("Alpaid : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25 + 13);
-                    e.Graphics.DrawString(Alreadypaid, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25 + 13);
+                    e.Graphics.DrawString("Alpaid : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign - 25 + 13);
+                    e.Graphics.DrawString(Alreadypaid, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign - 25 + 13);
                     // Moves the rule, Paid and Balance down one line.
                     allign += 13;
 
@@ -608,23 +608,23 @@ namespace SyreMex
 
 
 
-                e.Graphics.DrawString("  Paid  : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign + 5);
-                e.Graphics.DrawString(paidAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 5);
-                e.Graphics.DrawString("Balance : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, CellHeight1 + allign + 20);
-                e.Graphics.DrawString(balanceAmount, new Font(font4, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 20);
+                e.Graphics.DrawString("  Paid  : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 20, CellHeight1 + allign + 5);
+                e.Graphics.DrawString(paidAmount, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 5);
+                e.Graphics.DrawString("Balance : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right - 30, CellHeight1 + allign + 20);
+                e.Graphics.DrawString(balanceAmount, new Font(labelFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Right + 30, CellHeight1 + allign + 20);
                 e.Graphics.DrawString("---------Thankyou For Shopping With Us-----------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight1 + allign + 38);
             }
 
             if (billRemarks != "")
             {
-                float allign = allign1 + font1.Height + 105;
-                Font font4 = new Font("Times New Roman", 10);
-                Font font4_fun = new Font("Times New Roman", 10);
+                float allign = allign1 + companyFont.Height + 105;
+                Font labelFont = new Font("Times New Roman", 10);
+                Font valueFont = new Font("Times New Roman", 10);
 
 
 
-                e.Graphics.DrawString("Remarks  : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
-                e.Graphics.DrawString(billRemarks, new Font(font4_fun, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
+                e.Graphics.DrawString("Remarks  : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 80, CellHeight1 + allign);
+                e.Graphics.DrawString(billRemarks, new Font(valueFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 40, CellHeight1 + allign + 10);
 
 
             }
@@ -632,13 +632,13 @@ namespace SyreMex
             if (customerName != "")
             {
 
-                Font font4 = new Font("Times New Roman", 8);
-                Font font4_fun = new Font("Times New Roman", 8);
+                Font labelFont = new Font("Times New Roman", 8);
+                Font valueFont = new Font("Times New Roman", 8);
 
 
 
-                e.Graphics.DrawString("  Name : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 85);
-                e.Graphics.DrawString(customerName, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 85);
+                e.Graphics.DrawString("  Name : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 85);
+                e.Graphics.DrawString(customerName, new Font(valueFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 85);
 
 
             }
@@ -646,12 +646,12 @@ namespace SyreMex
             if (billNumber != "")
             {
 
-                Font font4 = new Font("Times New Roman", 8);
-                Font font4_fun = new Font("Times New Roman", 11);
+                Font labelFont = new Font("Times New Roman", 8);
+                Font valueFont = new Font("Times New Roman", 11);
 
 
-                e.Graphics.DrawString("  Billno : ", new Font(font4, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 102, CellHeight + 60);
-                e.Graphics.DrawString(billNumber, new Font(font4_fun, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 58);
+                e.Graphics.DrawString("  Billno : ", new Font(labelFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 102, CellHeight + 60);
+                e.Graphics.DrawString(billNumber, new Font(valueFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 60, CellHeight + 58);
             }
 
 
@@ -660,26 +660,26 @@ namespace SyreMex
 
 
 
-            e.Graphics.DrawString("PreOrder Bill ", new Font(font2, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70);
+            e.Graphics.DrawString("PreOrder Bill ", new Font(bodyFont, FontStyle.Bold | FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70);
 
             StringFormat StrFormat = new StringFormat();
             StrFormat.Alignment = StringAlignment.Center;
             StrFormat.LineAlignment = StringAlignment.Center;
             // Starting at -10 with width 280, the centred heading spans the same 280 width as the
             // paper.
-            RectangleF HeadRectangle = new RectangleF(-10, CellHeight + 10, 280, 15);
+            RectangleF companyRect = new RectangleF(-10, CellHeight + 10, 280, 15);
             // Draw the string in the heading rectangle
-            e.Graphics.DrawString(companyname, new Font(font1, FontStyle.Bold), Brushes.Black, HeadRectangle, StrFormat);
-            RectangleF HeadRectangle1 = new RectangleF(-10, CellHeight + 30, 280, 15);
+            e.Graphics.DrawString(companyname, new Font(companyFont, FontStyle.Bold), Brushes.Black, companyRect, StrFormat);
+            RectangleF addressRect = new RectangleF(-10, CellHeight + 30, 280, 15);
             // Draw the string in the heading rectangle
-            e.Graphics.DrawString(address, new Font(font2, FontStyle.Regular), Brushes.Black, HeadRectangle1, StrFormat);
+            e.Graphics.DrawString(address, new Font(bodyFont, FontStyle.Regular), Brushes.Black, addressRect, StrFormat);
 
 
 
             e.Graphics.DrawString("-------------------------------------------------------------------------------------------------------------------------------------------\n", new Font(dgv.Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 90);
 
 
-            e.Graphics.DrawString("TIN No:" + tinno, new Font(font3, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 50);
+            e.Graphics.DrawString("TIN No:" + tinno, new Font(shopDetailsFont, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left - 100, CellHeight + 50);
 
 
 
@@ -687,7 +687,7 @@ namespace SyreMex
 
 
 
-            e.Graphics.DrawString(phoneno, new Font(font3, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 44);
+            e.Graphics.DrawString(phoneno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 44);
 
 
 
