@@ -123,38 +123,38 @@ namespace SyreMex
                         float.TryParse(dgv1.Rows[i].Cells["QTY"].Value.ToString().Trim(),out x);
                         qty = x + qty;
                     }
-                    string y = "";
+                    string productName = "";
                     if (dgv.Columns.Contains("PRODUCT") && dgv.Columns["PRODUCT"].Visible)
                     {
                         if (dgv1.Rows[i].Cells["PRODUCT"].Value != null)
                         {
-                            y = dgv1.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
+                            productName = dgv1.Rows[i].Cells["PRODUCT"].Value.ToString().Trim();
                         }
                         // Split always returns at least one element, even for an empty name, so
                         // words[0] is always present.
-                        string[] words = y.Split(' ');
+                        string[] words = productName.Split(' ');
                         // The match on a first word of "zz" ignores case, and that marker is
                         // removed; "zz Tea" becomes " Tea" with its leading space kept.
                         if (string.Compare("zz", words[0], true) == 0)
                         {
-                            y = y.Substring(2);
-                            dgv1.Rows[i].Cells["PRODUCT"].Value =y;
+                            productName = productName.Substring(2);
+                            dgv1.Rows[i].Cells["PRODUCT"].Value =productName;
                             
                         }
                         // Only the text between the first and second '@' is kept; "Tea@Masala Tea"
                         // prints "Masala Tea" and "a@b@c" prints "b".
                         string[] split = { " ", " " };
-                        split =y.Split('@');
+                        split =productName.Split('@');
                         if (split.Length > 1)
                         {
-                            y = split[1];
+                            productName = split[1];
                         }
-                        int length = 0;
+                        int nameLength = 0;
                         
                             // Names are cut to at most 22 characters so they fit the product
                             // column.
-                            length = y.Length < 22 ? y.Length : 22;
-                        dgv.Rows[i].Cells["PRODUCT"].Value = y.Substring(0, length);
+                            nameLength = productName.Length < 22 ? productName.Length : 22;
+                        dgv.Rows[i].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
 
                         // These widths are set again on every row; PRODUCT's 230 becomes 342 after
                         // the 112 added when the columns are laid out.
@@ -304,10 +304,10 @@ namespace SyreMex
                                 else
                                     width = GridCol.Width;
 
-                                SizeF temp0 = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, width);
+                                SizeF headerSize = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, width);
                                 // Only the last selected column's measured height is kept as the
                                 // header height.
-                                HeaderHeight = (int)temp0.Height+11;
+                                HeaderHeight = (int)headerSize.Height+11;
 
                                 ColumnLefts.Add(CurrentLeft);
                                 ColumnWidths.Add(width);
@@ -348,15 +348,15 @@ namespace SyreMex
                         // The date uses the Brazilian short date pattern, day/month/year, whatever
                         // the machine culture is; the time below uses the current culture.
                         CultureInfo CI = new CultureInfo("pt-BR");
-                        string df = DateTime.Now.ToString("d", CI);
-                        string s = DateTime.Now.ToShortTimeString();
+                        string date = DateTime.Now.ToString("d", CI);
+                        string time = DateTime.Now.ToShortTimeString();
                         // PRINTING DATE & TIME
                         Font font2 = new Font("Arial", 10);
-                        e.Graphics.DrawString(df, new Font(font2, FontStyle.Regular),Brushes.Black , e.MarginBounds.Left+(e.MarginBounds.Width -(e.Graphics.MeasureString(df,new Font(font2, FontStyle.Regular), e.MarginBounds.Width).Width))+55, e.MarginBounds.Top-e.Graphics.MeasureString(df, new Font(new Font(font2, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height);
-                        e.Graphics.DrawString(s, new Font(font2, FontStyle.Regular), Brushes.Black, (e.MarginBounds.Left+10) + (e.MarginBounds.Width - (e.Graphics.MeasureString(s, new Font(font2, FontStyle.Regular), e.MarginBounds.Width).Width)) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(s, new Font(new Font(font2, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height+15);
+                        e.Graphics.DrawString(date, new Font(font2, FontStyle.Regular),Brushes.Black , e.MarginBounds.Left+(e.MarginBounds.Width -(e.Graphics.MeasureString(date,new Font(font2, FontStyle.Regular), e.MarginBounds.Width).Width))+55, e.MarginBounds.Top-e.Graphics.MeasureString(date, new Font(new Font(font2, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height);
+                        e.Graphics.DrawString(time, new Font(font2, FontStyle.Regular), Brushes.Black, (e.MarginBounds.Left+10) + (e.MarginBounds.Width - (e.Graphics.MeasureString(time, new Font(font2, FontStyle.Regular), e.MarginBounds.Width).Width)) + 55, e.MarginBounds.Top - e.Graphics.MeasureString(time, new Font(new Font(font2, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height+15);
                         // allign1 is the vertical starting point used for the totals block in
                         // DrawFooter.
-                        allign1 = e.MarginBounds.Top - e.Graphics.MeasureString(df, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height + 10;
+                        allign1 = e.MarginBounds.Top - e.Graphics.MeasureString(date, new Font(new Font(dgv.Font, FontStyle.Regular), FontStyle.Regular), e.MarginBounds.Width).Height + 10;
 
                         Top = e.MarginBounds.Top + heightoffset;
                         index = 0;
@@ -483,25 +483,24 @@ namespace SyreMex
         private static void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
         {
             // PRINTING THE PAGE FOOTER
-            Font font = new Font("Times New Roman", 16);
-            Font footerFont = new Font("Arial", 9);
-            Font footerFont1 = new Font("Arial", 7);
-            int CellsPage;
+            Font gapFont = new Font("Times New Roman", 16);
+            Font billTypeFont = new Font("Arial", 9);
+            int printedRows;
             if (PrintAllRows)
             {
                 if (dgv.Rows[dgv.Rows.Count-1].IsNewRow)
                 {
-                    CellsPage = dgv.Rows.Count;
+                    printedRows = dgv.Rows.Count;
                 }
                 else
                 {
-                    CellsPage = dgv.Rows.Count ;
+                    printedRows = dgv.Rows.Count ;
                 }
                     
             }
             else
             {
-                CellsPage = dgv.SelectedRows.Count;
+                printedRows = dgv.SelectedRows.Count;
             }
                 // CellHeight1 is lowered on every footer call and kept in the static field, which
                 // moves later footers and the page-break test.
@@ -509,12 +508,12 @@ namespace SyreMex
                 CellHeight -= 30;
             int i = 0; 
             if (billTotal!="") {
-                float allign2 = allign1 + font.Height + 55;
-                float Td1 = 0;
+                float allign2 = allign1 + gapFont.Height + 55;
+                float charges = 0;
                 // A non-zero number in extra1[2] draws an extra line and moves the totals block
                 // down by 13 + heightoffset = 28.
-                float.TryParse(extra1[2].ToString(), out Td1);
-                if (Td1 != 0)
+                float.TryParse(extra1[2].ToString(), out charges);
+                if (charges != 0)
                 {
                     CellHeight1 = CellHeight1 + 2 + i;
                     e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17 - 35 - 20, e.MarginBounds.Right+100, CellHeight1 + allign2  - 40 + heightoffset + 10 + 17 - 35 - 20);
@@ -526,7 +525,6 @@ namespace SyreMex
                 e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight1 + allign2 - 40 + heightoffset - 4+6-30, e.MarginBounds.Right + 100, CellHeight1 +allign2 - 40 + heightoffset - 4 + 6 - 30);
                 Font font1 = new Font("Corbel", 14);
                 Font font2 = new Font("Arial", 14);
-                Font font3 = new Font("Arial", 16);
                 e.Graphics.DrawString("Qty     : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Left-80, CellHeight1 +allign2 - 25 + heightoffset - 40);
                 e.Graphics.DrawString(qty.ToString(), new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-20, CellHeight1 + allign2 - 25 + heightoffset - 40);
                 e.Graphics.DrawString("Item  : ", new Font(font1, FontStyle.Regular), Brushes.Black, e.MarginBounds.Right-55, CellHeight1 + allign2 - 25 + heightoffset - 40);
@@ -569,16 +567,16 @@ namespace SyreMex
                 string x1 = kotNumber.ToString();
                 e.Graphics.DrawString(x1, new Font(font2, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left -30, CellHeight + 60+heightoffset+3+ i - 20-24+12);
             }
-            Font font12 = new Font("Corbel", 15);
+            Font kotFont = new Font("Corbel", 15);
             // "KOT BILL" prints a large "KOT"; any other bill type, including an empty one, prints
             // its own text underlined.
             if (billType == "KOT BILL")
             {
-                e.Graphics.DrawString("KOT", new Font(font12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70+ heightoffset + i - 70);
+                e.Graphics.DrawString("KOT", new Font(kotFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, CellHeight + 70+ heightoffset + i - 70);
             }
             else
             {
-                e.Graphics.DrawString(billType, new Font(footerFont, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + i-15-5-4);
+                e.Graphics.DrawString(billType, new Font(billTypeFont, FontStyle.Underline), Brushes.Black, e.MarginBounds.Left, CellHeight + 70 + heightoffset + i-15-5-4);
             }
             e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight  + 70 + heightoffset + i + 10, e.MarginBounds.Right+100, CellHeight  + 70 + heightoffset + i + 10);
             e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left-100, CellHeight  + 70 + heightoffset + i + 32, e.MarginBounds.Right+100, CellHeight + 70 + heightoffset + i+32);
@@ -587,10 +585,10 @@ namespace SyreMex
                 Alignment = StringAlignment.Center,
                 LineAlignment = StringAlignment.Center,
             };
-            Font font11 = new Font("Corbel", 24);
+            Font companyFont = new Font("Corbel", 24);
             // The name is centred in a box 280 wide starting at -10, matching the 280-wide paper
             // set in Print_DataGridView.
-            e.Graphics.DrawString(companyname, new Font(font11, FontStyle.Bold), Brushes.Black,new RectangleF(-10, CellHeight + 15 + heightoffset + i - 80+15+4, 280, 15 +i+ 3), strFormat);
+            e.Graphics.DrawString(companyname, new Font(companyFont, FontStyle.Bold), Brushes.Black,new RectangleF(-10, CellHeight + 15 + heightoffset + i - 80+15+4, 280, 15 +i+ 3), strFormat);
         }
 
         private void Printdgv4_Load(object sender, EventArgs e)
