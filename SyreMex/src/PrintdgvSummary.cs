@@ -150,32 +150,29 @@ namespace SyreMex
         private static int CellHeight;
         private static int RowsPerPage;
         private static DataGridView dgv;
-        private static string q2;
-        private static string q3;
-        private static string q4;
 
         private static float allign1;
 
         private static void DrawFooter(PrintPageEventArgs e, int RowsPerPage)
         {
-            Font RegularFont = new Font("Times New Roman", 16);
-            Font RegularFont1 = new Font("Corbel", 12);
-            Font NewFont = new Font("Arial", 7, FontStyle.Regular); ;
+            Font gapFont = new Font("Times New Roman", 16);
+            Font billTypeFont = new Font("Corbel", 12);
+            Font shopDetailsFont = new Font("Arial", 7, FontStyle.Regular);
             CellHeight1 = 10;
             CellHeight1 = CellHeight1 - 30;
             // CellHeight enters at 15 from PrintDoc_BeginPrint and drops to -15 here. That puts
             // the header at fixed heights: company name at y -13, tagline at 6, address at 21, tax
-            // number at 54, phone at 67 and billType at 99. These hold only because BeginPrint resets
-            // it before every render.
+            // number at 54, phone at 67 and billType at 99. These hold only because BeginPrint
+            // resets it before every render.
             CellHeight = CellHeight - 30;
-            int st = 0;
+            int blockOffset = 0;
             // allign2 includes the 16 pt font height, so the totals block moves with the device
             // resolution while the header does not.
-            float allign2 = allign1 + RegularFont.Height + 55f;
+            float allign2 = allign1 + gapFont.Height + 55f;
 
             // CellHeight1 goes -20 to 10 here, then 38 and 70 below, and 33 after the -37 step. So
             // the first rule sits at allign2 + 12 and the second at allign2 + 47.
-            CellHeight1 = CellHeight1 + 30 + st;
+            CellHeight1 = CellHeight1 + 30 + blockOffset;
             e.Graphics.DrawLine(System.Drawing.Pens.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign2 - 40) + heightoffset + 10 + 17, e.MarginBounds.Right + 100, (CellHeight1 + allign2 - 40) + heightoffset + 10 + 17);
 
             CellHeight1 = CellHeight1 + 13 + heightoffset;
@@ -184,59 +181,59 @@ namespace SyreMex
             e.Graphics.DrawLine(System.Drawing.Pens.Black, e.MarginBounds.Left - 100, CellHeight1 + allign2 - 40 + heightoffset - 4 + 6, e.MarginBounds.Right + 100, CellHeight1 + allign2 - 40 + heightoffset - 4 + 6);
 
             CellHeight1 = CellHeight1 - 37;
-            Font RegularFontbvv = new Font("Arial", 15);
+            Font totalsFont = new Font("Arial", 15);
             // With the default 100-unit margins on 280-wide paper, labels start at x 0 and values
             // at x 110.
-            e.Graphics.DrawString("DATE ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("DATE ", new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
             // extra1 must hold at least four items in this order: date, bill total, discount
             // total, cash total. Fewer items, or a null item, throws here while the page is drawn.
-            e.Graphics.DrawString(extra1[0].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
+            e.Graphics.DrawString(extra1[0].ToString(), new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + blockOffset + heightoffset);
 
             // Each row steps 28 units down, so date, bill, discount and cash sit at CellHeight1
             // 33, 61, 89 and 117.
             CellHeight1 = CellHeight1 + 28;
 
-            e.Graphics.DrawString("Tot BILL ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
+            e.Graphics.DrawString("Tot BILL ", new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
-            e.Graphics.DrawString(extra1[1].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
-
-            CellHeight1 = CellHeight1 + 28;
-
-            e.Graphics.DrawString("Tot DIS ", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
-
-            e.Graphics.DrawString(extra1[2].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
+            e.Graphics.DrawString(extra1[1].ToString(), new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + blockOffset + heightoffset);
 
             CellHeight1 = CellHeight1 + 28;
-            e.Graphics.DrawString("Tot Cash", new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
-            e.Graphics.DrawString(extra1[3].ToString(), new Font(RegularFontbvv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + st + heightoffset);
+            e.Graphics.DrawString("Tot DIS ", new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
-            Font RegularFontabv = new Font("Corbel", 9);
-            e.Graphics.DrawString("---------   Have a Great Day !!!    -----------\n", new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 70), CellHeight1 + allign2 + 35 + 35 + heightoffset);
-            e.Graphics.DrawString(".", new Font(RegularFontabv, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 10), CellHeight1 + allign2 + 35 + 35 + heightoffset + 18);
+            e.Graphics.DrawString(extra1[2].ToString(), new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + blockOffset + heightoffset);
 
-            st = 40;
-            e.Graphics.DrawString(billType, new Font(RegularFont1, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (CellHeight + 70 + heightoffset + st - 15 - 5 - 4 + 3 + 10));
-            StringFormat format2 = new StringFormat();
-            format2.Alignment = StringAlignment.Center;
-            format2.LineAlignment = StringAlignment.Center;
+            CellHeight1 = CellHeight1 + 28;
+            e.Graphics.DrawString("Tot Cash", new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 100), CellHeight1 + allign2 - 25 + heightoffset);
 
-            Font RegularFont3 = new Font("Corbel", 22);
+            e.Graphics.DrawString(extra1[3].ToString(), new Font(totalsFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Right - 70), CellHeight1 + allign2 - 25 + blockOffset + heightoffset);
+
+            Font greetingFont = new Font("Corbel", 9);
+            e.Graphics.DrawString("---------   Have a Great Day !!!    -----------\n", new Font(greetingFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 70), CellHeight1 + allign2 + 35 + 35 + heightoffset);
+            e.Graphics.DrawString(".", new Font(greetingFont, FontStyle.Bold), Brushes.Black, (e.MarginBounds.Left - 10), CellHeight1 + allign2 + 35 + 35 + heightoffset + 18);
+
+            blockOffset = 40;
+            e.Graphics.DrawString(billType, new Font(billTypeFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, (CellHeight + 70 + heightoffset + blockOffset - 15 - 5 - 4 + 3 + 10));
+            StringFormat centerFormat = new StringFormat();
+            centerFormat.Alignment = StringAlignment.Center;
+            centerFormat.LineAlignment = StringAlignment.Center;
+
+            Font companyFont = new Font("Corbel", 22);
 
             // The text is centered in a 280-wide box starting at x -10, which is the paper width
             // shifted 10 units left.
-            e.Graphics.DrawString(companyname, new Font(RegularFont3, FontStyle.Bold), Brushes.Black, new RectangleF(-10, (CellHeight + 15 + heightoffset + st - 80 + 15 + 4 + 8 - 2 - 13), 280, (15 + st)), format2);
+            e.Graphics.DrawString(companyname, new Font(companyFont, FontStyle.Bold), Brushes.Black, new RectangleF(-10, (CellHeight + 15 + heightoffset + blockOffset - 80 + 15 + 4 + 8 - 2 - 13), 280, (15 + blockOffset)), centerFormat);
 
 
-            float rig1 = 10;
-            Font RegularFont5 = new Font("Segoe", 9);
-            e.Graphics.DrawString(content, new Font(RegularFont5, FontStyle.Bold), Brushes.Black, new RectangleF(-10, CellHeight + 25 + rig1 + heightoffset + st - 80 + 15 + 4 + 8 - 3 - 13, 280, (15 + st)), format2);
+            float headerGap = 10;
+            Font contentFont = new Font("Segoe", 9);
+            e.Graphics.DrawString(content, new Font(contentFont, FontStyle.Bold), Brushes.Black, new RectangleF(-10, CellHeight + 25 + headerGap + heightoffset + blockOffset - 80 + 15 + 4 + 8 - 3 - 13, 280, (15 + blockOffset)), centerFormat);
 
-            Font RegularFont6 = new Font("Segoe", 8);
-            e.Graphics.DrawString(address, new Font(RegularFont6, FontStyle.Regular), Brushes.Black, new RectangleF(-10, (CellHeight + 30 + rig1 + heightoffset + st - 60f - 12 + 15 + 4 + 9 + 4 - 2 - 13 - 4), 280, (12 + st)), format2);
-            e.Graphics.DrawString(tinno, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + st - 30 + 15 - 5 - 4 - 12);
-            e.Graphics.DrawString(phoneno, new Font(NewFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 17, (CellHeight + 44 + rig1 + heightoffset + st - 50f + 15 + 6 + 4 - 2));
+            Font addressFont = new Font("Segoe", 8);
+            e.Graphics.DrawString(address, new Font(addressFont, FontStyle.Regular), Brushes.Black, new RectangleF(-10, (CellHeight + 30 + headerGap + heightoffset + blockOffset - 60f - 12 + 15 + 4 + 9 + 4 - 2 - 13 - 4), 280, (12 + blockOffset)), centerFormat);
+            e.Graphics.DrawString(tinno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left + 2, CellHeight + 50 + heightoffset + blockOffset - 30 + 15 - 5 - 4 - 12);
+            e.Graphics.DrawString(phoneno, new Font(shopDetailsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 17, (CellHeight + 44 + headerGap + heightoffset + blockOffset - 50f + 15 + 6 + 4 - 2));
         }
         private void PrintdgvSummary_Load(object sender, EventArgs e)
         {
