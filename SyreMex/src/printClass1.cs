@@ -12,13 +12,13 @@ namespace SyreMex
         public static float TotTax = 0;
         public static string phoneA = "";
         public static string VehNo = "";
-        static string Total1 = "";
-        static string Name1 = "";
-        static string billno1 = "";
+        static string billTotal = "";
+        static string customerName = "";
+        static string billNumber = "";
         static DataGridView dataGridView4 = null;
 
         static PrintDocument printDocument2 = new PrintDocument();
-        public static int ik = 0;
+        public static int rowIndex = 0;
 
         public static string Gtotal;
         public static string pay;
@@ -30,9 +30,9 @@ namespace SyreMex
 
         public static void Print_DataGridView(DataGridView dgv1, string Total, string Name, string billno)
         {
-            Total1 = Total;
-            Name1 = Name;
-            billno1 = billno;
+            billTotal = Total;
+            customerName = Name;
+            billNumber = billno;
             dataGridView4 = dgv1;
 
 			// Pins the serial number column to 80 wide and lets the product column size to its
@@ -51,10 +51,10 @@ namespace SyreMex
 			PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
             // Page is 580 by 830 in hundredths of an inch, i.e. 5.8 by 8.3 inches; the border
             // drawn at 15,15 with size 553 by 803 fits inside it.
-            PaperSize pkCustomSize1 = new PaperSize("custom", 580,830);
-            pkCustomSize1.RawKind = (int)PaperKind.Custom;
-            printDocument2.DefaultPageSettings.PaperSize = pkCustomSize1;
-            printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = pkCustomSize1;
+            PaperSize paperSize = new PaperSize("custom", 580,830);
+            paperSize.RawKind = (int)PaperKind.Custom;
+            printDocument2.DefaultPageSettings.PaperSize = paperSize;
+            printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = paperSize;
 
             printPreviewDialog1.Document = printDocument2;
             printPreviewDialog1.Dispose();
@@ -79,38 +79,38 @@ namespace SyreMex
         {
             // Resets the row cursor at the start of every print job, so a preview followed by
             // printing starts again from row 0.
-            ik = 0;
+            rowIndex = 0;
         }
         public static void printDocument2_PrintPage(object sender, PrintPageEventArgs e)
         {
             int bottomMargin = 30;      //this will be the actual margin at the bottom     
 
-            string str1 = "";
+            string productName = "";
             for (int c = 0; c <= (dataGridView4.Rows.Count - 1); c++)
             {
                 if (dataGridView4.Columns.Contains("PRODUCT") && dataGridView4.Columns["PRODUCT"].Visible)
                 {
-                    // str1 keeps its previous value when a cell is null, so an empty cell is
+                    // productName keeps its previous value when a cell is null, so an empty cell is
                     // checked with the prior row's text.
                     if (dataGridView4.Rows[c].Cells["PRODUCT"].Value != null)
                     {
-                        str1 = dataGridView4.Rows[c].Cells["PRODUCT"].Value.ToString().Trim();
+                        productName = dataGridView4.Rows[c].Cells["PRODUCT"].Value.ToString().Trim();
                     }
 
-                    string[] str0 = str1.Split(' ');
+                    string[] productWords = productName.Split(' ');
                     // A product whose first word is "zz" (any case) has that marker removed and is
                     // written back into the grid, so this changes the caller's data, not just the
                     // printout.
-                    if (string.Compare("zz", str0[0], true) == 0)
+                    if (string.Compare("zz", productWords[0], true) == 0)
                     {
-                        str1 = str1.Substring(2);
-                        dataGridView4.Rows[c].Cells["PRODUCT"].Value = str1;
+                        productName = productName.Substring(2);
+                        dataGridView4.Rows[c].Cells["PRODUCT"].Value = productName;
                     }
                 }
             }
 
-            System.Globalization.CultureInfo myCIintl = new System.Globalization.CultureInfo("pt-BR");
-            string dayTime = DateTime.Now.ToString("d", myCIintl);
+            System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("pt-BR");
+            string dayTime = DateTime.Now.ToString("d", culture);
             string shortTime = DateTime.Now.ToShortTimeString();
             dayTime = dayTime + " " + shortTime;
             // Replaces the grid's font, which also affects its display after printing.
@@ -118,23 +118,23 @@ namespace SyreMex
             e.Graphics.DrawRectangle(Pens.Black, 15, 15, 553, 803);
 
             currentX = 8;
-			double TotalD=0;
-			// If Total cannot be parsed, TotalD stays 0 and the words line is built from zero.
-			double.TryParse(Total1, out TotalD);
-			NumberToEnglish nte = new NumberToEnglish();
-			string nte1 = "";
-			nte1 = nte.changeNumericToWords(TotalD) + "Rs/-";
+			double totalValue=0;
+			// If Total cannot be parsed, totalValue stays 0 and the words line is built from zero.
+			double.TryParse(billTotal, out totalValue);
+			NumberToEnglish converter = new NumberToEnglish();
+			string amountInWords = "";
+			amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
 			// Amounts in words longer than 55 characters are dropped entirely rather than wrapped,
 			// leaving that line blank.
-			if (nte1.Length > 55)
+			if (amountInWords.Length > 55)
 			{
-				nte1 = "";
+				amountInWords = "";
 			}
 
 			string executingDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-			Image img7 = Image.FromFile(System.IO.Path.Combine(executingDirectory, "z1.jpg"));
-			e.Graphics.DrawImage(img7, currentX + 100, 20, img7.Width, img7.Height);
-			img7.Dispose();
+			Image logo = Image.FromFile(System.IO.Path.Combine(executingDirectory, "z1.jpg"));
+			e.Graphics.DrawImage(logo, currentX + 100, 20, logo.Width, logo.Height);
+			logo.Dispose();
 
 			using (Image tire = Image.FromFile(System.IO.Path.Combine(executingDirectory, "tire-vector.jpg")))
 			using (Bitmap bitmap = new Bitmap(tire))
@@ -161,7 +161,7 @@ namespace SyreMex
 			Font serviceFonts = new Font("Times New Roman", 12);
 			Font myFonts = new Font("Times New Roman", 10);
 			Font myFonts1 = new Font("Calibri", 10);
-			int set1 = 0, set2 = 0;
+			int columnX = 0, rowY = 0;
 
 			StringFormat format1 = new StringFormat();
 			format1.Alignment = StringAlignment.Near;
@@ -179,35 +179,35 @@ namespace SyreMex
 			e.Graphics.DrawString("CST N0:0000000", new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 440, yPosn2);
 			yPosn2 = yPosn2 + 25;
 			yPosn2 = yPosn2 + 10;
-			e.Graphics.DrawString("Invoice NO: " + billno1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
+			e.Graphics.DrawString("Invoice NO: " + billNumber, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
 			e.Graphics.DrawString(billType, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 230, yPosn2);
 			e.Graphics.DrawString(dayTime, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 420, yPosn2);
 			e.Graphics.DrawRectangle(Pens.Black, (currentX + 7), yPosn2 - 3, 553, 22);
 			yPosn2 = yPosn2 + 15;			
 			yPosn2 = yPosn2 + 10;
 			e.Graphics.DrawString("Name & Address:", new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 10, yPosn2);
-			e.Graphics.DrawString(Name1, new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 10, yPosn2 + 14);
+			e.Graphics.DrawString(customerName, new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 10, yPosn2 + 14);
 			e.Graphics.DrawString("Telephone: " + phoneA, new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 392, yPosn2);
 			yPosn2 = yPosn2 + 50;
 			e.Graphics.DrawRectangle(Pens.Black, (currentX + 398), yPosn2, 162, 40);
-			Font VehNoKey = new Font("Times New Roman", 16);
-			e.Graphics.DrawString(VehNo, new Font(VehNoKey, FontStyle.Bold), Brushes.Blue, currentX + 400, yPosn2 + 4);
+			Font vehNoFont = new Font("Times New Roman", 16);
+			e.Graphics.DrawString(VehNo, new Font(vehNoFont, FontStyle.Bold), Brushes.Blue, currentX + 400, yPosn2 + 4);
 			// When con is null this test is true and con + site is still drawn.
 			if (con != "")
 			{
 				e.Graphics.DrawString(con + site, new Font(myFonts, FontStyle.Regular), Brushes.Black, currentX + 10, yPosn2 + 16);
 			}
 			yPosn2 = yPosn2 + 20;
-			// x is the top of the item table: the header ends at this y, plus 20; rows start 8
-			// below x.
-			int x = Convert.ToInt32(yPosn2.ToString());
-			x = x + 20;
+			// tableTop is the top of the item table: the header ends at this y, plus 20; rows
+			// start 8 below tableTop.
+			int tableTop = Convert.ToInt32(yPosn2.ToString());
+			tableTop = tableTop + 20;
 			// Reserves 370 units (400 minus bottomMargin 30) between the table top and the totals
 			// row, so totals sit at a fixed place regardless of row count.
 			yPosn2 = yPosn2 + (400 - bottomMargin);
 			yPosn2 = yPosn2 + 20;
 			e.Graphics.DrawString("  Total: ", new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
-			e.Graphics.DrawString(Total1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10 + 480, yPosn2);
+			e.Graphics.DrawString(billTotal, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10 + 480, yPosn2);
 			if (TotTax !=0)
 			{
 				e.Graphics.DrawString(TotTax.ToString("0.00"), new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10 + 420, yPosn2);
@@ -217,7 +217,7 @@ namespace SyreMex
 			yPosn2 = yPosn2 + 10;
 			e.Graphics.DrawString("Discount: " + disc1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 420, yPosn2);
 			yPosn2 = yPosn2 + 20;
-			e.Graphics.DrawString(nte1, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
+			e.Graphics.DrawString(amountInWords, new Font(myFonts, FontStyle.Bold), Brushes.Black, currentX + 10, yPosn2);
 
 			yPosn2 = yPosn2 + 10;
 			e.Graphics.DrawString("Bill Amount: " + Gtotal, new Font(serviceFonts, FontStyle.Bold), Brushes.Black, currentX + 380, yPosn2 - 8);
@@ -236,7 +236,7 @@ namespace SyreMex
             yPosn2 = yPosn2 + 40;
 
             float leftMargin = currentX;
-            int cellcount = x;
+            int cellcount = tableTop;
             // With a PRODUCT column the six columns use widths 60, 250, 70, 50, 50, 95; otherwise
             // 110, 60, 110, 110, 110, 50. Row drawing below must use the same offsets.
             if (dataGridView4.Columns.Contains("PRODUCT"))
@@ -261,66 +261,66 @@ namespace SyreMex
 				e.Graphics.DrawString(dataGridView4.Columns[5].HeaderText, dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 500, cellcount, 50, (int)dataGridView4.Rows[0].Height), format1);
 			}
 
-			set1 = 100 + dataGridView4.Columns[0].Width;
-			set2 = x + 8;
+			columnX = 100 + dataGridView4.Columns[0].Width;
+			rowY = tableTop + 8;
 
-            // ik persists across PrintPage calls, so each page resumes at the first row not yet
+            // rowIndex persists across PrintPage calls, so each page resumes at the first row not yet
             // drawn; the last grid row (Count - 1) is never printed.
-            while (ik < (dataGridView4.Rows.Count - 1))
+            while (rowIndex < (dataGridView4.Rows.Count - 1))
             {
 
                 // Page break check runs before a row is placed, so a row that would cross
                 // MarginBounds.Height minus 30 goes to the next page, which redraws the whole
                 // header and totals block.
-                if (set2 > e.MarginBounds.Height - bottomMargin)
+                if (rowY > e.MarginBounds.Height - bottomMargin)
 				{
-					set2 = x;
-					set1 = 100;
+					rowY = tableTop;
+					columnX = 100;
 					e.HasMorePages = true;
                     return;
                 }
-				set2 = set2 + dataGridView4.Rows[ik].Height;
+				rowY = rowY + dataGridView4.Rows[rowIndex].Height;
 				if (dataGridView4.Columns.Contains("PRODUCT"))
 				{
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, set2, 60, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(dataGridView4.Rows[rowIndex].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, rowY, 60, (int)dataGridView4.Rows[0].Height), format1);
 					// Cells 1 to 5 print their Value, an empty cell (null) as blank; cell 0 goes
 					// through FormattedValue.
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 60, set2, 250, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 310, set2, 70, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 380, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 430, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 480, set2, 95, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 60, rowY, 250, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 310, rowY, 70, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 380, rowY, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 430, rowY, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 480, rowY, 95, (int)dataGridView4.Rows[0].Height), format1);
 				}
 				else
 				{
-					e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 110, set2, 60, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 170, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 280, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 390, set2, 110, (int)dataGridView4.Rows[0].Height), format1);
-					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 500, set2, 50, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(dataGridView4.Rows[rowIndex].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10, rowY, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 110, rowY, 60, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 170, rowY, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 280, rowY, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 390, rowY, 110, (int)dataGridView4.Rows[0].Height), format1);
+					e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(leftMargin + 10 + 500, rowY, 50, (int)dataGridView4.Rows[0].Height), format1);
 				}
-				set1 = set1 + (int)dataGridView4.Columns[0].Width;
-                ik++;
+				columnX = columnX + (int)dataGridView4.Columns[0].Width;
+                rowIndex++;
             }
           
         }
 
         public static void printpreview(DataGridView dgv, string Total, string Name, string billno)
         {
-            Total1 = Total;
-            Name1 = Name;
-            billno1 = billno;
+            billTotal = Total;
+            customerName = Name;
+            billNumber = billno;
             // Preview shifts the layout 5 units left of the direct-print origin of 8; currentX
             // stays -5 for later direct prints unless reset.
             currentX = -5;
             dataGridView4 = dgv;                        
             PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
-            PaperSize pkCustomSize1 = new PaperSize("Custom", 580, 830);
-            pkCustomSize1.RawKind = (int)PaperKind.Custom;
+            PaperSize paperSize = new PaperSize("Custom", 580, 830);
+            paperSize.RawKind = (int)PaperKind.Custom;
             printDocument2.DefaultPageSettings.Landscape = false;
-            printDocument2.DefaultPageSettings.PaperSize = pkCustomSize1;
-            printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = pkCustomSize1;
+            printDocument2.DefaultPageSettings.PaperSize = paperSize;
+            printDocument2.PrinterSettings.DefaultPageSettings.PaperSize = paperSize;
             printPreviewDialog1.Document = printDocument2;
             printDocument2.BeginPrint += new PrintEventHandler(printDocument2_BeginPrint);
             printDocument2.PrintPage += new PrintPageEventHandler(printDocument2_PrintPage);

@@ -11,7 +11,7 @@ namespace SyreMex
         private static float currentX = 0;
         public static string disc1 = "", TotTax1 = "", phoneA ="",VehNo="",Date1 = "";
 
-        private static string Total1 = "", Name1 = "", billno1 = "";
+        private static string billTotal = "", customerName = "", billNumber = "";
         private static DataGridView dataGridView4;
         public static int ik;
         private static PrintDocument printDocument2 = new PrintDocument();
@@ -19,9 +19,9 @@ namespace SyreMex
         public static string con, site;
         public static void Print_DataGridView(DataGridView dgv1, string Total, string Name,string billno)
         {
-            Total1 = Total;
-            Name1 = Name;
-            billno1 = billno;
+            billTotal = Total;
+            customerName = Name;
+            billNumber = billno;
             dataGridView4 = dgv1;
 
             if ((dataGridView4.Columns.Contains("SLNO") && dataGridView4.Columns["SLNO"].Visible))
@@ -106,17 +106,18 @@ namespace SyreMex
             // currentX is static, a print that follows a preview keeps the value 8.
             currentX = 8;
             
-            double s1 = 0 ;
-            // If Total1 does not parse, s1 stays 0 and the amount in words is produced for zero.
-            double.TryParse(Total1, out s1);
-            NumberToEnglish n2e = new NumberToEnglish();
-            string w1 = "";
-            w1 = n2e.changeNumericToWords(s1) + "Rs/-";
+            double totalValue = 0 ;
+            // If billTotal does not parse, totalValue stays 0 and the amount in words is produced
+            // for zero.
+            double.TryParse(billTotal, out totalValue);
+            NumberToEnglish converter = new NumberToEnglish();
+            string amountInWords = "";
+            amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
             // The amount in words is dropped entirely when it is longer than 55 characters,
             // because it has to fit on the single line drawn beside the totals.
-            if (w1.Length > 55)
+            if (amountInWords.Length > 55)
             {
-                w1 = "";
+                amountInWords = "";
             }
 
             string rootDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -177,7 +178,7 @@ namespace SyreMex
             currentY += 25;
             currentY += 10;
 
-            e.Graphics.DrawString("Invoice NO: " + billno1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX +10, currentY);
+            e.Graphics.DrawString("Invoice NO: " + billNumber, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX +10, currentY);
             e.Graphics.DrawString(billType, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 230, currentY);
             e.Graphics.DrawString(Date1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 448, currentY);
             
@@ -188,7 +189,7 @@ namespace SyreMex
 
             e.Graphics.DrawString("Name & Address:", new Font(stringFont1, FontStyle.Regular), Brushes.Black, currentX + 10, currentY);
 
-            e.Graphics.DrawString(Name1 , new Font(stringFont1, FontStyle.Regular), Brushes.Black, currentX + 10, currentY + 14);
+            e.Graphics.DrawString(customerName , new Font(stringFont1, FontStyle.Regular), Brushes.Black, currentX + 10, currentY + 14);
             e.Graphics.DrawString("Telephone: " + phoneA, new Font(stringFont1, FontStyle.Regular), Brushes.Black, currentX + 392, currentY );
             currentY += 50;
             e.Graphics.DrawRectangle(Pens.Black, currentX + 398, currentY, 162, 40);
@@ -210,7 +211,7 @@ namespace SyreMex
             currentY += 400 - margin_x; currentY += 20;
 
             e.Graphics.DrawString("  Total: ", new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 10, currentY);
-            e.Graphics.DrawString(Total1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 10 + 480, currentY);
+            e.Graphics.DrawString(billTotal, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 10 + 480, currentY);
 
             if (TotTax1 != "") 
             {
@@ -221,7 +222,7 @@ namespace SyreMex
             currentY += 10;
             e.Graphics.DrawString("Discount: " + disc1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 420, currentY);
             currentY +=20;
-            e.Graphics.DrawString(w1, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 10, currentY);
+            e.Graphics.DrawString(amountInWords, new Font(stringFont1, FontStyle.Bold), Brushes.Black, currentX + 10, currentY);
 
             currentY += 10;
             e.Graphics.DrawString("Bill Amount: " + Gtotal, new Font(stringFontbold, FontStyle.Bold), Brushes.Black, currentX + 380, currentY-8);
@@ -292,9 +293,9 @@ namespace SyreMex
         }
         public static void printpreview(DataGridView dgv,string Total, string Name, string billno)
         {
-            Total1 = Total;
-            Name1 = Name;
-            billno1 = billno;
+            billTotal = Total;
+            customerName = Name;
+            billNumber = billno;
             currentX = -5;
             dataGridView4 = dgv;
             PrintPreviewDialog print_preview2 = new PrintPreviewDialog();
@@ -319,9 +320,9 @@ namespace SyreMex
                 // second set.
                 print_preview2.ShowDialog();  
             }
-            catch(Exception e1)
+            catch(Exception ex)
             {
-                MessageBox.Show(e1.ToString());
+                MessageBox.Show(ex.ToString());
             }
             finally
             {
