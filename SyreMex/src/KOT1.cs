@@ -56,8 +56,7 @@ namespace SyreMex
         public static string phoneno;
         public static string vis;
         public static string pwdk;
-        private DataTable dd = new DataTable();
-        private DataTable dd2 = new DataTable();
+        private DataTable tableList = new DataTable();
         private prireRen.connect c1 = new prireRen.connect();
 
         public KOT1()
@@ -160,22 +159,22 @@ namespace SyreMex
             Printdgv2pre.content = content;
             if (MainForm.vis == "False")
             {
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
+                bool canStock = false;
+                bool canReport = false;
+                bool canDashboard = false;
                 this.c1.open();
-                DataTable table3 = this.c1.select("select DISTINCT Name,address,phone,state,password,flagstock,flagreport,flagdashboard from employee where Name='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(MainForm.username ?? "") + "'");
-                if (table3.Rows.Count >= 1)
+                DataTable employee = this.c1.select("select DISTINCT Name,address,phone,state,password,flagstock,flagreport,flagdashboard from employee where Name='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(MainForm.username ?? "") + "'");
+                if (employee.Rows.Count >= 1)
                 {
-                    flag = table3.Rows[0][5].ToString() == "True";
-                    flag2 = table3.Rows[0][6].ToString() == "True";
-                    flag3 = table3.Rows[0][7].ToString() == "True";
+                    canStock = employee.Rows[0][5].ToString() == "True";
+                    canReport = employee.Rows[0][6].ToString() == "True";
+                    canDashboard = employee.Rows[0][7].ToString() == "True";
                 }
                 this.c1.close();
                 this.button10.Enabled = false;
-                this.button4.Enabled = flag;
-                this.button6.Enabled = flag2;
-                this.button9.Enabled = flag3;
+                this.button4.Enabled = canStock;
+                this.button6.Enabled = canReport;
+                this.button9.Enabled = canDashboard;
             }
         }
 
@@ -358,22 +357,22 @@ namespace SyreMex
 
         private void dtableultragrid1()
         {
-            this.dd.Columns.Clear();
-            this.dd.Rows.Clear();
-            this.dd.Columns.AddRange(new DataColumn[] { new DataColumn("No", typeof(string)), new DataColumn("Kot", typeof(string)) });
-            this.dd.Rows.Add(new object[] { "A" });
-            this.dd.Rows.Add(new object[] { "Family A1" });
-            this.dd.Rows.Add(new object[] { "B" });
-            this.dd.Rows.Add(new object[] { "Family B1" });
-            this.dd.Rows.Add(new object[] { "C" });
-            this.dd.Rows.Add(new object[] { "Family C1" });
-            this.dd.Rows.Add(new object[] { "D" });
-            this.dd.Rows.Add(new object[] { "Family D1" });
-            this.dd.Rows.Add(new object[] { "E" });
-            this.dd.Rows.Add(new object[] { "Family E1" });
-            this.dd.Rows.Add(new object[] { "F" });
-            this.dd.Rows.Add(new object[] { "Family F1" });
-            this.ultraGrid1.DataSource = this.dd;
+            this.tableList.Columns.Clear();
+            this.tableList.Rows.Clear();
+            this.tableList.Columns.AddRange(new DataColumn[] { new DataColumn("No", typeof(string)), new DataColumn("Kot", typeof(string)) });
+            this.tableList.Rows.Add(new object[] { "A" });
+            this.tableList.Rows.Add(new object[] { "Family A1" });
+            this.tableList.Rows.Add(new object[] { "B" });
+            this.tableList.Rows.Add(new object[] { "Family B1" });
+            this.tableList.Rows.Add(new object[] { "C" });
+            this.tableList.Rows.Add(new object[] { "Family C1" });
+            this.tableList.Rows.Add(new object[] { "D" });
+            this.tableList.Rows.Add(new object[] { "Family D1" });
+            this.tableList.Rows.Add(new object[] { "E" });
+            this.tableList.Rows.Add(new object[] { "Family E1" });
+            this.tableList.Rows.Add(new object[] { "F" });
+            this.tableList.Rows.Add(new object[] { "Family F1" });
+            this.ultraGrid1.DataSource = this.tableList;
             this.ultraGrid1.DisplayLayout.Bands[0].Columns[0].Style = ColumnStyle.Button;
         }
 
@@ -1175,10 +1174,10 @@ namespace SyreMex
             string str = "delete FROM tables WHERE DATE(Date1) < '" + DateTime.Now.Date.ToString("yyyy-MM-dd") + "' ";
             this.c1.idu(str);
             DataTable table = new DataTable();
-            string[] strArray = new string[this.dd.Rows.Count];
-            for (int i = 0; i < this.dd.Rows.Count; i++)
+            string[] strArray = new string[this.tableList.Rows.Count];
+            for (int i = 0; i < this.tableList.Rows.Count; i++)
             {
-                strArray[i] = this.dd.Rows[i][0].ToString();
+                strArray[i] = this.tableList.Rows[i][0].ToString();
                 table.Columns.Clear();
                 table.Rows.Clear();
                 string sql = "select distinct Kotno from tables where Tableno='" + strArray[i] + "' and Date1='" + DateTime.Now.Date.ToString("yyyy-MM-dd") + "' and (card!='1' or isnull(card))";

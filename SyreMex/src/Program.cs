@@ -15,9 +15,9 @@ namespace SyreMex
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             SplassForm.ShowSplashScreen();
-            MainForm MF = new MainForm();
+            MainForm mainForm = new MainForm();
             SplassForm.CloseForm();
-            Application.Run(MF);
+            Application.Run(mainForm);
         }
 
 
@@ -28,14 +28,13 @@ namespace SyreMex
         public static async void installDB()
         {
 
-            string APPPATH = "";
             // BaseDirectory ends with a separator, so the file names below are appended directly.
-            APPPATH = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "");
-            string CD = APPPATH + "UniServerZ\\home\\version.txt";
+            string APPPATH = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "");
+            string versionFile = APPPATH + "UniServerZ\\home\\version.txt";
             int counter = 0;
             // version.txt marks a finished install; without it, extraction is retried. A pass
             // that fails (no archive, a file already there, no right to write) is retried too.
-            while (!System.IO.File.Exists(CD))
+            while (!System.IO.File.Exists(versionFile))
             {
                 try
                 {

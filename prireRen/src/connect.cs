@@ -50,8 +50,8 @@ namespace prireRen
         public MySqlConnection con1()
         {
             var connString = "Server=localhost;port=3311;database=pipossimple;uid=root;Pwd=YOUR_PASSWORD;";
-            MySqlConnection tt = new MySqlConnection(connString);
-            return tt;
+            MySqlConnection connection = new MySqlConnection(connString);
+            return connection;
         }
 
         // use this mthod for open connection
