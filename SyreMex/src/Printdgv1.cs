@@ -153,33 +153,31 @@ namespace SyreMex
                     {
                         if (dgv.Columns["PRODUCT"].Visible)
                         {
-                            String str1 ="";
+                            String productName ="";
                             if (dgv1.Rows[j].Cells["PRODUCT"].Value != null)
                             {
-                                str1 = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
+                                productName = dgv1.Rows[j].Cells["PRODUCT"].Value.ToString().Trim();
                             }
-                            String[] str5 = str1.Split(' ');
+                            String[] productWords = productName.Split(' ');
                             // When the first word is zz in any case, that marker is removed and the
                             // result is written back to the grid.
-                            if (String.Compare("zz", str5[0], true) == 0)
+                            if (String.Compare("zz", productWords[0], true) == 0)
                             {
-                                str1 = str1.Substring(2);
-                                dgv1.Rows[j].Cells["PRODUCT"].Value = str1;
+                                productName = productName.Substring(2);
+                                dgv1.Rows[j].Cells["PRODUCT"].Value = productName;
                             }
-                            String[] str2 = { " ", " " };
                             // Only the text between the first and second '@' is kept. For example,
                             // "Tea@Chai" prints as "Chai" and "A@B@C" prints as "B". Text without
                             // '@' stays whole.
-                            str2 = (str1).Split('@');
-                            if (str2.Length > 1)
+                            String[] productParts = productName.Split('@');
+                            if (productParts.Length > 1)
                             {
-                                str1 = str2[1];
+                                productName = productParts[1];
                             }
-                            int str4 = 0;
-                            str4 = str1.Length;
+                            int nameLength = productName.Length;
                             // Writes the name back to the cell, so the grid shows the shortened
                             // text after printing.
-                            dgv.Rows[j].Cells["PRODUCT"].Value = str1.Substring(0, str4);
+                            dgv.Rows[j].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
 
                             FitToPageWidth = false;
                             // A missing RATE, QTY or AMT column throws here, and the catch below
@@ -344,8 +342,7 @@ namespace SyreMex
                             {
                                 ColWidth = GridCol.Width;
                             }
-                            SizeF stringSize = new SizeF();
-                            stringSize = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, ColWidth);
+                            SizeF stringSize = e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, ColWidth);
                             // Only the last printed column's measurement survives, plus 11, and it
                             // becomes the header row height.
                             HeaderHeight = (int)stringSize.Height + 11;
@@ -627,16 +624,15 @@ namespace SyreMex
                 // When Gtotal does not parse, the words are built from 0.
                 Double amount = 0;
                 Double.TryParse(Gtotal, out amount);
-                NumberToEnglish ET = new NumberToEnglish();
-                String str1 = "";
-                str1 = ET.changeNumericToWords(amount) + "Rupees.";
+                NumberToEnglish converter = new NumberToEnglish();
+                String amountInWords = converter.changeNumericToWords(amount) + "Rupees.";
                 // A phrase longer than 55 characters, counting the added "Rupees.", prints as an
                 // empty line.
-                if (str1.Length > 55)
+                if (amountInWords.Length > 55)
                 {
-                    str1 = "";
+                    amountInWords = "";
                 }
-                e.Graphics.DrawString(str1, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-90 , CellHeight1 + top + 35 + 35 + heightoffset-35);
+                e.Graphics.DrawString(amountInWords, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left-90 , CellHeight1 + top + 35 + 35 + heightoffset-35);
 
                 Font thanksFont = new Font("Corbel", 9);
                 e.Graphics.DrawString("--------- Thank You, Visit Again -----------\n", new Font(thanksFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 70, CellHeight1 + top + 35 + 35 + heightoffset -5);

@@ -157,17 +157,15 @@ namespace SyreMex
                             productName = productName.Substring(2);
                             dgv1.Rows[i].Cells["PRODUCT"].Value = productName;
                         }
-                        string[] productParts = { " ", " " };
                         // Only the part after the first '@' is kept: "A1@Tea" prints "Tea" and
                         // "a@b@c" prints "b". Without an '@' the whole name stays.
-                        productParts = productName.Split('@');
+                        string[] productParts = productName.Split('@');
                         if (productParts.Length > 1)
                         {
                             productName = productParts[1];
                         }
 
-                        int nameLength = 0;
-                        nameLength = productName.Length;
+                        int nameLength = productName.Length;
                         // The printed name is written back into the caller's grid cell.
                         dgv.Rows[i].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
                         FitToPageWidth = false;
@@ -675,15 +673,14 @@ namespace SyreMex
                 double.TryParse(@Gtotal, out amount);
                 NumberToEnglish converter = new NumberToEnglish();
 
-                string words = "";
-                words = converter.changeNumericToWords(amount) + "Rupees.";
+                string amountInWords = converter.changeNumericToWords(amount) + "Rupees.";
                 // Words longer than 55 characters are dropped rather than run past the roll's
                 // width.
-                if (words.Length > 55)
+                if (amountInWords.Length > 55)
                 {
-                    words = "";
+                    amountInWords = "";
                 }
-                e.Graphics.DrawString(words, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 90, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 35);
+                e.Graphics.DrawString(amountInWords, new Font(wordsFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 90, (CellHeight1 + allign2) + 35 + 35 + heightoffset - 35);
 
 
 

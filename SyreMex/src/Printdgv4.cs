@@ -143,17 +143,15 @@ namespace SyreMex
                         }
                         // Only the text between the first and second '@' is kept; "Tea@Masala Tea"
                         // prints "Masala Tea" and "a@b@c" prints "b".
-                        string[] split = { " ", " " };
-                        split =productName.Split('@');
+                        string[] split = productName.Split('@');
                         if (split.Length > 1)
                         {
                             productName = split[1];
                         }
-                        int nameLength = 0;
                         
-                            // Names are cut to at most 22 characters so they fit the product
-                            // column.
-                            nameLength = productName.Length < 22 ? productName.Length : 22;
+                        // Names are cut to at most 22 characters so they fit the product
+                        // column.
+                        int nameLength = productName.Length < 22 ? productName.Length : 22;
                         dgv.Rows[i].Cells["PRODUCT"].Value = productName.Substring(0, nameLength);
 
                         // These widths are set again on every row; PRODUCT's 230 becomes 342 after

@@ -122,8 +122,7 @@ namespace SyreMex
 			// If Total cannot be parsed, totalValue stays 0 and the words line is built from zero.
 			double.TryParse(billTotal, out totalValue);
 			NumberToEnglish converter = new NumberToEnglish();
-			string amountInWords = "";
-			amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
+			string amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
 			// Amounts in words longer than 55 characters are dropped entirely rather than wrapped,
 			// leaving that line blank.
 			if (amountInWords.Length > 55)

@@ -111,8 +111,7 @@ namespace SyreMex
             // for zero.
             double.TryParse(billTotal, out totalValue);
             NumberToEnglish converter = new NumberToEnglish();
-            string amountInWords = "";
-            amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
+            string amountInWords = converter.changeNumericToWords(totalValue) + "Rs/-";
             // The amount in words is dropped entirely when it is longer than 55 characters,
             // because it has to fit on the single line drawn beside the totals.
             if (amountInWords.Length > 55)
