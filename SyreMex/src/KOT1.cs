@@ -194,8 +194,8 @@ namespace SyreMex
         private void button1_Click(object sender, EventArgs e)
         {
             billing.idp = 1;
-            billing.parcel11 = 1;
-            billing.tableno1 = "PARCEL";
+            billing.parcel = 1;
+            billing.tableno = "PARCEL";
             new billing().ShowDialog();
         }
 
@@ -220,8 +220,8 @@ namespace SyreMex
         private void button3_Click(object sender, EventArgs e)
         {
             billing.idp = 1;
-            billing.parcel11 = 1;
-            billing.tableno1 = "PARCEL";
+            billing.parcel = 1;
+            billing.tableno = "PARCEL";
             new billing().ShowDialog();
         }
 
@@ -246,8 +246,8 @@ namespace SyreMex
         private void button5_Click(object sender, EventArgs e)
         {
             billing.idp = 1;
-            billing.parcel11 = 0;
-            billing.tableno1 = "";
+            billing.parcel = 0;
+            billing.tableno = "";
             if (Application.OpenForms.OfType<billing>().Count() >= 2)
             {
                 Application.OpenForms.OfType<billing>().First().WindowState = FormWindowState.Maximized;
@@ -306,8 +306,8 @@ namespace SyreMex
         {
             if (this.uTextE1.Text.Trim() != "")
             {
-                billing.parcel11 = 0;
-                billing.tableno1 = "Z" + this.uTextE1.Text;
+                billing.parcel = 0;
+                billing.tableno = "Z" + this.uTextE1.Text;
                 billing.idp = 0;
                 if (Application.OpenForms.OfType<billing>().Count() == 1)
                 {
@@ -1269,10 +1269,10 @@ namespace SyreMex
 
         private void ultraGrid1_ClickCell(object sender, ClickCellEventArgs e)
         {
-            billing.parcel11 = 0;
+            billing.parcel = 0;
             int index = e.Cell.Row.Index;
-            billing.tableno1 = this.ultraGrid1.Rows[index].Cells[0].Value.ToString();
-            billing.index1 = index;
+            billing.tableno = this.ultraGrid1.Rows[index].Cells[0].Value.ToString();
+            billing.tableIndex = index;
             billing.kotnos = this.ultraGrid1.Rows[index].Cells["Kot"].Value.ToString();
             billing.idp = 0;
             if (Application.OpenForms.OfType<billing>().Count() == 1)
@@ -1294,10 +1294,10 @@ namespace SyreMex
 
         private void ultraGrid1_ClickCellButton(object sender, CellEventArgs e)
         {
-            billing.parcel11 = 0;
-            billing.tableno1 = e.Cell.Value.ToString();
+            billing.parcel = 0;
+            billing.tableno = e.Cell.Value.ToString();
             int num = e.Cell.Row.Index;
-            billing.index1 = num;
+            billing.tableIndex = num;
             billing.kotnos = this.ultraGrid1.Rows[num].Cells["Kot"].Value.ToString();
             billing.idp = 0;
             new billing().Show();
@@ -1386,10 +1386,10 @@ namespace SyreMex
 
         private void ultraGrid2_ClickCell(object sender, ClickCellEventArgs e)
         {
-            billing.parcel11 = 0;
+            billing.parcel = 0;
             int index = e.Cell.Row.Index;
-            billing.tableno1 = "Z" + this.ultraGrid2.Rows[index].Cells[0].Value.ToString();
-            billing.index1 = index;
+            billing.tableno = "Z" + this.ultraGrid2.Rows[index].Cells[0].Value.ToString();
+            billing.tableIndex = index;
             billing.kotnos = this.ultraGrid2.Rows[index].Cells["Kot"].Value.ToString();
             billing.idp = 0;
             if (Application.OpenForms.OfType<billing>().Count() == 1)

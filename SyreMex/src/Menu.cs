@@ -112,8 +112,8 @@ namespace SyreMex
         private void button4_Click(object sender, EventArgs e)
         {
             SyreMex.billing.idp = 1;
-            SyreMex.billing.parcel11 = 0;
-            SyreMex.billing.tableno1 = "";
+            SyreMex.billing.parcel = 0;
+            SyreMex.billing.tableno = "";
             if (Application.OpenForms.OfType<billing>().Count() == 1)
             {
                 Application.OpenForms.OfType<billing>().First().Close();

@@ -21,8 +21,8 @@ namespace SyreMex
 
         private void ultraButton1_Click(object sender, EventArgs e)
         {
-            SyreMex.billing.parcel11 = 0;
-            SyreMex.billing.tableno1 = "Z" + TextE.Text;
+            SyreMex.billing.parcel = 0;
+            SyreMex.billing.tableno = "Z" + TextE.Text;
             SyreMex.billing.idp = 0;
             if (Application.OpenForms.OfType<billing>().Count() == 1)
             {

@@ -63,7 +63,7 @@ namespace SyreMex
         public static string tinno = "";
         public static string phoneno = "";
         public static ArrayList extra1 = new ArrayList();
-        static string s4 = "";
+        static string ruleLine = "";
         /// <summary>
         /// heightoffset pushes most header and footer lines down 10 units.
         /// </summary>
@@ -627,8 +627,8 @@ namespace SyreMex
             if (billTotal != "")
             {
                 CellHeight1 = CellHeight1 + 5 + heightoffset;
-                s4 = "----------------------------------------------------------------------\n";
-                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
+                ruleLine = "----------------------------------------------------------------------\n";
+                e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (CellHeight1 + allign - 40));
                 Font totalsFont = new Font("Times New Roman", 14);
 
 
@@ -739,12 +739,12 @@ namespace SyreMex
                 {
                     e.Graphics.DrawString("PARCEL", new Font(detailFont, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left +10 , (float)(CellHeight + 110 + heightoffset-2));
                 }
-                s4 = "----------------------------------------------------------------------\n";
-                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset));
+                ruleLine = "----------------------------------------------------------------------\n";
+                e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 110 + heightoffset));
                 // This moves every later header line (company name, address, GSTIN, phone) down 5
                 // units on dine-in bills.
                 CellHeight = CellHeight + 5;
-                e.Graphics.DrawString(s4, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 120 + heightoffset));
+                e.Graphics.DrawString(ruleLine, new Font(dgv.Font.Name, 12, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left - 100, (float)(CellHeight + 120 + heightoffset));
 
             }
 

@@ -21,11 +21,11 @@ namespace SyreMex
 
         public static int idp;
 
-        public static int parcel11;
+        public static int parcel;
 
-        public static string tableno1 = "";
+        public static string tableno = "";
 
-        public static int index1;
+        public static int tableIndex;
 
         public static string kotnos;
 
@@ -56,13 +56,13 @@ namespace SyreMex
         public billing()
         {
             InitializeComponent();
-            checkBox1.Checked = parcel11 == 1;
+            checkBox1.Checked = parcel == 1;
             ShowTitle();
         }
 
         private void ShowTitle()
         {
-            Text = companyName + (string.IsNullOrEmpty(tableno1) ? "" : "   TABLE " + tableno1) + (parcel11 == 1 ? "   PARCEL" : "");
+            Text = companyName + (string.IsNullOrEmpty(tableno) ? "" : "   TABLE " + tableno) + (parcel == 1 ? "   PARCEL" : "");
         }
 
         private static double Number(object value)
@@ -90,7 +90,7 @@ namespace SyreMex
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            parcel11 = checkBox1.Checked ? 1 : 0;
+            parcel = checkBox1.Checked ? 1 : 0;
             ShowTitle();
         }
 
@@ -142,8 +142,8 @@ namespace SyreMex
             c1.idu("insert into customer (Date1,Billno,Name,Discount,TotVAT,TOTAL,GRANTTOTAL,PhoneNo,Parcel,Cancel,Time,CHARGES,Waiter,Table1,Person) values (@date,@billno,@name,@discount,@tax,@total,@grand,@phone,@parcel,0,@time,0,'',@table,'')",
                 new MySqlParameter("@date", today), new MySqlParameter("@billno", billno), new MySqlParameter("@name", textBox1.Text),
                 new MySqlParameter("@discount", discount), new MySqlParameter("@tax", tax), new MySqlParameter("@total", total),
-                new MySqlParameter("@grand", grand), new MySqlParameter("@phone", textBox2.Text), new MySqlParameter("@parcel", parcel11),
-                new MySqlParameter("@time", time), new MySqlParameter("@table", tableno1 ?? ""));
+                new MySqlParameter("@grand", grand), new MySqlParameter("@phone", textBox2.Text), new MySqlParameter("@parcel", parcel),
+                new MySqlParameter("@time", time), new MySqlParameter("@table", tableno ?? ""));
             foreach (DataGridViewRow row in lines)
             {
                 MySqlParameter product = new MySqlParameter("@product", Convert.ToString(row.Cells["PRODUCT"].Value).Trim());
@@ -154,9 +154,9 @@ namespace SyreMex
                     new MySqlParameter("@amt", Number(row.Cells["AMT"].Value)), new MySqlParameter("@date", today));
                 c1.idu("update stock set QTY=QTY-@qty where PRODUCT=@product", qty, product);
             }
-            if (!string.IsNullOrEmpty(tableno1))
+            if (!string.IsNullOrEmpty(tableno))
             {
-                c1.idu("update tables set card='1' where Tableno=@table and Date1=@date", new MySqlParameter("@table", tableno1), new MySqlParameter("@date", today));
+                c1.idu("update tables set card='1' where Tableno=@table and Date1=@date", new MySqlParameter("@table", tableno), new MySqlParameter("@date", today));
             }
             c1.close();
 
@@ -177,7 +177,7 @@ namespace SyreMex
             Printdgv1.TotTax = (float)tax;
             Printdgv1.Date1 = today.ToString("dd/MM/yyyy");
             Printdgv1.timestr = time;
-            ArrayList extra = new ArrayList { "", tableno1 ?? "", 0f, "", parcel11.ToString() };
+            ArrayList extra = new ArrayList { "", tableno ?? "", 0f, "", parcel.ToString() };
             Printdgv1.Print_DataGridView(dataGridView2, grand.ToString(), textBox1.Text, billno.ToString(), extra);
 
             dataGridView1.Rows.Clear();

@@ -14,8 +14,8 @@ namespace SyreMex.Tests
             Db.Run("insert into stock (PRODUCT, RATE, QTY) values ('Tea', 10, 100), ('Cake', 25, 50)");
             billing.companyName = "DEMO RESTAURANT";
             billing.taxoption = true;
-            billing.parcel11 = 0;
-            billing.tableno1 = "";
+            billing.parcel = 0;
+            billing.tableno = "";
         }
 
         public void Dispose()

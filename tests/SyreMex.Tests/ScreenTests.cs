@@ -11,7 +11,7 @@ namespace SyreMex.Tests
             Db.Clear("employee", "stock", "customer", "bill");
             Db.Run("insert into employee (Name, password, flagstock, flagreport, flagdashboard) values ('ravi', 'r1', 1, 0, 0)");
             Db.Run("insert into stock (PRODUCT, RATE, QTY) values ('Tea', 10, 100)");
-            billing.tableno1 = "";
+            billing.tableno = "";
             billing.taxoption = false;
         }
 
