@@ -13,7 +13,7 @@ namespace SyreMex
 
         private static string billTotal = "", customerName = "", billNumber = "";
         private static DataGridView dataGridView4;
-        public static int ik;
+        public static int rowIndex;
         private static PrintDocument printDocument2 = new PrintDocument();
         public static string Gtotal, pay, balance, billType, oldbalance;
         public static string con, site;
@@ -68,9 +68,9 @@ namespace SyreMex
         }
         public static void printDocument2_BeginPrint(object sender, PrintEventArgs e)
         {
-            // BeginPrint runs once per print job and before the first page, so resetting ik here
-            // makes a repeat print or a preview start again from the first row.
-            ik = 0;
+            // BeginPrint runs once per print job and before the first page, so resetting rowIndex
+            // here makes a repeat print or a preview start again from the first row.
+            rowIndex = 0;
         }
 
         public static void printDocument2_PrintPage(object sender, PrintPageEventArgs e)
@@ -256,15 +256,15 @@ namespace SyreMex
 
                 feed = 100 + dataGridView4.Columns[0].Width;
                 yFeed = y + 8;
-                // ik is the next grid row to print and persists across PrintPage calls, so a later
-                // page resumes where the previous one stopped. The loop stops one row short of
+                // rowIndex is the next grid row to print and persists across PrintPage calls, so a
+                // later page resumes where the previous one stopped. The loop stops one row short of
                 // Rows.Count, which leaves out the last row of the grid.
-                while (ik < dataGridView4.Rows.Count - 1)
+                while (rowIndex < dataGridView4.Rows.Count - 1)
                 {
                     // When the next row would fall within margin_x of the bottom of the margin
                     // area, the method returns with HasMorePages set. The next call redraws the
                     // whole page, including header, logo and totals, and then continues from row
-                    // ik.
+                    // rowIndex.
                     if (yFeed > e.MarginBounds.Height - margin_x)
                     {
                         // These assignments are lost when the method returns, because yFeed and
@@ -277,17 +277,17 @@ namespace SyreMex
 
                     // yFeed is advanced before the row is drawn, so the first data row sits one
                     // row height plus 8 below the header row at y.
-                    yFeed += dataGridView4.Rows[ik].Height;
+                    yFeed += dataGridView4.Rows[rowIndex].Height;
                     // Every cell rectangle uses the height of row 0, so a taller row is clipped to
                     // that height while yFeed still advances by its own height.
-                    e.Graphics.DrawString(dataGridView4.Rows[ik].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10, yFeed, 60, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 60, yFeed, 250, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 310, yFeed, 70, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 380, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 430, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
-                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[ik].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 480, yFeed, 95, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(dataGridView4.Rows[rowIndex].Cells[0].FormattedValue.ToString(), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10, yFeed, 60, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[1].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 60, yFeed, 250, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[2].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 310, yFeed, 70, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[3].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 380, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[4].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 430, yFeed, 50, dataGridView4.Rows[0].Height), cellFormat);
+                    e.Graphics.DrawString(Convert.ToString(dataGridView4.Rows[rowIndex].Cells[5].Value), dataGridView4.Font, Brushes.Black, new RectangleF(currentX + 10 + 480, yFeed, 95, dataGridView4.Rows[0].Height), cellFormat);
                     feed += dataGridView4.Columns[0].Width;
-                    ik++;
+                    rowIndex++;
                 }
         }
         public static void printpreview(DataGridView dgv,string Total, string Name, string billno)
